@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class Boss2WeakPoint2 : Boss2WeakPoint
+{
+}

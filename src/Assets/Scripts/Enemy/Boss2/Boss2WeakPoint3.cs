@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class Boss2WeakPoint3 : Boss2WeakPoint
+{
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class Boss3Weak1 : WeakPoint3
+{
+	
+}

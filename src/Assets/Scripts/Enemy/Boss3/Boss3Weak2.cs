@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class Boss3Weak2 : WeakPoint3
+{
+}

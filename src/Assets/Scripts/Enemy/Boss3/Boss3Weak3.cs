@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class Boss3Weak3 : WeakPoint3
+{
+
+}

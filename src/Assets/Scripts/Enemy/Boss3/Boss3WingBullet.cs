@@ -1,0 +1,18 @@
+using UnityEngine;
+
+public class Boss3WingBullet : BossBullet {
+
+    protected override void setEachBullet()
+    {
+		m_Att = GameDB.Boss3Att_pa;
+		if (UserInfo.gameMode == 2)
+		{
+			m_Att = m_Att * UserInfo.infinityLevel;
+		}
+		else if (UserInfo.gameMode == 3)
+		{
+			m_Att = m_Att * UserInfo.survivalLevel;
+		}
+    }
+
+}

@@ -1,0 +1,44 @@
+using UnityEngine;
+
+public class Wave3_8 : Wave
+{
+	private void Awake()
+	{
+        hotTime = GameDB.w3_8_hottime;//모든적이 핫타임이 되는 시간 //Wave1_10,2_10,4_10,5_10
+
+        STAGEENEMYKIND_ = GameDB.w3_8_EnemyKindNum;
+        crrEnemyEnd = STAGEENEMYKIND_;
+
+        powerStoneRespawnTime = GameDB.w3_8_PowerStoneRespawnTime;
+        startEnemyKind = GameDB.w3_8_StartEnemyKind;
+
+        float temp_enemyRespawnTime = GameDB.w3_8_EnemyRespawnTime;//모든적의 처음 리스폰 시간 //Wave1_10,2_10,4_10,5_10
+        for (int i = 0; i < 18; i++)
+        {
+            enemyRespawnTime[i] = temp_enemyRespawnTime + GameDB.w3_8_EnemyAddRespawnTime * i;
+        }
+
+        gf = (int[,])GameDB.w3_8_Scenario.Clone();
+    }
+	
+	// Use this for initialization
+	void Start()
+	{
+        for (int i = 0; i < STAGEENEMYKIND_; i++)
+        {
+            waveEnemy[i] = GlobalEnemy.enemyArray[i + GameDB.w3_8_StartEnemyKind];
+        }
+        for (int i = 0; i < STAGEENEMYKIND_; i++)
+        {
+            lastRespwanTime[i] = 0.0f;
+        }
+        initWave();
+        zRobotScript.CrrStage = 3;
+        zRobotScript.CrrWave = 8;
+        zRobotScript.CrrEnemyNum = 0;
+        zRobotScript.Att = GameDB.w3_8_ZRobotAtt;
+        mainUI.PopUpStartMessage();
+
+        divideRespawnTime = GameDB.w3_8_DivideRespawnTime;
+    }
+}

@@ -1,0 +1,21 @@
+using UnityEngine;
+
+public class Boss4LandBullet : BossBullet
+{
+	protected override void setEachBullet()
+	{
+		m_Att = GameDB.Boss4Att_pa;
+		
+		if(UserInfo.gameMode==2)
+		{
+			m_Att =  m_Att*UserInfo.infinityLevel;	
+		}
+		else if(UserInfo.gameMode==3)
+		{
+			m_Att =  m_Att*UserInfo.survivalLevel;
+		}
+	}
+	
+	// Use this for initialization
+	void Start(){}
+}

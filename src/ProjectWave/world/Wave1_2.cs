@@ -1,0 +1,55 @@
+using UnityEngine;
+
+public class Wave1_2 : Wave
+{	
+	// Use this for initialization
+	
+	void Awake ()
+	{
+		//웨이브의 핫키 받기
+		 
+		hotTime = GameDB.w1_2_hottime;
+		
+		STAGEENEMYKIND_ = GameDB.w1_2_EnemyKindNum;
+		
+		crrEnemyEnd = STAGEENEMYKIND_;
+		
+		powerStoneRespawnTime = GameDB.w1_2_PowerStoneRespawnTime;
+		
+		startEnemyKind = GameDB.w1_2_StartEnemyKind;
+		//웨이브의 적 리스폰 시간 배열을 구한다. 1배열의 번호만  받는다.
+		float crrEnemyRespawnTime = GameDB.w1_2_EnemyRespawnTime;
+		for(int i=0; i<18; i++){
+			enemyRespawnTime[i] =  crrEnemyRespawnTime + GameDB.w1_2_EnemyAddRespawnTime * i;
+		}
+		
+		gf = (int[,])GameDB.w1_2_Scenario.Clone();
+		
+	}
+	
+	void Start ()
+	{
+		
+		//웨이브의 킨드 숫자 별로 웨이브의 적 배열을 구한다.
+		for(int i=0; i<STAGEENEMYKIND_; i++){
+			waveEnemy[i] = GlobalEnemy.enemyArray[i+GameDB.w1_2_StartEnemyKind];
+		}
+		
+		//웨이브 적의 숫자만큼 마지막 리스폰 시간 순서를 초기화시킨다.
+		for(int i=0; i<STAGEENEMYKIND_ ; i++){
+			lastRespwanTime[i] = 0;
+		}
+
+		initWave();
+		
+		//load styat from storage
+		zRobotScript.CrrWave = 2;	//자로봇 현재 웨이브
+		zRobotScript.CrrStage = 1;	//자로봇 현재 스테이지
+		zRobotScript.CrrEnemyNum = 0;	//자로봇 현재 나오는 적의 숫자
+		
+		mainUI.PopUpStartMessage();
+	
+		divideRespawnTime = GameDB.w1_2_DivideRespawnTime;
+	}
+
+}

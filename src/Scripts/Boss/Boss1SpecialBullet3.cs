@@ -1,0 +1,27 @@
+using UnityEngine;
+
+public class Boss1SpecialBullet3 : BossBullet
+{
+	protected override void setEachBullet()
+	{
+		m_Att = GameDB.Boss1Att_pa;
+		
+		if (UserInfo.gameMode == 2)
+		{
+			m_Att *= UserInfo.infinityLevel;
+		}
+		else if (UserInfo.gameMode == 3)
+		{
+			m_Att *= UserInfo.survivalLevel;
+		}
+		
+		UVAnimation a;
+		
+		Texture2D waitAni =
+			Resources.Load("NormalEnemy/NINJA_A.fbm/NINJA_A_re") as Texture2D;
+		
+		a = gameObject.AddComponent("UVAnimation") as UVAnimation;
+		a.initAnimation(gameObject, waitAni, 2, 2, 0.4f);
+		a.start();
+	}
+}

@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class Boss1Weak1 : WeakPoint1
+{	
+}

@@ -1,0 +1,22 @@
+using UnityEngine;
+
+public class Buster : MonoBehaviour
+{
+	private UVAnimation ani;
+	
+	private Texture effect;
+	
+	// Use this for initialization
+	void Awake ()
+	{
+		effect = gameObject.renderer.material.mainTexture;
+		
+		ani = gameObject.AddComponent("UVAnimation") as UVAnimation;
+		ani.initAnimation(gameObject, effect, 2, 2, 0.2f);
+		ani.start();
+		
+		Vector3 pos = gameObject.transform.localScale;
+		
+		pos.y += 0.2f;
+	}
+}

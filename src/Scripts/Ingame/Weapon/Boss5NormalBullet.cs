@@ -1,0 +1,18 @@
+using UnityEngine;
+
+public class Boss5NormalBullet : BossBullet {
+
+	protected override void setEachBullet() {
+		m_Att = GameDB.Boss5Att_no;
+		
+		if(UserInfo.gameMode == 2) {
+			m_Att *= UserInfo.infinityLevel;
+		} else if(UserInfo.gameMode == 3) {
+			m_Att *= UserInfo.survivalLevel;
+		}
+	}
+	// Use this for initialization
+	void Start () {
+	
+	}
+}

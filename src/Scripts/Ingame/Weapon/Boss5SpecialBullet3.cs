@@ -1,0 +1,19 @@
+using UnityEngine;
+
+public class Boss5SpecialBullet3 : BossBullet {
+
+	protected override void setEachBullet() {
+		m_Att = GameDB.Boss5Att_pa;
+		
+		if(UserInfo.gameMode == 2) {
+			m_Att *= UserInfo.infinityLevel;
+		} else if(UserInfo.gameMode == 3) {
+			m_Att *= UserInfo.survivalLevel;
+		}
+		UVAnimation ani;
+		Texture2D explo = Resources.Load("NormalEnemy/NINJA_A.fbm/NINJA_A_re") as Texture2D;
+		ani = gameObject.AddComponent("UVAnimation") as UVAnimation;
+		ani.initAnimation(gameObject , explo , 2 , 2 , 0.4f);
+		ani.start();
+	}
+}

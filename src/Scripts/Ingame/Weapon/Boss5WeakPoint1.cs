@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class Boss5WeakPoint1 : Boss5WeakPoint {
+
+}

@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class Boss5WeakPoint2 : Boss5WeakPoint {
+
+}

@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class Boss5WeakPoint3 : Boss5WeakPoint {
+	
+}

@@ -1,0 +1,28 @@
+using UnityEngine;
+using System.Collections;
+
+public class BlackView : MonoBehaviour {
+
+
+	void Awake () {
+	}
+	
+	public void fadeInAni(){
+		Color color = gameObject.renderer.material.color;
+		color.a = 1.0f;
+		gameObject.renderer.material.color = color;
+	}
+	
+	public void fadeOutAni(){
+		Color color = gameObject.renderer.material.color;
+		color.a = 1.0f;
+		gameObject.renderer.material.color = color;
+		float time = (float)1.5;
+		Hashtable parm = new Hashtable();
+		parm.Add("time",time);
+		parm.Add("easetype","linear");
+		parm.Add("alpha",0.0f);
+		iTween.FadeTo(gameObject,parm);
+
+	}
+}

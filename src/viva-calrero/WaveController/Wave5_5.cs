@@ -1,0 +1,34 @@
+public class Wave5_5 : Wave {
+
+	void Awake() {
+		hotTime = GameDB.w5_5_hottime;
+		STAGEENEMYKIND_ = GameDB.w5_5_EnemyKindNum;
+		crrEnemyEnd = STAGEENEMYKIND_;
+		powerStoneRespawnTime = GameDB.w5_5_PowerStoneRespawnTime;
+		startEnemyKind = GameDB.w5_5_StartEnemyKind;
+		
+		float ertime = GameDB.w5_5_EnemyRespawnTime;
+		for(int i = 0;i<18;i++) {
+			enemyRespawnTime[i] = ertime + (GameDB.w5_5_EnemyAddRespawnTime*i);
+		}
+		
+		gf = (int[,])GameDB.w5_5_Scenario.Clone();
+	}
+	
+	void Start () {
+		for (int i = 0; i < STAGEENEMYKIND_; i++) {
+			waveEnemy [i] = GlobalEnemy.enemyArray [i + (GameDB.w5_5_StartEnemyKind)];
+		}
+		for(int i=0;i<STAGEENEMYKIND_;i++) {
+			lastRespwanTime[i] = 0;
+		}
+		initWave ();
+		zRobotScript.CrrStage = 5;
+		zRobotScript.CrrWave = 5;
+		zRobotScript.CrrEnemyNum = 0;
+		zRobotScript.Att = GameDB.w5_5_ZRobotAtt;
+		mainUI.PopUpStartMessage ();
+		divideRespawnTime = GameDB.w5_5_DivideRespawnTime;
+	}
+
+}

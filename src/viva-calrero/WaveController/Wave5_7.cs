@@ -1,0 +1,35 @@
+public class Wave5_7 : Wave {
+
+	void Awake() {
+		hotTime = GameDB.w5_7_hottime;
+		STAGEENEMYKIND_ = GameDB.w5_7_EnemyKindNum;
+		crrEnemyEnd = STAGEENEMYKIND_;
+		powerStoneRespawnTime = GameDB.w5_7_PowerStoneRespawnTime;
+		startEnemyKind = GameDB.w5_7_StartEnemyKind;
+		
+		float ertime = GameDB.w5_7_EnemyRespawnTime;
+		for(int i = 0;i<18;i++) {
+			enemyRespawnTime[i] = ertime + (GameDB.w5_7_EnemyAddRespawnTime*i);
+		}
+		
+		gf = (int[,])GameDB.w5_7_Scenario.Clone();
+	}
+	
+	void Start () {
+		for (int i = 0; i < STAGEENEMYKIND_; i++) {
+			waveEnemy [i] = GlobalEnemy.enemyArray [i + (GameDB.w5_7_StartEnemyKind)];
+		}
+		for(int i=0;i<STAGEENEMYKIND_;i++) {
+			lastRespwanTime[i] = 0;
+		}
+		initWave ();
+		zRobotScript.CrrStage = 5;
+		zRobotScript.CrrWave = 7;
+		zRobotScript.CrrEnemyNum = 0;
+		zRobotScript.Att = GameDB.w5_7_ZRobotAtt;
+		
+		mainUI.PopUpStartMessage ();
+		divideRespawnTime = GameDB.w5_7_DivideRespawnTime;
+	}
+
+}

@@ -1,0 +1,35 @@
+public class Wave5_8 : Wave {
+
+	void Awake() {
+		hotTime = GameDB.w5_8_hottime;
+		STAGEENEMYKIND_ = GameDB.w5_8_EnemyKindNum;
+		crrEnemyEnd = STAGEENEMYKIND_;
+		powerStoneRespawnTime = GameDB.w5_8_PowerStoneRespawnTime;
+		startEnemyKind = GameDB.w5_8_StartEnemyKind;
+		
+		float ertime = GameDB.w5_8_EnemyRespawnTime;
+		for(int i = 0;i<18;i++) {
+			enemyRespawnTime[i] = ertime + (GameDB.w5_8_EnemyAddRespawnTime*i);
+		}
+		
+		gf = (int[,])GameDB.w5_8_Scenario.Clone();
+	}
+	
+	void Start () {
+		for (int i = 0; i < STAGEENEMYKIND_; i++) {
+			waveEnemy [i] = GlobalEnemy.enemyArray [i + (GameDB.w5_8_StartEnemyKind)];
+		}
+		for(int i=0;i<STAGEENEMYKIND_;i++) {
+			lastRespwanTime[i] = 0;
+		}
+		initWave ();
+		zRobotScript.CrrStage = 5;
+		zRobotScript.CrrWave = 8;
+		zRobotScript.CrrEnemyNum = 0;
+		zRobotScript.Att = GameDB.w5_8_ZRobotAtt;
+
+		mainUI.PopUpStartMessage ();
+		divideRespawnTime = GameDB.w5_8_DivideRespawnTime;
+	}
+
+}
