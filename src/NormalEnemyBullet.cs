@@ -33,7 +33,7 @@ public class NormalEnemyBullet : MonoBehaviour {
 		
 		}
 		
-		if(UserInfo.gameMode == GameMode.inid)
+		if(UserInfo.gameMode == GlobalValue.GAME_MODE_INFINITY)
 			m_Att = m_Att * UserInfo.infinityLevel;
 	}
 	

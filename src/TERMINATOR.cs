@@ -94,7 +94,7 @@ public class TERMINATOR : Enemy {
 		if (gameObject.transform.position.x < positionX[0] && m_crrState != -1) {
 			uvAnimation_Walk.start();
 			
-			nextAttPositionX = HSFunc.TimeToDistance(gameObject.transform.position.x, m_AttInterval, m_MoveSpeed);
+			nextAttPositionX = HSFunc.TimeToDistance(gameObject.transform.position.x, m_AttInterval, m_MoveSpeed, 1);
 			if (nextAttPositionX > positionX[0]) {
 				Hashtable arg = new Hashtable();
 				arg.Add("time", HSFunc.MoveTime(gameObject.transform.position.x, positionX[0], m_MoveSpeed));

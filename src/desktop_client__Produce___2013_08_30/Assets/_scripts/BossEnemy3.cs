@@ -100,12 +100,12 @@ public class BossEnemy3 : BossEnemy {
 		m_Hp4 = m_Hp * 2 / 6;
 		m_Hp5 = m_Hp * 1 / 6;
 
-		if (UserInfo.gameMode == (int)UserInfo.GameMode.INFINITY) {
+		if (UserInfo.gameMode == GlobalValue.GAME_MODE_INFINITY) {
 			m_Hp = m_Hp * UserInfo.infinityLevel;
 		}
 		money = 7500;                   //ドロップ時の金額
 		
-		if (UserInfo.gameMode == (int)UserInfo.GameMode.SURVIVAL) {
+		if (UserInfo.gameMode == GlobalValue.GAME_MODE_SURVIVAL) {
 			m_Hp = m_Hp * UserInfo.survivalLevel;
 			money = 3700;
 		}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public enum MonstarState {
+	MoveOn = 1,
+	Attact = 2
+}
