@@ -9,6 +9,17 @@ using UnityEngine;
 
 public static class Commands
 {
+	/// <summary>Starts the game as the player does: the save folder (created if missing) becomes
+	/// Application.persistentDataPath, the scenes are registered and the loading scene is loaded.</summary>
+	public static void Boot(string dataDir)
+	{
+		dataDir = System.IO.Path.GetFullPath(dataDir);
+		System.IO.Directory.CreateDirectory(dataDir);
+		Host.DataPath = dataDir;
+		SceneData.Register();
+		Host.LoadScene(SceneData.LoadingScene);
+	}
+
 	/// <summary>Runs one command line and returns its output (empty when it prints nothing). `quit` is Program's.</summary>
 	public static string Execute(string line)
 	{
@@ -26,6 +37,7 @@ public static class Commands
 				case "state": return State();
 				case "pause-app": Host.PauseApp(true); return "";
 				case "resume-app": Host.PauseApp(false); return "";
+				case "quit": return "";   // Program.cs stops reading
 				default: return "unknown command: " + words[0];
 			}
 		}
@@ -61,7 +73,12 @@ public static class Commands
 		string note = "";
 		if (words.Length == 4)
 		{
-			screen = ScreenPoint(new Vector3(Number(words[2]), Number(words[3]), 0));
+			Vector3 world = new Vector3(Number(words[2]), Number(words[3]), 0);
+			screen = ScreenPoint(world);
+			Collider first = FirstHit(world);
+			if (first == null) note = "note: no collider at " + words[2] + " " + words[3];
+			else if (first.gameObject.tag != words[1])
+				note = "note: at " + words[2] + " " + words[3] + " the tap reaches " + first.gameObject.name + " tagged " + first.gameObject.tag;
 		}
 		else
 		{

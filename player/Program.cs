@@ -8,10 +8,8 @@
 // --data DIR: the save folder (Application.persistentDataPath, where User.ihs lives); default ./save under the
 // current directory. The folder is created if missing.
 using System;
-using System.IO;
-using UnityEngine;
 
-public static class Program
+static class Program
 {
 	public static int Main(string[] args)
 	{
@@ -25,12 +23,7 @@ public static class Program
 				return 2;
 			}
 		}
-		data = Path.GetFullPath(data);
-		Directory.CreateDirectory(data);
-		Host.DataPath = data;
-
-		SceneData.Register();
-		Host.LoadScene(SceneData.LoadingScene);
+		Commands.Boot(data);
 
 		string line;
 		while ((line = Console.In.ReadLine()) != null)

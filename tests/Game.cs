@@ -1,6 +1,9 @@
-// Test helper: a fresh engine and save folder for each test, with the game's scenes registered.
+// Test helper: a fresh engine and save folder for each test; Boot() starts the game as the player does,
+// and Do() runs player commands (tap, press, wait, ...) through the player's own interpreter.
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -9,12 +12,44 @@ using Xunit;
 public class Game : IDisposable
 {
 	public readonly string DataDir = Path.Combine(Path.GetTempPath(), "zrobot-test-" + Guid.NewGuid().ToString("N"));
+	public readonly List<string> Log = new List<string>();
 
 	public Game()
 	{
 		Directory.CreateDirectory(DataDir);
 		Host.Reset();
 		Host.DataPath = DataDir;
+		Host.Log = Log.Add;
+	}
+
+	public void Boot()
+	{
+		Host.Reset();
+		SceneData.Register();
+		Host.LoadScene(SceneData.LoadingScene);
+		Do("wait 5");
+	}
+
+	public void Do(params string[] commands)
+	{
+		foreach (string command in commands) {
+			Commands.Execute(command);
+		}
+	}
+
+	public Wave LiveWave()
+	{
+		return GameObject.Find("Main Camera").GetComponent<Wave_control>().WaveScript;
+	}
+
+	public string Screen()
+	{
+		return LiveWave().GetType().Name;
+	}
+
+	public static int Private(object script, string field)
+	{
+		return (int)script.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(script);
 	}
 
 	public string[] SaveLines()
@@ -22,9 +57,18 @@ public class Game : IDisposable
 		return File.ReadAllLines(Path.Combine(DataDir, "User.ihs"));
 	}
 
+	public void Save(int line, int value)
+	{
+		string[] lines = SaveLines();
+		lines[line] = value.ToString();
+		File.WriteAllLines(Path.Combine(DataDir, "User.ihs"), lines);
+	}
+
 	public void Dispose()
 	{
+		Assert.Empty(Host.Errors);
 		Host.Reset();
+		Host.Log = Console.WriteLine;
 		Directory.Delete(DataDir, true);
 	}
 }

@@ -19,6 +19,9 @@ public static partial class SceneData
 	public const string GameScene = "Stage_3_00";
 
 	// ---- hooks for the in-game, shop and boss parts (optional; implement in another file of this class) ----
+	/// <summary>Extra in-scene roots of Stage_3_00. Runs after the roots here exist and before any script is added,
+	/// so components added here wake before GlobalEnemy, ZRobot, MainUI and Wave_control.</summary>
+	static partial void InGameScene();
 	/// <summary>ZROBOT's weapon, effect and popup fields (bullets, pausedPopUp, mainPause, gameExitPopup, ...).</summary>
 	static partial void InGameZRobot(ZRobot robot);
 	/// <summary>MainUI's popups (game over, start popup) and textures.</summary>
@@ -88,6 +91,7 @@ public static partial class SceneData
 		GameObject cam = Root("Main Camera").At(0, 0, 11).Tagged("MainCamera");
 		cam.AddComponent<Camera>();
 		GameObject enemyHolder = Root("GlobalEnemy");
+		InGameScene();
 
 		// Wake order: UV-animated UI pieces, BlackView, GlobalEnemy, ZRobot (UserInfo.initUser), MainUI, Wave_control
 		// (its Awake opens the main menu, which needs MainUI, BlackView, ZROBOT and the loaded save).
