@@ -200,7 +200,10 @@ public static class Commands
 			+ " point_Infinity " + UserInfo.point_Infinity + " point_Survival " + UserInfo.point_Survival
 			+ " levels " + UserInfo.weapon_1_Level + "/" + UserInfo.weapon_2_Level + "/" + UserInfo.weapon_3_Level + "/" + UserInfo.weapon_4_Level
 			+ " maxHp " + UserInfo.maxHp + " crrHp " + UserInfo.crrHp + " healSpeed " + UserInfo.healSpeed
-			+ " isBgm " + UserInfo.isBgm + " isSound " + UserInfo.isSound);
+			+ " isBgm " + UserInfo.isBgm + " isSound " + UserInfo.isSound
+			+ " x2 attack " + UserInfo.attackLevel1 + "/" + UserInfo.attackLevel2 + "/" + UserInfo.attackLevel3 + "/" + UserInfo.attackLevel4
+			+ " x2 cooling " + UserInfo.coollingLevel1 + "/" + UserInfo.coollingLevel2 + "/" + UserInfo.coollingLevel3 + "/" + UserInfo.coollingLevel4);
+		s.AppendLine("time: timeScale " + Time.timeScale);
 		GameObject robotObject = GameObject.Find("ZROBOT");
 		ZRobot robot = robotObject ? robotObject.GetComponent<ZRobot>() : null;
 		s.AppendLine("zrobot: " + (robot != null ? "hp " + robot.Hp : "none"));

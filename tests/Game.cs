@@ -57,11 +57,21 @@ public class Game : IDisposable
 		return File.ReadAllLines(Path.Combine(DataDir, "User.ihs"));
 	}
 
-	public void Save(int line, int value)
+	// Lines of User.ihs (HSFile.FileWrite's order).
+	public const int MONEY = 0, POINT = 1, GAMEMODE = 6, STAGE = 7, WAVE = 8, MAXHP = 13, CRRHP = 14, HEALSPEED = 16, WEAPON1 = 17,
+		COOLLING1 = 21, ATTACK1 = 22, COOLLING2 = 23, ISSOUND = 30, ISBGM = 31;
+
+	public int Saved(int line)
 	{
-		string[] lines = SaveLines();
-		lines[line] = value.ToString();
-		File.WriteAllLines(Path.Combine(DataDir, "User.ihs"), lines);
+		return int.Parse(SaveLines()[line]);
+	}
+
+	/// <summary>Writes a save through the game's own code: the defaults, then what `change` sets.</summary>
+	public void SaveWith(Action change)
+	{
+		UserInfo.initUser();
+		change();
+		HSFile.FileWrite();
 	}
 
 	public void Dispose()

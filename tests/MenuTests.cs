@@ -2,8 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// J1-J7: the main menu and the select screens, driven as the player drives them. Save lines: 0 money, 1 point,
-// 7 stage, 8 wave, 17 weapon 1 level, 30 isSound, 31 isBgm.
+// J1-J7: the main menu and the select screens, driven as the player drives them.
 public class MenuTests : Game
 {
 	[Fact]
@@ -13,9 +12,9 @@ public class MenuTests : Game
 		Assert.Equal("MainMenu", Screen());
 		Assert.Equal(100, LiveWave().GameState);
 		Assert.Equal(60, SaveLines().Length);
-		Assert.Equal("1000", SaveLines()[0]);
+		Assert.Equal(1000, Saved(MONEY));
 
-		Save(0, 4321);
+		SaveWith(() => UserInfo.money = 4321);
 		Boot();
 		Assert.Equal(4321, UserInfo.money);
 	}
@@ -26,9 +25,9 @@ public class MenuTests : Game
 		Boot();
 		Do("tap MAINMENU_SET", "tap UI_1", "tap UI_2");
 		Assert.Equal(new[] { 0, 0 }, new[] { UserInfo.isBgm, UserInfo.isSound });
-		Assert.Equal(new[] { "0", "0" }, SaveLines().Skip(30).Take(2));
+		Assert.Equal(new[] { "0", "0" }, new[] { SaveLines()[ISSOUND], SaveLines()[ISBGM] });
 		Do("tap UI_1", "tap UI_2");
-		Assert.Equal(new[] { "1", "1" }, SaveLines().Skip(30).Take(2));
+		Assert.Equal(new[] { "1", "1" }, new[] { SaveLines()[ISSOUND], SaveLines()[ISBGM] });
 	}
 
 	[Fact]
@@ -72,17 +71,13 @@ public class MenuTests : Game
 	[Fact]
 	public void ResetAsksFirstThenResetsProgressAndKeepsUpgrades()
 	{
-		Boot();
-		Save(1, 700);
-		Save(7, 3);
-		Save(8, 4);
-		Save(17, 6);
+		SaveWith(() => { UserInfo.point = 700; UserInfo.stage = 3; UserInfo.wave = 4; UserInfo.weapon_1_Level = 6; });
 		Boot();
 		Do("tap MAINMENU_STORY", "wait 2", "tap UI_Button1", "tap Exit_No");
 		Assert.Equal(new[] { 3, 4, 700 }, new[] { UserInfo.stage, UserInfo.wave, UserInfo.point });
 		Assert.Equal(1f, Time.timeScale);
 		Do("tap UI_Button1", "tap Exit_Ok", "wait 2");
 		Assert.Equal("MainMenu", Screen());
-		Assert.Equal(new[] { "0", "1", "1", "6" }, new[] { SaveLines()[1], SaveLines()[7], SaveLines()[8], SaveLines()[17] });
+		Assert.Equal(new[] { 0, 1, 1, 6 }, new[] { Saved(POINT), Saved(STAGE), Saved(WAVE), Saved(WEAPON1) });
 	}
 }

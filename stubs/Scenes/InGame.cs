@@ -53,12 +53,12 @@ public static partial class SceneData
 	static GameObject BoomEffect() { return Shared("boom", () => Scripted("BoomObject", "BoomObject")); }
 
 	// ---- ZROBOT
-	static partial void InGameZRobot(ZRobot zr)
+	static partial void InGameZRobot(ZRobot robot)
 	{
-		GameObject robot = zr.gameObject;
+		ZRobot zr = robot;
 		// the foot: pushes the enemies waiting at the wall (Enemy.OnCollisionEnter, tag ZRobotFoot); a kinematic
 		// rigidbody because the enemies have none
-		GameObject foot = robot.Child("z_foot").Tagged("ZRobotFoot").Hit(0.434f, 0.15f, 0.6f);
+		GameObject foot = zr.gameObject.Child("z_foot").Tagged("ZRobotFoot").Hit(0.434f, 0.15f, 0.6f);
 		foot.transform.localPosition = new Vector3(-0.617f, -0.525f, 0);
 		foot.AddComponent<Rigidbody>().isKinematic = true;
 
@@ -83,8 +83,9 @@ public static partial class SceneData
 		zr.blackHole = hole;
 
 		// blaster: made at armJoint + (-1.2, -0.1, 0.2) and parented to ZROBOT; its script sets the box size to
-		// (0 or 1.8, 0.88, 7); scaled so that it reaches from x 2.35 to the left edge of the playfield, 2.1 deep
-		GameObject beam = Scripted("zolraBeam", "ZolraBeam").Tagged("ZolraBeam").Scale(4, 1, 0.3f)
+		// (0 or 1.8, 0.88, 7); scaled so that it reaches from x 2.35 to the left edge of the playfield, 2.2 high
+		// (the robot's height) and 2.1 deep
+		GameObject beam = Scripted("zolraBeam", "ZolraBeam").Tagged("ZolraBeam").Scale(4, 2.5f, 0.3f)
 			.Hit(1.8f, 0.88f, 7f, -0.7625f).Body(false);
 		zr.zolraBeam = beam;
 

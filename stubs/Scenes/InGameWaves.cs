@@ -1,8 +1,9 @@
 // Stands in for the Unity editor's scene and prefab data (no Unity scene or prefab files exist here).
-// This file: the fields of Wave_control's normal wave prefabs wave1_1 ... wave5_10 and of the shop wave (hook
-// InGameWave): stage cut scenes (CutSceneInt with its tutorial for 1-1, CutSceneStage1-4 for 2-1 ... 5-1,
-// CutSceneInfinite), the clear popup, the shop, background, music and power stone. Cut scenes and popups lie in
-// front of the HUD (z 9-9.8); a cut scene's UI_Next box covers the screen until CutSceneInt moves it to z -5.
+// This file: the fields of Wave_control's wave prefabs (hook InGameWave): for wave1_1 ... wave5_10 the stage cut
+// scenes (CutSceneInt with its tutorial for 1-1, CutSceneStage1-4 for 2-1 ... 5-1, CutSceneInfinite), and for
+// every playing wave (boss waves and survival too) the clear popup, the shop, background, music and power stone;
+// the shop wave gets the shop. Cut scenes and popups lie in front of the HUD (z 9-9.8); a cut scene's UI_Next box
+// covers the screen until CutSceneInt moves it to z -5.
 using UnityEngine;
 
 public static partial class SceneData
@@ -23,21 +24,21 @@ public static partial class SceneData
 
 	static partial void InGameWave(string field, Wave wave)
 	{
-		if (field == "shop")
-		{
-			wave.superMarket = ShopPrefab();
-			return;
-		}
-		if (!field.StartsWith("wave") || field.EndsWith("boss")) return;     // survival and bosses: not here
-		int stage = field[4] - '0';
-		int number = int.Parse(field.Substring(6));
-		wave.bg = Shared("bg" + stage, () => Scripted("bg" + stage, "Bg" + stage).At(0, 0, 2f));
-		wave.soundBg = Shared("bgm" + stage, () => MusicPrefab("bgm_stage" + stage));
-		wave.clearPopUp = Shared("clearPopUp", ClearPopUpPrefab);
 		wave.superMarket = ShopPrefab();
+		if (field == "shop") return;
+		// the generic fields of every playing wave; the boss parts of wave{S}_boss and survivalWave are Bosses*.cs'
+		bool survival = field == "survivalWave";
+		int stage = survival ? 1 : field[4] - '0';
+		string number = survival ? "boss" : field.Substring(6);
+		string bg = number == "boss" ? "BgBoss" + stage : "Bg" + stage;
+		wave.bg = Shared(bg, () => Scripted(bg, bg).At(0, 0, 2f));
+		if (field == "wave2_boss") wave.bg2 = Shared("Bg2_1", () => Scripted("Bg2_1", "Bg2_1").At(0, 0, 2.1f));
+		string music = survival ? "bgm_survival" : number == "boss" ? "bgm_boss" + stage : "bgm_stage" + stage;
+		wave.soundBg = Shared(music, () => MusicPrefab(music));
+		wave.clearPopUp = Shared("clearPopUp", ClearPopUpPrefab);
 		wave.powerStone = PowerStonePrefab();
-		if (number == 1) wave.cutScene = CutScenePrefab(stage == 1 ? "CutSceneInt" : "CutSceneStage" + (stage - 1));
-		if (stage == 1 && number == 1) wave.cutSceneInfinity = CutScenePrefab("CutSceneInfinite");
+		if (number == "1") wave.cutScene = CutScenePrefab(stage == 1 ? "CutSceneInt" : "CutSceneStage" + (stage - 1));
+		if (field == "wave1_1") wave.cutSceneInfinity = CutScenePrefab("CutSceneInfinite");
 	}
 
 	/// <summary>A stage cut scene: its script, an Animation (clip "Take 001"), its planes, and a screen-wide UI_Next box.</summary>
@@ -125,6 +126,7 @@ public static partial class SceneData
 			script.gunText = shop.Path("gunText");
 			script.goldSound = SoundPrefab("sound_gold", 0.5f);
 			script.selectSound = SoundPrefab("sound_shop_select", 0.3f);
+			ShopPopups(script);
 			return shop;
 		});
 	}

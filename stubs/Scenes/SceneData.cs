@@ -31,6 +31,13 @@ public static partial class SceneData
 	/// <summary>One Wave_control prefab field (wave1_1 ... wave5_boss, shop, survivalWave): its prefab's own
 	/// fields and children (bg, soundBg, clearPopUp, cutScene, superMarket, ...). field = Wave_control's field name.</summary>
 	static partial void InGameWave(string field, Wave wave);
+	/// <summary>The boss parts of a Wave_control prefab field (wave1_boss ... wave5_boss, survivalWave): bosses, boss cut
+	/// scenes, the ending (Bosses.cs). Runs right after InGameWave for every field.</summary>
+	static partial void BossWave(string field, Wave wave);
+	/// <summary>ZROBOT's popups: pausedPopUp, mainPause, gameExitPopup (Popups.cs).</summary>
+	static partial void RobotPopups(ZRobot robot);
+	/// <summary>The shop prefab's popups and effects: att2PopUp, cool2PopUp, cashShop, moneyAni, ... (Popups.cs).</summary>
+	static partial void ShopPopups(Shop shop);
 
 	/// <summary>Registers the loading scene and the game scene with the engine stand-in.</summary>
 	public static void Register()
@@ -106,6 +113,7 @@ public static partial class SceneData
 		ZRobot zr = robot.AddComponent<ZRobot>();
 		WireZRobot(zr, robot, uiDown, focus);
 		InGameZRobot(zr);
+		RobotPopups(zr);
 
 		MainUI ui = cam.AddComponent<MainUI>();
 		ui.number = DigitPrefab("number");
@@ -137,6 +145,7 @@ public static partial class SceneData
 		GameObject prefab = Prefab(className);
 		Wave wave = (Wave)prefab.AddComponent(Script(className));
 		InGameWave(field, wave);
+		BossWave(field, wave);
 		return prefab;
 	}
 
@@ -175,6 +184,7 @@ public static partial class SceneData
 			float w = (float)row[4];
 			if (w > 0) root.Button((string)row[0], (string)row[1], (float)row[2], (float)row[3], 8f, w, (float)row[5]);
 			else root.Plane((string)row[0], (float)row[2], (float)row[3], 8.02f);
+			if (((string)row[0]).StartsWith("GunLock")) root.Path((string)row[0]).Box(0.7f, 0.6f);	// a locked gun's cover stops its taps
 		}
 		return root;
 	}
