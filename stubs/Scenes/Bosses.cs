@@ -1,8 +1,8 @@
 // Stands in for the Unity editor's scene and prefab data (no Unity scene or prefab files exist here).
 // This file: the boss parts of Wave_control's boss waves (hook BossWave): the boss cut scenes (CutSceneBoss1-5),
 // the five boss joint prefabs (Wave1_boss.boss1Joint ... Wave5_boss.boss5Joint, and Wave_Survival.boss1-5 with
-// its boss3Mini joint), their weak points, bullets, effects and sounds, Wave2_boss's bg2 and the ending
-// (CutSceneEnding in Wave5_boss.cutSceneInfinity).
+// its boss3Mini joint), their weak points, bullets, effects and sounds, and the ending
+// (CutSceneEnding in Wave5_boss.cutSceneInfinity). Wave2_boss's bg2 is InGameWaves.cs' (with the other backgrounds).
 //
 // A boss prefab: root "BossN" (the object iTween moves: each boss's `body`), the body object the waves find by name
 // (boss_01_body1, Boss2 itself, boss_03_body, boss_04_b1/boss_04_body-1/boss_04_body, boss_05_body1) carrying the
@@ -41,7 +41,6 @@ public static partial class SceneData
 		int stage = field[4] - '0';
 		SetField(wave, "boss" + stage + "Joint", BossJoint(stage));
 		wave.cutScene = BossCutScene(stage);
-		if (stage == 2) wave.bg2 = BossShared("bg2", () => BossThing("bg2_boss", "Bg2_1").At(0, 0, 2f));
 		if (stage == 5) wave.cutSceneInfinity = EndingPrefab();
 	}
 
