@@ -5,9 +5,10 @@
 // and shop: InGameWaves.cs.
 //
 // Playfield (z 5): ZROBOT at x 3.234 (body box x 2.83-3.63), armJoint 0.234 left of it; enemies stop at x 2.0
-// with boxes 0.5 wide (right edge 2.25). The foot box (tag ZRobotFoot, left edge 2.4) reaches them only when
-// the robot pushes (x - 0.3). The specials' shield sits at armJoint.x - 0.5 (x 2.4-2.6, above the foot, left of
-// the body) and destroys whatever it touches, so the beam ends left of it (x 2.35) and the foot stays below it.
+// with boxes 0.5 wide (right edge 2.25). The foot box (tag ZRobotFoot, left edge 2.4, under the body) reaches
+// them only when the robot pushes (x - 0.3). The specials' shield sits at armJoint.x - 0.5 (x 2.4-2.6, above the
+// foot, left of the body) and destroys whatever it touches, so the beam ends left of it (x 2.35) and the foot
+// stays below it.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -25,12 +26,12 @@ public static partial class SceneData
 		return go;
 	}
 
-	/// <summary>A gameplay box (deep enough in z to meet the objects at z 5), optionally offset from the object.</summary>
-	static GameObject Hit(this GameObject go, float w, float h, float d, float cx = 0, float cy = 0)
+	/// <summary>A gameplay box (deep enough in z to meet the objects at z 5), optionally offset in x.</summary>
+	static GameObject Hit(this GameObject go, float w, float h, float d, float cx = 0)
 	{
 		BoxCollider box = go.AddComponent<BoxCollider>();
 		box.size = new Vector3(w, h, d);
-		box.center = new Vector3(cx, cy, 0);
+		box.center = new Vector3(cx, 0, 0);
 		return go;
 	}
 
@@ -55,44 +56,42 @@ public static partial class SceneData
 	// ---- ZROBOT
 	static partial void InGameZRobot(ZRobot robot)
 	{
-		ZRobot zr = robot;
-		// the foot: pushes the enemies waiting at the wall (Enemy.OnCollisionEnter, tag ZRobotFoot); a kinematic
-		// rigidbody because the enemies have none
-		GameObject foot = zr.gameObject.Child("z_foot").Tagged("ZRobotFoot").Hit(0.434f, 0.15f, 0.6f);
-		foot.transform.localPosition = new Vector3(-0.617f, -0.525f, 0);
+		// the foot: pushes the enemies waiting at the wall (Enemy.OnCollisionEnter, tag ZRobotFoot) when the standing
+		// robot moves 0.3 left; down to the floor enemies from the lowest standing height (y -0.4); below the line of
+		// fire; a kinematic rigidbody because the enemies have none
+		GameObject foot = robot.gameObject.Child("z_foot").Tagged("ZRobotFoot").Hit(0.434f, 0.75f, 0.6f);
+		foot.transform.localPosition = new Vector3(-0.617f, -0.825f, 0);
 		foot.AddComponent<Rigidbody>().isKinematic = true;
 
-		zr.bullet = PlayerBullet("bullet", "ZBullet", "Bullet");
-		zr.bullet2 = PlayerBullet("bullet2", "ZBullet2", "Bullet2");
-		zr.specialBullet = SpecialBulletPrefab();
-		zr.crossBullet = CrossBulletPrefab();
-		zr.gunFireEffect = Scripted("gunFireEffect", "GunFireEffect");
-		zr.bulletSound = SoundPrefab("sound_gun", 0.2f);
-		zr.zolraPawerSound = SoundPrefab("sound_zolraPower", 1f);
-		zr.strikeCut = Scripted("CutSceneSpecial_Strike", "CutSceneSpecial_Strike");
-		zr.blackholeCut = Scripted("CutSceneSpecial_BlackHole", "CutSceneSpecial_BlackHole");
-		zr.balsterCut = Scripted("CutSceneSpecial_Blaster", "CutSceneSpecial_Blaster");
+		robot.bullet = PlayerBullet("bullet", "ZBullet", "Bullet");
+		robot.bullet2 = PlayerBullet("bullet2", "ZBullet2", "Bullet2");
+		robot.specialBullet = SpecialBulletPrefab();
+		robot.crossBullet = CrossBulletPrefab();
+		robot.gunFireEffect = Scripted("gunFireEffect", "GunFireEffect");
+		robot.bulletSound = SoundPrefab("sound_gun", 0.2f);
+		robot.zolraPawerSound = SoundPrefab("sound_zolraPower", 1f);
+		robot.strikeCut = Scripted("CutSceneSpecial_Strike", "CutSceneSpecial_Strike");
+		robot.blackholeCut = Scripted("CutSceneSpecial_BlackHole", "CutSceneSpecial_BlackHole");
+		robot.balsterCut = Scripted("CutSceneSpecial_Blaster", "CutSceneSpecial_Blaster");
 
 		// strike: one per enemy at its position, z 6 (deep enough to meet the enemy at z 5)
-		GameObject power = Scripted("zolraPower", "ZolraPower").Tagged("ZolraPower").Hit(0.8f, 0.8f, 2.5f).Body(false);
-		zr.zolraPower = power;
+		robot.zolraPower = Scripted("zolraPower", "ZolraPower").Tagged("ZolraPower").Hit(0.8f, 0.8f, 2.5f).Body(false);
 
 		// black hole at (-0.87, 0.22, 4.8): 3 x 3 (its script shrinks the box's x/y in the last 2 s)
 		GameObject hole = Scripted("blackHole", "BlackHole").Tagged("BlackHole").Scale(3, 3, 1).Hit(1, 1, 1).Body(false);
 		hole.GetComponent<BlackHole>().grayView = Prefab("grayView").Look();
-		zr.blackHole = hole;
+		robot.blackHole = hole;
 
 		// blaster: made at armJoint + (-1.2, -0.1, 0.2) and parented to ZROBOT; its script sets the box size to
 		// (0 or 1.8, 0.88, 7); scaled so that it reaches from x 2.35 to the left edge of the playfield, 2.2 high
 		// (the robot's height) and 2.1 deep
-		GameObject beam = Scripted("zolraBeam", "ZolraBeam").Tagged("ZolraBeam").Scale(4, 2.5f, 0.3f)
+		robot.zolraBeam = Scripted("zolraBeam", "ZolraBeam").Tagged("ZolraBeam").Scale(4, 2.5f, 0.3f)
 			.Hit(1.8f, 0.88f, 7f, -0.7625f).Body(false);
-		zr.zolraBeam = beam;
 
 		// shield (cases 0-2 of the special): at armJoint.x - 0.5, in front of the arm
 		GameObject shield = Scripted("shield", "Shield").Hit(0.2f, 0.6f, 1f).Body(false);
 		shield.GetComponent<Shield>().boomObject = BoomEffect();
-		zr.shield = shield;
+		robot.shield = shield;
 	}
 
 	/// <summary>A player bullet: script, tag the enemies check, box, rigidbody without gravity, hit spark.</summary>

@@ -81,7 +81,7 @@ public static partial class SceneData
 	}
 
 	// ---- the shop (Shop renames itself "Shop" and finds its parts under "/Shop/"); buttons at z 9.5
-	// Rows: name, tag (null = no collider), x, y.
+	// Rows: name, tag (null = no collider, but the gun locks cover their button), x, y.
 	static readonly object[][] ShopParts = {
 		new object[] { "shop_01_bt_gun01", "UI_Gun1", -3.6f, 1.0f }, new object[] { "shop_01_bt_gun02", "UI_Gun2", -3.6f, 0.4f },
 		new object[] { "shop_01_bt_gun03", "UI_Gun3", -3.6f, -0.2f }, new object[] { "shop_01_bt_gun04", "UI_Gun4", -3.6f, -0.8f },
@@ -103,6 +103,8 @@ public static partial class SceneData
 			foreach (object[] row in ShopParts)
 			{
 				if (row[1] != null) shop.Button((string)row[0], (string)row[1], (float)row[2], (float)row[3], 9.5f, 1.1f, 0.5f);
+				else if (((string)row[0]).StartsWith("GunLock"))	// a locked gun's cover stops its taps (Shop.cs does not check)
+					shop.Button((string)row[0], null, (float)row[2], (float)row[3], 9.55f, 1.1f, 0.5f);
 				else shop.Plane((string)row[0], (float)row[2], (float)row[3], 9.45f);
 			}
 			for (int i = 0; i < 10; i++)
