@@ -188,7 +188,8 @@ public static class Commands
 		{
 			Wave wave = control.WaveScript;
 			if ((object)wave == null) s.AppendLine("wave: none");
-			else s.AppendLine("wave: " + wave.GetType().Name + " GameState " + wave.GameState + (wave ? "" : " (destroyed)"));
+			else s.AppendLine("wave: " + wave.GetType().Name + " GameState " + wave.GameState + (wave ? "" : " (destroyed)")
+				+ " points " + wave.GetPoint + " money " + wave.GetMoney + " stones " + wave.GetPowerStone + " jewels " + wave.GetJewelStone);
 		}
 		string screen = SelectScreen();
 		if (screen != null) s.AppendLine(screen);
@@ -206,7 +207,10 @@ public static class Commands
 		s.AppendLine("time: timeScale " + Time.timeScale);
 		GameObject robotObject = GameObject.Find("ZROBOT");
 		ZRobot robot = robotObject ? robotObject.GetComponent<ZRobot>() : null;
-		s.AppendLine("zrobot: " + (robot != null ? "hp " + robot.Hp : "none"));
+		s.AppendLine("zrobot: " + (robot == null ? "none" : "hp " + robot.Hp + " at " + robot.transform.position.x.ToString("0.00")
+			+ " " + robot.transform.position.y.ToString("0.00") + " gun " + (robot.GunType + 1) + " heat " + string.Join("/", robot.GunHeatingTime.Select(t => t.ToString("0.0")))
+			+ (robot.IsGunHeating.Any(h => h) ? " overheated" : "") + (robot.IsDefense ? " defending" : "")
+			+ " stones " + robot.PowerStoneCount + " [" + string.Join(" ", robot.PowerStoneBag) + "]"));
 		s.AppendLine("enemies: " + GameObject.FindGameObjectsWithTag("NormalEnemy").Length
 			+ " bosses: " + GameObject.FindGameObjectsWithTag("BossEnemy").Length);
 		List<string> music = new List<string>();

@@ -48,14 +48,33 @@ public class StoryTests : Game
 	}
 
 	[Fact]
-	public void HoldingFireKillsTheScenariosEnemiesAndClearsTheWave()
+	public void HoldingFireKillsTheScenariosEnemiesCollectsACarriersStoneAndClearsTheWave()
 	{
 		StartStageOne(() => { });
 		Do("press RightPad", "wait 20");
 		Assert.True(LiveWave().GetPoint > 0);
+		Assert.True(LiveWave().GetPowerStone + LiveWave().GetJewelStone > 0);
 		Do("wait 25", "release", "wait 5");
 		Assert.Equal(3, LiveWave().GameState);
 		Assert.NotNull(GameObject.FindWithTag("UI_CLEAR_NEXT"));
+	}
+
+	// Three stones of a colour arm the special of that colour: strike (0), black hole (1), blaster (2).
+	[Theory]
+	[InlineData(0)]
+	[InlineData(1)]
+	[InlineData(2)]
+	public void ThreeStonesOfAColourFireTheirSpecialWhichKills(int kind)
+	{
+		StartStageOne(() => { });
+		Do("wait 12");
+		Assert.NotEmpty(GameObject.FindGameObjectsWithTag("NormalEnemy"));
+		for (int i = 0; i < 3; i++) {
+			Robot().getPowerStone(kind);
+		}
+		Assert.Equal(0, LiveWave().GetPoint);
+		Do("tap UI_GAME_SPECIAL", "wait 4");
+		Assert.True(LiveWave().GetPoint > 0);
 	}
 
 	[Fact]

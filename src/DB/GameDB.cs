@@ -25,10 +25,10 @@ public static class GameDB {
 	
 	// Bosses (a hit on the body does 1 + Att/10, a weak point Att - Armor)
 	public static int Boss1HP = 800, Boss1Att_no = 5, Boss1Att_pa = 8;	// Att_* also used by Boss2's bullets
-	public static int Boss2HP = 1200, Boss2Att_mi = 10;
-	public static int Boss3HP = 1200, Boss3Att_no = 6, Boss3Att_pa = 8;
-	public static int Boss4HP = 1600, Boss4Att_no = 4, Boss4Att_pa = 8;	// no: per touch of a head (about 5 a second)
-	public static int Boss5HP = 2000, Boss5Att_no = 6, Boss5Att_pa = 8, Boss5Att_pu = 20;
+	public static int Boss2HP = 2400, Boss2Att_mi = 10;
+	public static int Boss3HP = 700, Boss3Att_no = 3, Boss3Att_pa = 5;
+	public static int Boss4HP = 1800, Boss4Att_no = 4, Boss4Att_pa = 6;	// no: per touch of a head (about 5 a second)
+	public static int Boss5HP = 2000, Boss5Att_no = 5, Boss5Att_pa = 6, Boss5Att_pu = 15;
 	
 	// Boss-wave spawn tables. Boss N starts with one of: 1: 0-1, 2: 2-3, 3: 4-5, 4: 4-7, 5: 6-9, and every
 	// boss wave goes on with 0-1 after 30 s, so a table uses only rows below the smallest wS_11_EnemyKindNum
@@ -298,11 +298,11 @@ public static class GameDB {
 		return table;
 	}
 	
-	// Boss wave: read for seconds 0-29, then swapped; no end marker. One enemy every 10 s from firstSecond
+	// Boss wave: read for seconds 0-29, then swapped; no end marker. One enemy every 15 s from firstSecond
 	// (the boss is the fight; the few escorts still reach the wall if ignored).
 	static int[,] BossScenario(int kinds, int firstSecond) {
 		int[,] table = new int[18, 32];
-		for(int t = firstSecond, n = 0; t < 30; t += 10, n++) {
+		for(int t = firstSecond, n = 0; t < 30; t += 15, n++) {
 			table[n % kinds, t] = 1 + (n + firstSecond) % 4;
 		}
 		return table;
