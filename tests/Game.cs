@@ -58,8 +58,8 @@ public class Game : IDisposable
 	}
 
 	// Lines of User.ihs (HSFile.FileWrite's order).
-	public const int MONEY = 0, POINT = 1, GAMEMODE = 6, STAGE = 7, WAVE = 8, MAXHP = 13, CRRHP = 14, HEALSPEED = 16, WEAPON1 = 17,
-		COOLLING1 = 21, ATTACK1 = 22, COOLLING2 = 23, ISSOUND = 30, ISBGM = 31;
+	public const int MONEY = 0, POINT = 1, POINT_INFINITY = 2, POINT_INFINITY_BEST = 4, POINT_SURVIVAL_BEST = 5, GAMEMODE = 6, STAGE = 7, WAVE = 8, MAXHP = 13, CRRHP = 14, HEALSPEED = 16, WEAPON1 = 17,
+		INFINITYWAVE = 12, COOLLING1 = 21, ATTACK1 = 22, COOLLING2 = 23, ISSOUND = 30, ISBGM = 31;
 
 	public int Saved(int line)
 	{

@@ -1,0 +1,57 @@
+using System;
+using UnityEngine;
+using Xunit;
+
+// J28-J29: the infinity and survival modes, from the challenge select (infinity opens past stage 3, survival past 5).
+public class ModeTests : Game
+{
+	void Challenge(string mode, Action change)
+	{
+		SaveWith(() => { UserInfo.stage = 6; change(); });
+		Boot();
+		Do("tap MAINMENU_CHAL", "wait 2", "tap " + mode, "wait 2");
+		Assert.Equal("Wave_shop", Screen());
+		Do("tap UI_Next", "wait 2");
+	}
+
+	[Fact]
+	public void InfinityPlaysOddWavesWithScaledEnemiesAndCountsItsOwnPoints()
+	{
+		Challenge("UI_1", () => UserInfo.infinityLevel = 3);
+		Assert.Equal("Wave1_1", Screen());
+		Assert.Equal(2, UserInfo.gameMode);
+		Do("tap UI_Next", "wait 4");
+		Assert.Equal(1f, Time.timeScale);
+		Enemy enemy = GameObject.FindWithTag("NormalEnemy").GetComponent<Enemy>();
+		Assert.Equal((GameDB.w1_1_EnemyHP + GameDB.w1_1_EnemyAddHP * Private(enemy, "s_Kind")) * 3, enemy.Hp);
+
+		Do("press RightPad", "wait 45", "release", "wait 5", "tap UI_CLEAR_NEXT", "wait 2");
+		Assert.True(UserInfo.point_Infinity > 0);
+		Do("tap UI_Next", "wait 2");
+		Assert.Equal("Wave1_3", Screen());
+	}
+
+	// UI_GAMEOVER_Infinity keeps the best score only when it is beaten, then starts infinity over.
+	[Theory]
+	[InlineData(300, 500)]
+	[InlineData(900, 900)]
+	public void InfinityGameOverKeepsTheBestScoreAndStartsOver(int best, int kept)
+	{
+		Challenge("UI_1", () => { UserInfo.crrHp = 60; UserInfo.point_Infinity = 500; UserInfo.point_Infinity_Best = best; UserInfo.infinityWave = 3; });
+		Do("tap UI_Next", "wait 40");
+		Assert.NotNull(GameObject.FindWithTag("UI_GAMEOVER_TRYAGAIN"));
+		Assert.Equal(new[] { kept, 0, 1 }, new[] { Saved(POINT_INFINITY_BEST), Saved(POINT_INFINITY), Saved(INFINITYWAVE) });
+		Do("tap UI_GAMEOVER_TRYAGAIN", "wait 2");
+		Assert.Equal("Wave_shop", Screen());
+		Do("tap UI_Next", "wait 2");
+		Assert.Equal("Wave1_1", Screen());
+	}
+
+	[Fact]
+	public void InfinityGameOverMainGoesToTheMenu()
+	{
+		Challenge("UI_1", () => UserInfo.crrHp = 60);
+		Do("tap UI_Next", "wait 40", "tap UI_GAMEOVER_GOMAIN", "wait 2");
+		Assert.Equal("MainMenu", Screen());
+	}
+}
