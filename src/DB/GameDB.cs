@@ -23,11 +23,12 @@ public static class GameDB {
 	{3f, 150f, 3f, 3f, 150f, 3f, 3f, 3f, 150f, 150f, 3f, 3f, 150f, 3f, 3f, 150f, 3f, 3f};
 	public static float BlackStoneSpeed = 10f;
 	
-	// Bosses (a hit on the body does 1 + Att/10, a weak point Att - Armor)
+	// Bosses (a hit on the body does 1 + Att/10, a weak point Att - Armor). With guns at level 20 held at the boss,
+	// each falls in about 30-90 s and the robot (1000 HP) keeps about half; ignored, boss and escorts take 250-650 HP a minute.
 	public static int Boss1HP = 800, Boss1Att_no = 5, Boss1Att_pa = 8;	// Att_* also used by Boss2's bullets
 	public static int Boss2HP = 2400, Boss2Att_mi = 10;
 	public static int Boss3HP = 700, Boss3Att_no = 3, Boss3Att_pa = 5;
-	public static int Boss4HP = 1800, Boss4Att_no = 4, Boss4Att_pa = 6;	// no: per touch of a head (about 5 a second)
+	public static int Boss4HP = 1400, Boss4Att_no = 4, Boss4Att_pa = 6;	// no: per touch of a head (about 5 a second)
 	public static int Boss5HP = 2000, Boss5Att_no = 5, Boss5Att_pa = 6, Boss5Att_pu = 15;
 	
 	// Boss-wave spawn tables. Boss N starts with one of: 1: 0-1, 2: 2-3, 3: 4-5, 4: 4-7, 5: 6-9, and every

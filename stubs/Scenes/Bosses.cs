@@ -1,7 +1,7 @@
 // Stands in for the Unity editor's scene and prefab data (no Unity scene or prefab files exist here).
 // This file: the boss parts of Wave_control's boss waves (hook BossWave): the boss cut scenes (CutSceneBoss1-5),
 // the five boss joint prefabs (Wave1_boss.boss1Joint ... Wave5_boss.boss5Joint, and Wave_Survival.boss1-5 with
-// its boss3Mini joint), their weak points, bullets, effects and sounds, and the ending
+// its boss3Mini joint, boss timer digits and boss puff), their weak points, bullets, effects and sounds, and the ending
 // (CutSceneEnding in Wave5_boss.cutSceneInfinity). Wave2_boss's bg2 is InGameWaves.cs' (with the other backgrounds).
 //
 // A boss prefab: root "BossN" (the object iTween moves: each boss's `body`), the body object the waves find by name
@@ -35,6 +35,9 @@ public static partial class SceneData
 		{
 			for (int n = 1; n <= 5; n++) SetField(wave, "boss" + n, BossJoint(n));
 			SetField(wave, "boss3Mini", Boss3MiniJoint());
+			// the boss timer's digits (animated: HSNumber.SetTimer/UpdateTimer use Number) and the puff before bosses 2 and 5
+			SetField(wave, "timerNumber", DigitPrefab("number_timer", true));
+			SetField(wave, "mungeMunge", BossThing("mungeMunge", "MungeMunge"));
 			return;
 		}
 		if (!field.StartsWith("wave") || !field.EndsWith("_boss")) return;
@@ -274,7 +277,7 @@ public static partial class SceneData
 			BossEnemy3Mini boss = BossBody<BossEnemy3Mini>(bodyObject, root, 0.8f, 0.8f, 0, true, 0.4f, -0.1f);
 			bodyObject.GetComponent<BoxCollider>().size = new Vector3(0.8f, 0.8f, 2.6f);   // deep enough to reach z 5
 			Boss3Parts(bodyObject, boss);
-			GameObject stone = Prefab("powerStoneMini").Look().Tagged("PowerStone").Box(0.6f, 0.8f, 1f).Body(true);
+			GameObject stone = Prefab("powerStoneMini").Look().Tagged("PowerStone").Box(0.6f, 0.8f, 1f).Body(false);   // drifts until shot
 			PowerStoneMini stoneScript = stone.AddComponent<PowerStoneMini>();
 			stoneScript.bling = stone.Child("bling").Look();
 			stoneScript.powerStoneGetSound = BossSound("sound_powerStone");

@@ -31,7 +31,7 @@ public static partial class SceneData
 		int stage = survival ? 1 : field[4] - '0';
 		string number = survival ? "boss" : field.Substring(6);
 		string bg = number == "boss" ? "BgBoss" + stage : "Bg" + stage;
-		wave.bg = Shared(bg, () => Scripted(bg, bg).At(0, 0, 2f));
+		wave.bg = Shared(bg, () => Scripted(bg, bg).At(0, 0, 2f).Tagged("BG"));	// BossEnemy5 shakes the one tagged BG
 		if (field == "wave2_boss") wave.bg2 = Shared("Bg2_1", () => Scripted("Bg2_1", "Bg2_1").At(0, 0, 2.1f));
 		string music = survival ? "bgm_survival" : number == "boss" ? "bgm_boss" + stage : "bgm_stage" + stage;
 		wave.soundBg = Shared(music, () => MusicPrefab(music));

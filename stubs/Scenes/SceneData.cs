@@ -149,7 +149,7 @@ public static partial class SceneData
 		return prefab;
 	}
 
-	// ---- UI_up / UI_down: the in-game HUD (z 8). Rows: name, tag (null = none), x, y, w, h (w 0 = no collider).
+	// ---- UI_up / UI_down: the in-game HUD (z 8; the roots at y 2.4 and -1.54, where BossEnemy5.UiReturn puts them back). Rows: name, tag (null = none), x, y, w, h (w 0 = no collider).
 	static readonly object[][] UiUpRows = {
 		new object[] { "game_UI_mainBT", "UI_GAME_PAUSE", 4.3f, 2.8f, 0.6f, 0.6f },
 		new object[] { "game_UI_hp", null, 2.7f, 2.75f, 0f, 0f },
@@ -176,9 +176,9 @@ public static partial class SceneData
 		new object[] { "message_overheat", null, 0f, -1.9f, 0f, 0f },
 	};
 
-	static GameObject BuildUi(string rootName, object[][] rows)
+	static GameObject BuildUi(string rootName, float rootY, object[][] rows)
 	{
-		GameObject root = Root(rootName).At(0, 0, 8);
+		GameObject root = Root(rootName).At(0, rootY, 8);
 		foreach (object[] row in rows)
 		{
 			float w = (float)row[4];
@@ -191,12 +191,12 @@ public static partial class SceneData
 
 	static GameObject BuildUiUp()
 	{
-		return BuildUi("UI_up", UiUpRows);
+		return BuildUi("UI_up", 2.4f, UiUpRows);
 	}
 
 	static GameObject BuildUiDown()
 	{
-		GameObject root = BuildUi("UI_down", UiDownRows);
+		GameObject root = BuildUi("UI_down", -1.54f, UiDownRows);
 		float[] gunX = { -2.54f, -1.786f, -1.01f, -0.255f };
 		for (int i = 1; i <= 4; i++)
 			foreach (string kind in new[] { "game_UI_overheat", "game_UI_overheat_b", "game_UI_overheat_bm", "game_UI_ready" })

@@ -138,6 +138,7 @@ public class WeakPoint3 : MonoBehaviour
 					Destroy(collision.gameObject);	
 				}
 		}
+		if(body.Hp < 0) body.Dead();
 	}
 	
 	IEnumerator waitForChangeColor(float waitTime)
