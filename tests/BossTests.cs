@@ -1,0 +1,67 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+// J22-J27: the boss wave of each stage, from a save at stage N wave 11 with upgraded guns, and the ending.
+public class BossTests : Game
+{
+	void BossWave(int stage)
+	{
+		SaveWith(() => {
+			UserInfo.stage = stage;
+			UserInfo.wave = 11;
+			UserInfo.weapon_1_Level = UserInfo.weapon_2_Level = UserInfo.weapon_3_Level = UserInfo.weapon_4_Level = 20;
+		});
+		Boot();
+		Do("tap MAINMENU_STORY", "wait 2", "tap UI_" + stage, "wait 2.5");
+	}
+
+	static BossEnemy Boss()
+	{
+		return GameObject.FindGameObjectsWithTag("BossEnemy").Select(b => b.GetComponent<BossEnemy>()).First(b => b != null);
+	}
+
+	[Theory]
+	[InlineData(1)]
+	[InlineData(2)]
+	[InlineData(3)]
+	[InlineData(4)]
+	[InlineData(5)]
+	public void TheBossPlaysItsCutSceneHurtsTheRobotAndDiesUnderFireClearingTheStageAndTheLastOneEndsTheGame(int stage)
+	{
+		BossWave(stage);
+		Assert.True(Time.timeScale < 1f);
+		ZRobot robot = GameObject.Find("ZROBOT").GetComponent<ZRobot>();
+		int hp = robot.Hp;
+		Do("wait 15");
+		Assert.Equal(1f, Time.timeScale);
+		Assert.True(robot.Hp < hp);
+		int bossHp = Boss().Hp;
+		Do("press RightPad 4.0 -1.33", "wait 20");
+		Assert.True(Boss().Hp < bossHp);
+		Do("wait 100", "release");
+		Assert.DoesNotContain(GameObject.FindGameObjectsWithTag("BossEnemy"), b => b.GetComponent<BossEnemy>() != null && b.GetComponent<BossEnemy>().Hp >= 0);
+		Assert.NotNull(GameObject.FindWithTag("UI_CLEAR_NEXT"));
+		Do("tap UI_CLEAR_NEXT", "wait 2");
+		Assert.Equal(stage < 5 ? new[] { stage + 1, 1 } : new[] { 6, 11 }, new[] { Saved(STAGE), Saved(WAVE) });
+		Assert.True(Saved(MONEY) >= 1000 + 2500 * stage);
+		if (stage == 5) {
+			// J27: in arcade progress the shop's next shows the ending, then the menu.
+			Do("tap UI_Next", "wait 2");
+			Assert.Contains(Host.SceneObjects, go => go.GetComponent<CutSceneEnding>() != null);
+			Do("tap UI_Next", "wait 2");
+			Assert.Equal("MainMenu", Screen());
+			Assert.Equal(1f, Time.timeScale);
+		}
+	}
+
+	// Bosses in infinity mode have their HP times infinityLevel.
+	[Fact]
+	public void InfinityScalesTheBossHp()
+	{
+		SaveWith(() => { UserInfo.stage = 6; UserInfo.infinityWave = 11; UserInfo.infinityLevel = 3; });
+		Boot();
+		Do("tap MAINMENU_CHAL", "wait 2", "tap UI_1", "wait 2", "tap UI_Next", "wait 1");
+		Assert.Equal(GameDB.Boss1HP * 3, Boss().Hp);
+	}
+}
