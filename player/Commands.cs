@@ -212,7 +212,7 @@ public static class Commands
 			+ (robot.IsGunHeating.Any(h => h) ? " overheated" : "") + (robot.IsDefense ? " defending" : "")
 			+ " stones " + robot.PowerStoneCount + " [" + string.Join(" ", robot.PowerStoneBag) + "]"));
 		s.AppendLine("enemies: " + GameObject.FindGameObjectsWithTag("NormalEnemy").Length
-			+ " bosses: " + GameObject.FindGameObjectsWithTag("BossEnemy").Length);
+			+ " bosses: " + GameObject.FindGameObjectsWithTag("BossEnemy").Length + (robot != null ? " (BossCount " + robot.BossCount + ")" : ""));
 		List<string> music = new List<string>();
 		foreach (GameObject go in Host.SceneObjects)
 		{

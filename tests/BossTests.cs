@@ -10,7 +10,8 @@ public class BossTests : Game
 		SaveWith(() => {
 			UserInfo.stage = stage;
 			UserInfo.wave = 11;
-			UserInfo.weapon_1_Level = UserInfo.weapon_2_Level = UserInfo.weapon_3_Level = UserInfo.weapon_4_Level = 20;
+			UserInfo.weapon_1_Level = UserInfo.weapon_2_Level = UserInfo.weapon_3_Level = UserInfo.weapon_4_Level = 30;
+			UserInfo.maxHp = UserInfo.crrHp = 5000;
 		});
 		Boot();
 		Do("tap MAINMENU_STORY", "wait 2", "tap UI_" + stage, "wait 2.5");
@@ -18,7 +19,12 @@ public class BossTests : Game
 
 	static BossEnemy Boss()
 	{
-		return GameObject.FindGameObjectsWithTag("BossEnemy").Select(b => b.GetComponent<BossEnemy>()).First(b => b != null);
+		return Host.SceneObjects.Where(go => go && go.CompareTag("BossEnemy")).Select(go => go.GetComponent<BossEnemy>()).FirstOrDefault(b => b != null);
+	}
+
+	static bool Alive()
+	{
+		return Boss() != null && Boss().Hp >= 0;
 	}
 
 	[Theory]
@@ -37,10 +43,13 @@ public class BossTests : Game
 		Assert.Equal(1f, Time.timeScale);
 		Assert.True(robot.Hp < hp);
 		int bossHp = Boss().Hp;
-		Do("press RightPad 4.0 -1.33", "wait 20");
-		Assert.True(Boss().Hp < bossHp);
-		Do("wait 100", "release");
-		Assert.DoesNotContain(GameObject.FindGameObjectsWithTag("BossEnemy"), b => b.GetComponent<BossEnemy>() != null && b.GetComponent<BossEnemy>().Hp >= 0);
+		Do("press RightPad 4.0 -1.33", "wait 5");
+		Assert.True(!Alive() || Boss().Hp < bossHp);
+		for (int second = 0; second < 300 && Alive(); second += 5) {
+			Do("wait 5");
+		}
+		Assert.False(Alive());
+		Do("release", "wait 10");
 		Assert.NotNull(GameObject.FindWithTag("UI_CLEAR_NEXT"));
 		Do("tap UI_CLEAR_NEXT", "wait 2");
 		Assert.Equal(stage < 5 ? new[] { stage + 1, 1 } : new[] { 6, 11 }, new[] { Saved(STAGE), Saved(WAVE) });

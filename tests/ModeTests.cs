@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -52,6 +53,60 @@ public class ModeTests : Game
 	{
 		Challenge("UI_1", () => UserInfo.crrHp = 60);
 		Do("tap UI_Next", "wait 40", "tap UI_GAMEOVER_GOMAIN", "wait 2");
+		Assert.Equal("MainMenu", Screen());
+	}
+
+	static float Timer(Wave_Survival survival, string field)
+	{
+		return (float)typeof(Wave_Survival).GetField(field, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(survival);
+	}
+
+	[Fact]
+	public void SurvivalStartsWithABossRunsItsTimerAndSendsAMiniAtTwentySeconds()
+	{
+		Challenge("UI_2", () => { });
+		Assert.Equal("Wave_Survival", Screen());
+		Assert.Single(GameObject.FindGameObjectsWithTag("BossEnemy"), b => b.GetComponent<BossEnemy>() != null);
+		Wave_Survival survival = (Wave_Survival)LiveWave();
+		float left = Timer(survival, "bossRespwanTime");
+		Do("wait 21");
+		Assert.InRange(Timer(survival, "bossRespwanTime"), left - 22, left - 20);
+		Assert.Contains(Host.SceneObjects, go => go.GetComponent<BossEnemy3Mini>() != null);
+	}
+
+	// With every boss dead the score is counted and the next boss comes in 10 s.
+	[Fact]
+	public void KillingTheBossCountsTheScoreAndTheNextBossComesSoon()
+	{
+		Challenge("UI_2", () => { UserInfo.weapon_1_Level = 40; UserInfo.attackLevel1 = 2; UserInfo.maxHp = UserInfo.crrHp = 5000; });
+		Do("press RightPad 4.0 -1.33");
+		for (int second = 0; second < 18 && UserInfo.point_Survival == 0; second++) {
+			Do("wait 1");
+		}
+		Assert.True(UserInfo.point_Survival > 0);
+		Assert.InRange(Timer((Wave_Survival)LiveWave(), "bossRespwanTime"), 8.9f, 10f);
+	}
+
+	// POPUP_Result saves a better score as the best, with the new-record mark; a lower one leaves the best.
+	[Theory]
+	[InlineData(0, true)]
+	[InlineData(100000, false)]
+	public void SurvivalGameOverShowsTheScoreAndKeepsTheBest(int best, bool newRecord)
+	{
+		Challenge("UI_2", () => { UserInfo.crrHp = 60; UserInfo.point_Survival_Best = best; });
+		Do("wait 60");
+		Assert.NotNull(GameObject.FindWithTag("UI_CLEAR_NEXT"));
+		Assert.Equal(newRecord, Host.SceneObjects.Any(go => go.GetComponent<NewRecord>() != null));
+		Assert.Equal(newRecord ? UserInfo.point : best, Saved(POINT_SURVIVAL_BEST));
+		Do("tap UI_CLEAR_NEXT", "wait 2", "tap UI_Next", "wait 2");
+		Assert.Equal("Wave_Survival", Screen());
+	}
+
+	[Fact]
+	public void SurvivalResultMainGoesToTheMenu()
+	{
+		Challenge("UI_2", () => UserInfo.crrHp = 60);
+		Do("wait 60", "tap UI_CLEAR_MAIN", "wait 2");
 		Assert.Equal("MainMenu", Screen());
 	}
 }
