@@ -12,23 +12,10 @@
 // bosses stand in x -2.95 .. 0.04; their spawn points sit where the shots can reach the robot (x 2.83-3.63,
 // y -1 .. 0.2) within a boss bullet's 2 s; boss 5's hands reach it only when it lunges to x -0.8, boss 4's
 // heads when they fly out along the arm angle. Positions below are offsets from the object they hang on.
-using System.Collections.Generic;
 using UnityEngine;
 
 public static partial class SceneData
 {
-	static readonly Dictionary<string, GameObject> bossShared = new Dictionary<string, GameObject>();
-
-	/// <summary>A boss prefab built once per scene build (the boss waves and the survival wave share them).</summary>
-	static GameObject BossShared(string key, System.Func<GameObject> build)
-	{
-		GameObject go;
-		if (bossShared.TryGetValue(key, out go) && prefabParts.Contains(go)) return go;
-		go = build();
-		bossShared[key] = go;
-		return go;
-	}
-
 	static partial void BossWave(string field, Wave wave)
 	{
 		if (field == "survivalWave")
@@ -51,11 +38,11 @@ public static partial class SceneData
 	{
 		switch (n)
 		{
-			case 1: return BossShared("boss1", Boss1Joint);
-			case 2: return BossShared("boss2", Boss2Joint);
-			case 3: return BossShared("boss3", Boss3Joint);
-			case 4: return BossShared("boss4", Boss4Joint);
-			default: return BossShared("boss5", Boss5Joint);
+			case 1: return Shared("boss1", Boss1Joint);
+			case 2: return Shared("boss2", Boss2Joint);
+			case 3: return Shared("boss3", Boss3Joint);
+			case 4: return Shared("boss4", Boss4Joint);
+			default: return Shared("boss5", Boss5Joint);
 		}
 	}
 
@@ -64,7 +51,7 @@ public static partial class SceneData
 	/// <summary>A boss cut scene: an Animation (no "Take 001": it closes itself after 2 s) and the planes its Start finds.</summary>
 	static GameObject BossCutScene(int n)
 	{
-		return BossShared("cut" + n, () =>
+		return Shared("cut" + n, () =>
 		{
 			GameObject scene = Prefab("CutSceneBoss" + n).At(0, 0, 9.8f).Anim();
 			scene.Child("Plane01").Look();
@@ -101,13 +88,13 @@ public static partial class SceneData
 
 	static GameObject BossSound(string name)
 	{
-		return BossShared(name, () => SoundPrefab(name, 0.5f));
+		return Shared(name, () => SoundPrefab(name, 0.5f));
 	}
 
 	/// <summary>A looping sound (SoundLoop on an AudioSource; bosses 3 and 4 start and stop it).</summary>
 	static GameObject BossLoopSound()
 	{
-		return BossShared("bossLoop", () =>
+		return Shared("bossLoop", () =>
 		{
 			GameObject go = Prefab("sound_boss_loop").Audio(1f);
 			go.AddComponent<SoundLoop>();
@@ -115,13 +102,13 @@ public static partial class SceneData
 		});
 	}
 
-	static GameObject BossHitEffect() { return BossShared("bossHit", () => BossThing("BossBulletEffect", "BossBulletEffect")); }
-	static GameObject BossBoom() { return BossShared("bossBoom", () => BossThing("deadBoom", "BoomObject")); }
+	static GameObject BossHitEffect() { return Shared("bossHit", () => BossThing("BossBulletEffect", "BossBulletEffect")); }
+	static GameObject BossBoom() { return Shared("bossBoom", () => BossThing("deadBoom", "BoomObject")); }
 
 	/// <summary>The weak-point marker (BossWeakPoint, tag Target for the robot's strike) with its inner focus.</summary>
 	static GameObject WeakMarker()
 	{
-		return BossShared("weakMarker", () =>
+		return Shared("weakMarker", () =>
 		{
 			GameObject marker = Prefab("weakPoint").Look().Tagged("Target");
 			marker.AddComponent<BossWeakPoint>().innerFocus = Prefab("innerFocus").Look();
@@ -133,7 +120,7 @@ public static partial class SceneData
 	/// tagged BossParaBullet, the others fly straight, tagged BossEnemyBullet.</summary>
 	static GameObject BossShot(string script, bool parabola)
 	{
-		return BossShared(script, () =>
+		return Shared(script, () =>
 		{
 			GameObject go = Prefab(script).Look().Tagged(parabola ? "BossParaBullet" : "BossEnemyBullet").Box(0.2f, 0.2f, 0.4f).Body(parabola);
 			SetField(go.AddComponent(Script(script)), "boomEffect", BossHitEffect());
@@ -144,7 +131,7 @@ public static partial class SceneData
 	/// <summary>A shield that destroys what touches it (Boss2Sheild; bosses 2 and 5), 0.3 x 3 in front of the boss.</summary>
 	static GameObject BossShield()
 	{
-		return BossShared("bossShield", () =>
+		return Shared("bossShield", () =>
 		{
 			GameObject go = Prefab("bossShield").Look().Box(0.3f, 3f, 1f);
 			go.AddComponent<Boss2Sheild>().sound = BossSound("sound_boss_shield");
@@ -270,7 +257,7 @@ public static partial class SceneData
 	// ---- boss 3 mini (survival): a joint with the mini under it (its script destroys its parent), at z 6.1.
 	static GameObject Boss3MiniJoint()
 	{
-		return BossShared("boss3Mini", () =>
+		return Shared("boss3Mini", () =>
 		{
 			GameObject root = Prefab("Boss3Mini").At(0.036f, 0.12f, 6.1f);
 			GameObject bodyObject = root.Child("boss_03_mini");
@@ -317,9 +304,9 @@ public static partial class SceneData
 		boss.head2 = heads[1];
 		boss.head3 = heads[2];
 		boss.head4 = heads[3];
-		boss.landNoti = BossShared("landNoti", () => BossThing("landNoti", "BossBulletEffect"));
+		boss.landNoti = Shared("landNoti", () => BossThing("landNoti", "BossBulletEffect"));
 		boss.landBullet = BossShot("Boss4LandBullet", true);
-		boss.criticalEffect = BossShared("criticalEffect", () => BossThing("criticalEffect", "BossBulletEffect"));
+		boss.criticalEffect = Shared("criticalEffect", () => BossThing("criticalEffect", "BossBulletEffect"));
 		boss.jijijikObject = BossJijijic(bodyObject);
 		boss.bodyAni = bodyObject.Anim().animation;
 		boss.weakPoint1 = BossWeak(bodyObject, "weakPoint1", "WeakPoint4", 0.9f, 0.9f, 4);
@@ -357,7 +344,7 @@ public static partial class SceneData
 		boss.unitBullet3 = BossShot("Boss5SpecialBullet3", true);
 		boss.stoneBullet = BossShot("Boss5StoneBullet", false);
 		boss.shield = BossShield();
-		boss.stoneGetEffect = BossShared("stoneGet", () =>
+		boss.stoneGetEffect = Shared("stoneGet", () =>
 		{
 			GameObject effect = BossThing("stoneGetEffect", "StoneGet");
 			effect.GetComponent<StoneGet>().sound = BossSound("sound_stoneGet");

@@ -26,6 +26,16 @@ public static partial class SceneData
 		return go;
 	}
 
+	/// <summary>A popup at z 9 (a background plane if named) with a left and a right button at z 9.3.</summary>
+	static GameObject Popup(string name, string background, string left, string leftTag, string right, string rightTag)
+	{
+		GameObject popup = Prefab(name).At(0, 0, 9f).Look();
+		if (background != null) popup.Plane(background, 0, 0, 9.05f);
+		popup.Button(left, leftTag, -1f, -1.3f, 9.3f, 1.4f, 0.5f);
+		popup.Button(right, rightTag, 1f, -1.3f, 9.3f, 1.4f, 0.5f);
+		return popup;
+	}
+
 	/// <summary>A gameplay box (deep enough in z to meet the objects at z 5), optionally offset in x.</summary>
 	static GameObject Hit(this GameObject go, float w, float h, float d, float cx = 0)
 	{
@@ -139,18 +149,13 @@ public static partial class SceneData
 		startScript.bossText = BossText();
 		ui.startPopUp = start;
 
-		GameObject over = Prefab("UI_GAMEOVER").At(0, 0, 9f).Look();
-		over.Button("go_mainBT", "UI_GAMEOVER_GOMAIN", -1f, -1.3f, 9.3f, 1.4f, 0.5f);
-		over.Button("try_againBT", "UI_GAMEOVER_TRYAGAIN", 1f, -1.3f, 9.3f, 1.4f, 0.5f);
+		GameObject over = Popup("UI_GAMEOVER", null, "go_mainBT", "UI_GAMEOVER_GOMAIN", "try_againBT", "UI_GAMEOVER_TRYAGAIN");
 		UI_GAMEOVER overScript = over.AddComponent<UI_GAMEOVER>();
 		overScript.number = Digits();
 		overScript.bossText = BossText();
 		ui.popupGameover = over;
 
-		GameObject overInf = Prefab("UI_GAMEOVER_Infinity").At(0, 0, 9f).Look();
-		overInf.Plane("game_over_bg", 0, 0, 9.05f);
-		overInf.Button("go_mainBT", "UI_GAMEOVER_GOMAIN", -1f, -1.3f, 9.3f, 1.4f, 0.5f);
-		overInf.Button("try_againBT", "UI_GAMEOVER_TRYAGAIN", 1f, -1.3f, 9.3f, 1.4f, 0.5f);
+		GameObject overInf = Popup("UI_GAMEOVER_Infinity", "game_over_bg", "go_mainBT", "UI_GAMEOVER_GOMAIN", "try_againBT", "UI_GAMEOVER_TRYAGAIN");
 		UI_GAMEOVER_Infinity infScript = overInf.AddComponent<UI_GAMEOVER_Infinity>();
 		infScript.number = Digits();
 		infScript.numberYellow = Digits();
@@ -158,10 +163,7 @@ public static partial class SceneData
 		infScript.newRecode = NewRecord();
 		ui.popupInfinityGameover = overInf;
 
-		GameObject result = Prefab("POPUP_Result").At(0, 0, 9f).Look();
-		result.Plane("wave_clear_bg", 0, 0, 9.05f);
-		result.Button("main_menuBT", "UI_CLEAR_MAIN", -1f, -1.3f, 9.3f, 1.4f, 0.5f);
-		result.Button("nextBT", "UI_CLEAR_NEXT", 1f, -1.3f, 9.3f, 1.4f, 0.5f);
+		GameObject result = Popup("POPUP_Result", "wave_clear_bg", "main_menuBT", "UI_CLEAR_MAIN", "nextBT", "UI_CLEAR_NEXT");
 		POPUP_Result resultScript = result.AddComponent<POPUP_Result>();
 		resultScript.number = Digits();
 		resultScript.numberWave = Digits();

@@ -70,9 +70,7 @@ public static partial class SceneData
 	/// <summary>The clear popup (POPUP_Clear finds main_menuBT and nextBT by name; its digits are animated).</summary>
 	static GameObject ClearPopUpPrefab()
 	{
-		GameObject popup = Prefab("POPUP_Clear").At(0, 0, 9f).Look();
-		popup.Button("main_menuBT", "UI_CLEAR_MAIN", -1f, -1.3f, 9.3f, 1.4f, 0.5f);
-		popup.Button("nextBT", "UI_CLEAR_NEXT", 1f, -1.3f, 9.3f, 1.4f, 0.5f);
+		GameObject popup = Popup("POPUP_Clear", null, "main_menuBT", "UI_CLEAR_MAIN", "nextBT", "UI_CLEAR_NEXT");
 		POPUP_Clear script = popup.AddComponent<POPUP_Clear>();
 		script.number = Digits();
 		script.numberWave = Digits();
