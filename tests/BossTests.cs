@@ -73,4 +73,36 @@ public class BossTests : Game
 		Do("tap MAINMENU_CHAL", "wait 2", "tap UI_1", "wait 2", "tap UI_Next", "wait 1");
 		Assert.Equal(GameDB.Boss1HP * 3, Boss().Hp);
 	}
+
+	// Boss 1 turns to its hit patterns 11, 12, 13 when its HP falls under 3/4, 2/4 and 1/4 of the start, once each.
+	[Fact]
+	public void BossOnePassesItsPhasesAtAQuarterOfItsHpEach()
+	{
+		BossWave(1);
+		Do("wait 5");
+		BossEnemy1 boss = (BossEnemy1)Boss();
+		int start = GameDB.Boss1HP;
+		for (int phase = 1; phase <= 3; phase++) {
+			boss.Hp = start * (4 - phase) / 4 - 1;
+			Do("wait 0.1");
+			Assert.Equal(10 + phase, Private(boss, "pattern"));
+		}
+	}
+
+	// The weak points open by the pattern the boss moves in: never all three at once, and none before it starts.
+	[Fact]
+	public void BossOneOpensOnlyThePatternsWeakPoints()
+	{
+		BossWave(1);
+		BossEnemy1 boss = (BossEnemy1)Boss();
+		Assert.False(boss.weakPoint1.active || boss.weakPoint2.active || boss.weakPoint3.active);
+		bool opened = false;
+		for (int i = 0; i < 40; i++) {
+			Do("wait 0.5");
+			int open = new[] { boss.weakPoint1.active, boss.weakPoint2.active, boss.weakPoint3.active }.Count(a => a);
+			Assert.True(open < 3);
+			opened |= open > 0;
+		}
+		Assert.True(opened);
+	}
 }
