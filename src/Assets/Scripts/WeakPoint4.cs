@@ -130,7 +130,6 @@ public class WeakPoint4 : MonoBehaviour {
 			
 			Destroy(collision.gameObject);
 		}
-		if(body.Hp < 0) body.Dead();
 	}
 	
 	IEnumerator waitForChangeColor(float waitTime) {

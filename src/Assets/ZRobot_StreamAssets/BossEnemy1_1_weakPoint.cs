@@ -138,7 +138,6 @@ public class WeakPoint1 : MonoBehaviour
 			
 			Destroy(collision.gameObject);
 		}
-		if(body.Hp < 0) body.Dead();
 	}
 	
 	IEnumerator waitForChangeColor(float waitTime) {

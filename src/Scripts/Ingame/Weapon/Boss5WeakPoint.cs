@@ -135,7 +135,6 @@ public class Boss5WeakPoint : MonoBehaviour {
 			
 			Destroy(collision.gameObject);
 		}
-		if(body.Hp < 0) body.Dead();
 	}
 	
 	protected IEnumerator waitForChangeColor(float waitTime) {

@@ -128,7 +128,6 @@ public class Boss2WeakPoint : MonoBehaviour
             StartCoroutine(waitForChangeColor(0.1f));
             Destroy(collision.gameObject);
         }
-        if(body.Hp < 0) body.Dead();
     }
 
     protected IEnumerator waitForChangeColor(float waitTime)
