@@ -37,7 +37,6 @@ public static class Commands
 				case "state": return State();
 				case "pause-app": Host.PauseApp(true); return "";
 				case "resume-app": Host.PauseApp(false); return "";
-				case "quit": return "";   // Program.cs stops reading
 				default: return "unknown command: " + words[0];
 			}
 		}

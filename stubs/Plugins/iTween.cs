@@ -7,7 +7,7 @@ using UnityEngine;
 // A tween is a component that the static calls add to the target object. Each frame it moves, rotates, scales or fades
 // the object a step towards the target; on its last frame it sets the value exactly to the target (callers test arrival
 // with ==) and removes itself, unless it loops ("looptype" "loop": restart from the starting value, forever).
-// Keys read: x, y, z, position, path, islocal (MoveTo), rotation (RotateTo), scale, alpha (or amount), time, looptype, ignoretimescale; easetype is ignored.
+// Keys read: x, y, z, position, path, islocal (MoveTo), rotation (RotateTo), scale, alpha, time, looptype, ignoretimescale; easetype is ignored.
 public class iTween : MonoBehaviour
 {
 	// Every tween that has been launched and not yet finished or stopped.
@@ -246,7 +246,7 @@ public class iTween : MonoBehaviour
 		}
 		else if (kind == "fade")
 		{
-			toAlpha = args.ContainsKey("alpha") ? ToFloat(args["alpha"]) : args.ContainsKey("amount") ? ToFloat(args["amount"]) : 0f;
+			toAlpha = args.ContainsKey("alpha") ? ToFloat(args["alpha"]) : 0f;
 			renderers = new List<Renderer>();
 			fromAlpha = new List<float>();
 			AddRenderer(target);

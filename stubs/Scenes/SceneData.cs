@@ -19,9 +19,6 @@ public static partial class SceneData
 	public const string GameScene = "Stage_3_00";
 
 	// ---- hooks for the in-game, shop and boss parts (optional; implement in another file of this class) ----
-	/// <summary>Extra in-scene roots of Stage_3_00. Runs after the roots here exist and before any script is added,
-	/// so components added here wake before GlobalEnemy, ZRobot, MainUI and Wave_control.</summary>
-	static partial void InGameScene();
 	/// <summary>ZROBOT's weapon, effect and popup fields (bullets, pausedPopUp, mainPause, gameExitPopup, ...).</summary>
 	static partial void InGameZRobot(ZRobot robot);
 	/// <summary>MainUI's popups (game over, start popup) and textures.</summary>
@@ -90,15 +87,14 @@ public static partial class SceneData
 		prefabParts.Clear();
 
 		// Scene objects first; components are added below in wake order (Awake runs in the order of AddComponent).
-		GameObject uiUp = BuildUiUp();
-		GameObject uiDown = BuildUiDown();
+		BuildUiUp();
+		BuildUiDown();
 		GameObject blackView = Root("BlackView").At(0, 0, 10.5f).Look();
 		GameObject focus = Root("focus").At(0, 0, -1).Look();
 		GameObject robot = BuildZRobotObject();
 		GameObject cam = Root("Main Camera").At(0, 0, 11).Tagged("MainCamera");
 		cam.AddComponent<Camera>();
 		GameObject enemyHolder = Root("GlobalEnemy");
-		InGameScene();
 
 		// Wake order: UV-animated UI pieces, BlackView, GlobalEnemy, ZRobot (UserInfo.initUser), MainUI, Wave_control
 		// (its Awake opens the main menu, which needs MainUI, BlackView, ZROBOT and the loaded save).
@@ -111,7 +107,7 @@ public static partial class SceneData
 		InGameEnemies(enemies);
 
 		ZRobot zr = robot.AddComponent<ZRobot>();
-		WireZRobot(zr, robot, uiDown, focus);
+		WireZRobot(zr, focus);
 		InGameZRobot(zr);
 		RobotPopups(zr);
 
@@ -216,7 +212,7 @@ public static partial class SceneData
 		return robot;
 	}
 
-	static void WireZRobot(ZRobot zr, GameObject robot, GameObject uiDown, GameObject focus)
+	static void WireZRobot(ZRobot zr, GameObject focus)
 	{
 		zr.focus = focus;
 		zr.bodyAni = GameObject.Find("/ZROBOT/z_r_body").animation;

@@ -6,7 +6,6 @@ namespace UnityEngine
 {
 	public class AnimationState
 	{
-		public string name;
 		public float speed = 1f;
 		public float time;
 		public float length = 1f;
@@ -31,7 +30,7 @@ namespace UnityEngine
 				AnimationState s;
 				if (!states.TryGetValue(name, out s))
 				{
-					s = new AnimationState { name = name };
+					s = new AnimationState();
 					states[name] = s;
 				}
 				return s;

@@ -5,9 +5,6 @@ namespace UnityEngine
 {
 	public enum RuntimePlatform
 	{
-		OSXEditor = 0,
-		OSXPlayer = 1,
-		WindowsPlayer = 2,
 		WindowsEditor = 7,
 		IPhonePlayer = 8,
 		Android = 11
@@ -15,7 +12,7 @@ namespace UnityEngine
 
 	public static class Application
 	{
-		public static RuntimePlatform platform { get { return Host.Platform; } }
+		public static RuntimePlatform platform { get { return RuntimePlatform.Android; } }
 
 		public static string persistentDataPath
 		{
@@ -56,9 +53,6 @@ namespace UnityEngine
 
 	public enum iPhoneMovieControlMode
 	{
-		Full,
-		Minimal,
-		CancelOnTouch,
 		Hidden
 	}
 

@@ -7,10 +7,6 @@ namespace UnityEngine
 	{
 		float clipLength;
 
-		public AudioClip()
-		{
-		}
-
 		// Stand-in only (Unity loads clips as assets): a clip with a name and a length in seconds.
 		public AudioClip(string name, float length)
 		{

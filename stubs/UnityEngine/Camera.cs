@@ -3,7 +3,6 @@ namespace UnityEngine
 {
 	public class Camera : Behaviour
 	{
-		public bool orthographic = true;
 		public float orthographicSize = 3.2f;
 
 		// The active in-scene object tagged MainCamera that has a Camera.

@@ -10,8 +10,7 @@ namespace UnityEngine
 	{
 		internal static Object Instantiate(Object original, bool place, Vector3 position, Quaternion rotation)
 		{
-			// Missing art: a blank object rather than an error.
-			if (!Object.IsAlive(original)) return new GameObject("New Game Object");
+			if (!Object.IsAlive(original)) throw new ArgumentException("The object you want to instantiate is null.");
 			GameObject go = original as GameObject;
 			Component component = original as Component;
 			if (go == null && component == null)

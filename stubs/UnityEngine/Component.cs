@@ -18,7 +18,6 @@ namespace UnityEngine
 		public Collider collider { get { return go.collider; } }
 		public Animation animation { get { return go.animation; } }
 		public AudioSource audio { get { return go.audio; } }
-		public Camera camera { get { return go.camera; } }
 
 		public override string name
 		{
@@ -32,24 +31,9 @@ namespace UnityEngine
 			set { go.tag = value; }
 		}
 
-		public bool CompareTag(string tag)
-		{
-			return go.CompareTag(tag);
-		}
-
 		public T GetComponent<T>() where T : Component
 		{
 			return go.GetComponent<T>();
-		}
-
-		public Component GetComponent(Type type)
-		{
-			return go.GetComponent(type);
-		}
-
-		public Component GetComponent(string type)
-		{
-			return go.GetComponent(type);
 		}
 
 		// Engine components' own Awake (AudioSource.playOnAwake).

@@ -8,10 +8,9 @@ namespace UnityEngine
 	public static class Host
 	{
 		public static string DataPath { get; set; } = Path.Combine(Path.GetTempPath(), "UnityPersistentData");
-		public static float FixedStep { get; set; } = 0.02f;
+		public const float FixedStep = 0.02f;
 		public static float unscaledDeltaTime { get { return FixedStep; } }
-		public static RuntimePlatform Platform { get; set; } = RuntimePlatform.Android;
-		public static Action<string> Log { get; set; } = line => Console.Out.WriteLine(line);
+				public static Action<string> Log { get; set; } = line => Console.Out.WriteLine(line);
 		// Exceptions thrown by game code (Unity logs them and goes on; so does the stand-in).
 		public static List<Exception> Errors { get; } = new List<Exception>();
 
@@ -39,7 +38,6 @@ namespace UnityEngine
 		public static void Reset()
 		{
 			Engine.Reset();
-			Platform = RuntimePlatform.Android;
 			Errors.Clear();
 		}
 
@@ -64,7 +62,6 @@ namespace UnityEngine
 		}
 
 		public static void Press(Vector3 screenPoint) { Input.Press(screenPoint); }
-		public static void MoveTo(Vector3 screenPoint) { Input.MoveTo(screenPoint); }
 		public static void Release() { Input.Release(); }
 		public static void Key(KeyCode key) { Input.Key(key); }
 

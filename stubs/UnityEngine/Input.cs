@@ -1,4 +1,4 @@
-// Stand-in for the Unity 3.5 engine (UnityEngine): Input; one finger that also drives mouse button 0, fed by Host.Press/MoveTo/Release/Key.
+// Stand-in for the Unity 3.5 engine (UnityEngine): Input; one finger that also drives mouse button 0, fed by Host.Press/Release/Key.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -6,34 +6,25 @@ namespace UnityEngine
 	public enum TouchPhase
 	{
 		Began,
-		Moved,
 		Stationary,
-		Ended,
-		Canceled
+		Ended
 	}
 
 	public struct Touch
 	{
-		public int fingerId;
 		public Vector2 position;
 		public TouchPhase phase;
 	}
 
 	public enum KeyCode
 	{
-		None = 0,
-		Backspace = 8,
-		Tab = 9,
-		Return = 13,
-		Escape = 27,
-		Space = 32,
-		Menu = 319
+		Escape = 27
 	}
 
 	public static class Input
 	{
 		// Requests from the host, applied at the start of the next frame.
-		static bool pressRequested, releaseRequested, movedRequested;
+		static bool pressRequested, releaseRequested;
 		static Vector3 requestedPosition;
 		static HashSet<KeyCode> requestedKeys = new HashSet<KeyCode>();
 
@@ -58,7 +49,7 @@ namespace UnityEngine
 			get
 			{
 				if (!touching) return new Touch[0];
-				return new[] { new Touch { fingerId = 0, position = position, phase = phase } };
+				return new[] { new Touch { position = position, phase = phase } };
 			}
 		}
 
@@ -66,12 +57,6 @@ namespace UnityEngine
 		{
 			pressRequested = true;
 			requestedPosition = p;
-		}
-
-		internal static void MoveTo(Vector3 p)
-		{
-			requestedPosition = p;
-			movedRequested = true;
 		}
 
 		internal static void Release()
@@ -94,7 +79,6 @@ namespace UnityEngine
 			if (pressRequested)
 			{
 				pressRequested = false;
-				movedRequested = false;
 				held = down = touching = true;
 				phase = TouchPhase.Began;
 				position = requestedPosition;
@@ -102,17 +86,13 @@ namespace UnityEngine
 			else if (releaseRequested && held)
 			{
 				releaseRequested = false;
-				if (movedRequested) position = requestedPosition;
-				movedRequested = false;
 				held = false;
 				up = true;
 				phase = TouchPhase.Ended;
 			}
 			else if (held)
 			{
-				phase = movedRequested ? TouchPhase.Moved : TouchPhase.Stationary;
-				if (movedRequested) position = requestedPosition;
-				movedRequested = false;
+				phase = TouchPhase.Stationary;
 			}
 			else
 			{
@@ -123,7 +103,7 @@ namespace UnityEngine
 
 		internal static void Reset()
 		{
-			pressRequested = releaseRequested = movedRequested = false;
+			pressRequested = releaseRequested = false;
 			held = down = up = touching = false;
 			position = requestedPosition = Vector3.zero;
 			requestedKeys = new HashSet<KeyCode>();

@@ -123,7 +123,6 @@ namespace UnityEngine
 	{
 		internal Collider other;
 
-		public Collider collider { get { return other; } }
 		public Rigidbody rigidbody { get { return other.attachedRigidbody; } }
 		// As in Unity: the other rigidbody's object if it has one, else the other collider's.
 		public GameObject gameObject
@@ -144,16 +143,6 @@ namespace UnityEngine
 		public float distance;
 
 		public Collider collider { get { return hitCollider; } }
-		public Transform transform
-		{
-			get
-			{
-				if (hitCollider == null) return null;
-				Rigidbody rb = hitCollider.attachedRigidbody;
-				return rb != null ? rb.transform : hitCollider.transform;
-			}
-		}
-		public Rigidbody rigidbody { get { return hitCollider == null ? null : hitCollider.attachedRigidbody; } }
 	}
 
 	public static class Physics

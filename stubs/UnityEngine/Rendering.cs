@@ -47,8 +47,6 @@ namespace UnityEngine
 		public Shader shader;
 		Dictionary<string, Texture> textures = new Dictionary<string, Texture>();
 		Dictionary<string, Color> colors = new Dictionary<string, Color>();
-		Dictionary<string, Vector2> offsets = new Dictionary<string, Vector2>();
-		Dictionary<string, Vector2> scales = new Dictionary<string, Vector2>();
 
 		public Material(Shader shader)
 		{
@@ -61,8 +59,6 @@ namespace UnityEngine
 			name = source.name;
 			textures = new Dictionary<string, Texture>(source.textures);
 			colors = new Dictionary<string, Color>(source.colors);
-			offsets = new Dictionary<string, Vector2>(source.offsets);
-			scales = new Dictionary<string, Vector2>(source.scales);
 		}
 
 		public Color color { get { return GetColor("_Color"); } set { SetColor("_Color", value); } }
@@ -83,20 +79,8 @@ namespace UnityEngine
 		}
 
 		public void SetTexture(string propertyName, Texture texture) { textures[propertyName] = texture; }
-		public void SetTextureOffset(string propertyName, Vector2 offset) { offsets[propertyName] = offset; }
-		public void SetTextureScale(string propertyName, Vector2 scale) { scales[propertyName] = scale; }
-
-		public Vector2 GetTextureOffset(string propertyName)
-		{
-			Vector2 v;
-			return offsets.TryGetValue(propertyName, out v) ? v : Vector2.zero;
-		}
-
-		public Vector2 GetTextureScale(string propertyName)
-		{
-			Vector2 v;
-			return scales.TryGetValue(propertyName, out v) ? v : Vector2.one;
-		}
+		public void SetTextureOffset(string propertyName, Vector2 offset) { }
+		public void SetTextureScale(string propertyName, Vector2 scale) { }
 
 		internal override Object CopyAsset()
 		{

@@ -7,7 +7,6 @@ namespace UnityEngine
 
 		public static float time { get { return (float)Engine.gameTime; } }
 		public static float deltaTime { get { return Host.FixedStep * scale; } }
-		public static float realtimeSinceStartup { get { return (float)Engine.realTime; } }
 
 		public static float timeScale
 		{
@@ -41,6 +40,5 @@ namespace UnityEngine
 		internal bool done;
 
 		public bool isDone { get { return done; } }
-		public float progress { get { return done ? 1f : 0f; } }
 	}
 }
