@@ -30,6 +30,24 @@ public class Game : IDisposable
 		Do("wait 5");
 	}
 
+	/// <summary>Writes the save (defaults, then `change`), boots and opens story stage N from the stage select.</summary>
+	public void Story(int stage, Action change)
+	{
+		SaveWith(change);
+		Boot();
+		Do("tap MAINMENU_STORY", "wait 2", "tap UI_" + stage, "wait 2");
+	}
+
+	/// <summary>Writes the save at stage 6 (both modes open) with `change`, boots and opens the shop of a challenge mode
+	/// (UI_1 infinity, UI_2 survival) from the challenge select.</summary>
+	public void Challenge(string mode, Action change)
+	{
+		SaveWith(() => { UserInfo.stage = 6; change(); });
+		Boot();
+		Do("tap MAINMENU_CHAL", "wait 2", "tap " + mode, "wait 2");
+		Assert.Equal("Wave_shop", Screen());
+	}
+
 	public void Do(params string[] commands)
 	{
 		foreach (string command in commands) {

@@ -71,13 +71,13 @@ public class MenuTests : Game
 	[Fact]
 	public void ResetAsksFirstThenResetsProgressAndKeepsUpgrades()
 	{
-		SaveWith(() => { UserInfo.point = 700; UserInfo.stage = 3; UserInfo.wave = 4; UserInfo.weapon_1_Level = 6; });
+		SaveWith(() => { UserInfo.money = 200; UserInfo.point = 700; UserInfo.stage = 3; UserInfo.wave = 4; UserInfo.weapon_1_Level = 6; });
 		Boot();
 		Do("tap MAINMENU_STORY", "wait 2", "tap UI_Button1", "tap Exit_No");
 		Assert.Equal(new[] { 3, 4, 700 }, new[] { UserInfo.stage, UserInfo.wave, UserInfo.point });
 		Assert.Equal(1f, Time.timeScale);
 		Do("tap UI_Button1", "tap Exit_Ok", "wait 2");
 		Assert.Equal("MainMenu", Screen());
-		Assert.Equal(new[] { 0, 1, 1, 6 }, new[] { Saved(POINT), Saved(STAGE), Saved(WAVE), Saved(WEAPON1) });
+		Assert.Equal(new[] { 1000, 0, 1, 1, 6 }, new[] { Saved(MONEY), Saved(POINT), Saved(STAGE), Saved(WAVE), Saved(WEAPON1) });
 	}
 }

@@ -1,4 +1,3 @@
-using System;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -6,19 +5,11 @@ using Xunit;
 // J28-J29: the infinity and survival modes, from the challenge select (infinity opens past stage 3, survival past 5).
 public class ModeTests : Game
 {
-	void Challenge(string mode, Action change)
-	{
-		SaveWith(() => { UserInfo.stage = 6; change(); });
-		Boot();
-		Do("tap MAINMENU_CHAL", "wait 2", "tap " + mode, "wait 2");
-		Assert.Equal("Wave_shop", Screen());
-		Do("tap UI_Next", "wait 2");
-	}
-
 	[Fact]
 	public void InfinityPlaysOddWavesWithScaledEnemiesAndCountsItsOwnPoints()
 	{
 		Challenge("UI_1", () => UserInfo.infinityLevel = 3);
+		Do("tap UI_Next", "wait 2");
 		Assert.Equal("Wave1_1", Screen());
 		Assert.Equal(2, UserInfo.gameMode);
 		Do("tap UI_Next", "wait 4");
@@ -39,7 +30,7 @@ public class ModeTests : Game
 	public void InfinityGameOverKeepsTheBestScoreAndStartsOver(int best, int kept)
 	{
 		Challenge("UI_1", () => { UserInfo.crrHp = 60; UserInfo.point_Infinity = 500; UserInfo.point_Infinity_Best = best; UserInfo.infinityWave = 3; });
-		Do("tap UI_Next", "wait 40");
+		Do("tap UI_Next", "wait 2", "tap UI_Next", "wait 40");
 		Assert.NotNull(GameObject.FindWithTag("UI_GAMEOVER_TRYAGAIN"));
 		Assert.Equal(new[] { kept, 0, 1 }, new[] { Saved(POINT_INFINITY_BEST), Saved(POINT_INFINITY), Saved(INFINITYWAVE) });
 		Do("tap UI_GAMEOVER_TRYAGAIN", "wait 2");
@@ -52,7 +43,7 @@ public class ModeTests : Game
 	public void InfinityGameOverMainGoesToTheMenu()
 	{
 		Challenge("UI_1", () => UserInfo.crrHp = 60);
-		Do("tap UI_Next", "wait 40", "tap UI_GAMEOVER_GOMAIN", "wait 2");
+		Do("tap UI_Next", "wait 2", "tap UI_Next", "wait 40", "tap UI_GAMEOVER_GOMAIN", "wait 2");
 		Assert.Equal("MainMenu", Screen());
 	}
 
@@ -65,6 +56,7 @@ public class ModeTests : Game
 	public void SurvivalStartsWithABossRunsItsTimerAndSendsAMiniAtTwentySeconds()
 	{
 		Challenge("UI_2", () => { });
+		Do("tap UI_Next", "wait 2");
 		Assert.Equal("Wave_Survival", Screen());
 		Assert.Single(GameObject.FindGameObjectsWithTag("BossEnemy"), b => b.GetComponent<BossEnemy>() != null);
 		Wave_Survival survival = (Wave_Survival)LiveWave();
@@ -79,7 +71,7 @@ public class ModeTests : Game
 	public void KillingTheBossCountsTheScoreAndTheNextBossComesSoon()
 	{
 		Challenge("UI_2", () => { UserInfo.weapon_1_Level = 40; UserInfo.attackLevel1 = 2; UserInfo.maxHp = UserInfo.crrHp = 5000; });
-		Do("press RightPad 4.0 -1.33");
+		Do("tap UI_Next", "wait 2", "press RightPad 4.0 -1.33");
 		for (int second = 0; second < 18 && UserInfo.point_Survival == 0; second++) {
 			Do("wait 1");
 		}
@@ -94,7 +86,7 @@ public class ModeTests : Game
 	public void SurvivalGameOverShowsTheScoreAndKeepsTheBest(int best, bool newRecord)
 	{
 		Challenge("UI_2", () => { UserInfo.crrHp = 60; UserInfo.point_Survival_Best = best; });
-		Do("wait 60");
+		Do("tap UI_Next", "wait 62");
 		Assert.NotNull(GameObject.FindWithTag("UI_CLEAR_NEXT"));
 		Assert.Equal(newRecord, Host.SceneObjects.Any(go => go.GetComponent<NewRecord>() != null));
 		Assert.Equal(newRecord ? UserInfo.point : best, Saved(POINT_SURVIVAL_BEST));
@@ -106,7 +98,7 @@ public class ModeTests : Game
 	public void SurvivalResultMainGoesToTheMenu()
 	{
 		Challenge("UI_2", () => UserInfo.crrHp = 60);
-		Do("wait 60", "tap UI_CLEAR_MAIN", "wait 2");
+		Do("tap UI_Next", "wait 62", "tap UI_CLEAR_MAIN", "wait 2");
 		Assert.Equal("MainMenu", Screen());
 	}
 }

@@ -7,14 +7,6 @@ using Xunit;
 // J14-J16: pause in a wave, the system pause and the back key.
 public class PauseTests : Game
 {
-	void EnterWave()
-	{
-		SaveWith(() => { UserInfo.stage = 2; UserInfo.wave = 3; });
-		Boot();
-		Do("tap MAINMENU_STORY", "wait 2", "tap UI_2", "wait 5");
-		Assert.Equal("Wave2_3", Screen());
-	}
-
 	static float[] EnemiesX()
 	{
 		return GameObject.FindGameObjectsWithTag("NormalEnemy").Select(e => e.transform.position.x).ToArray();
@@ -23,8 +15,9 @@ public class PauseTests : Game
 	[Fact]
 	public void PauseStopsTimeTogglesAreSavedResumeGoesOnAndMainMenuLeaves()
 	{
-		EnterWave();
-		Do("tap UI_GAME_PAUSE");
+		Story(2, () => { UserInfo.stage = 2; UserInfo.wave = 3; });
+		Assert.Equal("Wave2_3", Screen());   // the current stage goes on at its saved wave
+		Do("wait 3", "tap UI_GAME_PAUSE");
 		Assert.Equal(0f, Time.timeScale);
 		float[] before = EnemiesX();
 		Assert.NotEmpty(before);
@@ -44,8 +37,8 @@ public class PauseTests : Game
 	[Fact]
 	public void TheSystemPauseOpensMainPauseUntilItIsTapped()
 	{
-		EnterWave();
-		Do("pause-app", "wait 1");
+		Story(2, () => { UserInfo.stage = 2; UserInfo.wave = 3; });
+		Do("wait 3", "pause-app", "wait 1");
 		Assert.Equal(0f, Time.timeScale);
 		Do("tap MainPause");
 		Assert.Equal(1f, Time.timeScale);
@@ -54,8 +47,8 @@ public class PauseTests : Game
 	[Fact]
 	public void TheBackKeyAsksAndNoGoesOn()
 	{
-		EnterWave();
-		Do("key Escape");
+		Story(2, () => { UserInfo.stage = 2; UserInfo.wave = 3; });
+		Do("wait 3", "key Escape");
 		Assert.Equal(0f, Time.timeScale);
 		Do("tap Exit_No");
 		Assert.Equal(1f, Time.timeScale);

@@ -1,22 +1,13 @@
-using System;
 using UnityEngine;
 using Xunit;
 
-// J17-J21: the shop, reached as a player does: challenge select, infinity (open from stage 4), shop.
+// J17-J21: the shop, reached as a player does: challenge select, infinity, shop.
 public class ShopTests : Game
 {
-	void OpenShop(Action change)
-	{
-		SaveWith(() => { UserInfo.stage = 4; change(); });
-		Boot();
-		Do("tap MAINMENU_CHAL", "wait 2", "tap UI_1", "wait 2");
-		Assert.Equal("Wave_shop", Screen());
-	}
-
 	[Fact]
 	public void UpgradingAGunTakesItsPriceAndStopsWhenMoneyRunsShort()
 	{
-		OpenShop(() => { });
+		Challenge("UI_1", () => { });
 		Do("tap UI_Gun1", "tap UI_UpGradeButton");
 		Assert.Equal(new[] { 2, 900 }, new[] { UserInfo.weapon_1_Level, UserInfo.money });
 		Assert.Equal(new[] { 2, 900 }, new[] { Saved(WEAPON1), Saved(MONEY) });
@@ -27,7 +18,7 @@ public class ShopTests : Game
 	[Fact]
 	public void EachGunHasItsOwnPriceAndStopsAtLevelForty()
 	{
-		OpenShop(() => { UserInfo.money = 100000; UserInfo.weapon_1_Level = UserInfo.weapon_2_Level = UserInfo.weapon_3_Level = UserInfo.weapon_4_Level = 39; });
+		Challenge("UI_1", () => { UserInfo.money = 100000; UserInfo.weapon_1_Level = UserInfo.weapon_2_Level = UserInfo.weapon_3_Level = UserInfo.weapon_4_Level = 39; });
 		int[] price = { 39 * 100, 40 * 100, 300 + 38 * 200, 400 + 38 * 300 };
 		int money = 100000;
 		for (int gun = 1; gun <= 4; gun++) {
@@ -41,7 +32,7 @@ public class ShopTests : Game
 	[Fact]
 	public void ArmorRaisesMaxHpHealSpeedAndRepairsByItsPrices()
 	{
-		OpenShop(() => { UserInfo.money = 3000; UserInfo.crrHp = 500; });
+		Challenge("UI_1", () => { UserInfo.money = 3000; UserInfo.crrHp = 500; });
 		Do("tap UI_HpCenter", "tap UI_3");
 		Assert.Equal(new[] { 2900, 1000 }, new[] { Saved(MONEY), Saved(CRRHP) });
 		Do("tap UI_1");
@@ -53,12 +44,12 @@ public class ShopTests : Game
 	[Fact]
 	public void ArmorStopsAtItsCapsAndWithTooLittleMoney()
 	{
-		OpenShop(() => { UserInfo.money = 100000; UserInfo.maxHp = 4900; UserInfo.healSpeed = 9; });
+		Challenge("UI_1", () => { UserInfo.money = 100000; UserInfo.maxHp = 4900; UserInfo.healSpeed = 9; });
 		Do("tap UI_HpCenter", "tap UI_1", "tap UI_1", "tap UI_2", "tap UI_2");
 		Assert.Equal(new[] { 5000, 10 }, new[] { Saved(MAXHP), Saved(HEALSPEED) });
 		Assert.Equal(100000 - 4000 - 4500, Saved(MONEY));
 
-		OpenShop(() => { UserInfo.money = 50; UserInfo.maxHp = 1000; UserInfo.crrHp = 500; UserInfo.healSpeed = 1; });
+		Challenge("UI_1", () => { UserInfo.money = 50; UserInfo.maxHp = 1000; UserInfo.crrHp = 500; UserInfo.healSpeed = 1; });
 		Do("tap UI_HpCenter", "tap UI_1", "tap UI_2", "tap UI_3");
 		Assert.Equal(new[] { 50, 1000, 500, 1 }, new[] { Saved(MONEY), Saved(MAXHP), Saved(CRRHP), Saved(HEALSPEED) });
 	}
@@ -66,7 +57,7 @@ public class ShopTests : Game
 	[Fact]
 	public void DoubleAttackAndCoolingCostTwoHundredThousandAndCancelChangesNothing()
 	{
-		OpenShop(() => UserInfo.money = 400000);
+		Challenge("UI_1", () => UserInfo.money = 400000);
 		Do("tap UI_Gun1", "tap UI_Button1", "tap UI_Button4");
 		Assert.Equal(new[] { 400000, 1 }, new[] { UserInfo.money, UserInfo.attackLevel1 });
 		Do("tap UI_Button1", "tap UI_Button3");
@@ -78,7 +69,7 @@ public class ShopTests : Game
 	[Fact]
 	public void CashShopBillingAnswersUnpaidAndOnlyARaisedPurchaseAddsGold()
 	{
-		OpenShop(() => { });
+		Challenge("UI_1", () => { });
 		Do("tap UI_CashShop", "wait 1", "tap Buy50000", "wait 1");
 		Assert.Equal(1000, UserInfo.money);
 		IABAndroidManager.RaisePurchaseSucceeded("gold.50k");
@@ -90,11 +81,11 @@ public class ShopTests : Game
 	[Fact]
 	public void NextStartsTheSavedWaveAndMainMenuGoesBack()
 	{
-		OpenShop(() => { UserInfo.infinityStage = 3; UserInfo.infinityWave = 5; });
+		Challenge("UI_1", () => { UserInfo.infinityStage = 3; UserInfo.infinityWave = 5; });
 		Do("tap UI_Next", "wait 1");
 		Assert.Equal("Wave3_5", Screen());
 
-		OpenShop(() => { });
+		Challenge("UI_1", () => { });
 		Do("tap UI_MAINMENU", "wait 2");
 		Assert.Equal("MainMenu", Screen());
 	}

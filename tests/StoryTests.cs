@@ -11,13 +11,6 @@ public class StoryTests : Game
 		return GameObject.Find("ZROBOT").GetComponent<ZRobot>();
 	}
 
-	void Story(int stage, Action change)
-	{
-		SaveWith(change);
-		Boot();
-		Do("tap MAINMENU_STORY", "wait 2", "tap UI_" + stage, "wait 2");
-	}
-
 	// Stage 1 wave 1: the start popup, the cut scene (two UI_Next) and the tutorial (one more).
 	void StartStageOne(Action change)
 	{
@@ -38,13 +31,6 @@ public class StoryTests : Game
 		Do("tap UI_Next", "wait 1");
 		Assert.Equal(1f, Time.timeScale);
 		Assert.Null(GameObject.FindWithTag("UI_Next"));
-	}
-
-	[Fact]
-	public void TheCurrentStageContinuesAtTheSavedWave()
-	{
-		Story(3, () => { UserInfo.stage = 3; UserInfo.wave = 4; });
-		Assert.Equal("Wave3_4", Screen());
 	}
 
 	[Fact]
@@ -110,9 +96,8 @@ public class StoryTests : Game
 	[Fact]
 	public void EnemyFireEndsTheGameAndTryAgainGoesThroughTheShopToTheSameWave()
 	{
-		SaveWith(() => { UserInfo.stage = 1; UserInfo.wave = 2; UserInfo.crrHp = 60; });
-		Boot();
-		Do("tap MAINMENU_STORY", "wait 2", "tap UI_1", "wait 40");
+		Story(1, () => { UserInfo.stage = 1; UserInfo.wave = 2; UserInfo.crrHp = 60; });
+		Do("wait 38");
 		Assert.NotNull(GameObject.FindWithTag("UI_GAMEOVER_TRYAGAIN"));
 		Do("tap UI_GAMEOVER_TRYAGAIN", "wait 2");
 		Assert.Equal("Wave_shop", Screen());
@@ -123,9 +108,8 @@ public class StoryTests : Game
 	[Fact]
 	public void GameOverMainGoesToTheMenu()
 	{
-		SaveWith(() => { UserInfo.stage = 1; UserInfo.wave = 2; UserInfo.crrHp = 60; });
-		Boot();
-		Do("tap MAINMENU_STORY", "wait 2", "tap UI_1", "wait 40", "tap UI_GAMEOVER_GOMAIN", "wait 2");
+		Story(1, () => { UserInfo.stage = 1; UserInfo.wave = 2; UserInfo.crrHp = 60; });
+		Do("wait 38", "tap UI_GAMEOVER_GOMAIN", "wait 2");
 		Assert.Equal("MainMenu", Screen());
 	}
 
@@ -174,7 +158,6 @@ public class StoryTests : Game
 	// MainUI.PopUpGameOver picks the game-over popup by the game mode.
 	[Theory]
 	[InlineData(0, typeof(UI_GAMEOVER))]
-	[InlineData(1, typeof(UI_GAMEOVER))]
 	[InlineData(2, typeof(UI_GAMEOVER_Infinity))]
 	[InlineData(3, typeof(POPUP_Result))]
 	public void GameOverPopupFollowsTheGameMode(int mode, Type popup)

@@ -24,7 +24,7 @@ public static partial class SceneData
 			SetField(wave, "boss3Mini", Boss3MiniJoint());
 			// the boss timer's digits (animated: HSNumber.SetTimer/UpdateTimer use Number) and the puff before bosses 2 and 5
 			SetField(wave, "timerNumber", DigitPrefab("number_timer", true));
-			SetField(wave, "mungeMunge", BossThing("mungeMunge", "MungeMunge"));
+			SetField(wave, "mungeMunge", Scripted("mungeMunge", "MungeMunge"));
 			return;
 		}
 		if (!field.StartsWith("wave") || !field.EndsWith("_boss")) return;
@@ -48,7 +48,8 @@ public static partial class SceneData
 
 	// ---- cut scenes
 
-	/// <summary>A boss cut scene: an Animation (no "Take 001": it closes itself after 2 s) and the planes its Start finds.</summary>
+	/// <summary>A boss cut scene: an Animation (every clip exists under the stand-in, so its Awake plays "Take 001" at speed 10)
+	/// and the planes its Start finds. It slows time to 0.1 and closes itself after 0.2 s of game time (2 s).</summary>
 	static GameObject BossCutScene(int n)
 	{
 		return Shared("cut" + n, () =>
@@ -78,14 +79,6 @@ public static partial class SceneData
 		return parent.Child(name).At(p.x + dx, p.y + dy, p.z).Look();
 	}
 
-	/// <summary>A prefab with a renderer and the named script (effects, background).</summary>
-	static GameObject BossThing(string name, string script)
-	{
-		GameObject go = Prefab(name).Look();
-		go.AddComponent(Script(script));
-		return go;
-	}
-
 	static GameObject BossSound(string name)
 	{
 		return Shared(name, () => SoundPrefab(name, 0.5f));
@@ -102,8 +95,8 @@ public static partial class SceneData
 		});
 	}
 
-	static GameObject BossHitEffect() { return Shared("bossHit", () => BossThing("BossBulletEffect", "BossBulletEffect")); }
-	static GameObject BossBoom() { return Shared("bossBoom", () => BossThing("deadBoom", "BoomObject")); }
+	static GameObject BossHitEffect() { return Shared("bossHit", () => Scripted("BossBulletEffect", "BossBulletEffect")); }
+	static GameObject BossBoom() { return Shared("bossBoom", () => Scripted("deadBoom", "BoomObject")); }
 
 	/// <summary>The weak-point marker (BossWeakPoint, tag Target for the robot's strike) with its inner focus.</summary>
 	static GameObject WeakMarker()
@@ -268,7 +261,7 @@ public static partial class SceneData
 			PowerStoneMini stoneScript = stone.AddComponent<PowerStoneMini>();
 			stoneScript.bling = stone.Child("bling").Look();
 			stoneScript.powerStoneGetSound = BossSound("sound_powerStone");
-			stoneScript.stoneFlyEff = BossThing("stoneFlyEff", "PowerStoneEff");
+			stoneScript.stoneFlyEff = Scripted("stoneFlyEff", "PowerStoneEff");
 			boss.powerStone = stone;
 			return root;
 		});
@@ -304,9 +297,9 @@ public static partial class SceneData
 		boss.head2 = heads[1];
 		boss.head3 = heads[2];
 		boss.head4 = heads[3];
-		boss.landNoti = Shared("landNoti", () => BossThing("landNoti", "BossBulletEffect"));
+		boss.landNoti = Shared("landNoti", () => Scripted("landNoti", "BossBulletEffect"));
 		boss.landBullet = BossShot("Boss4LandBullet", true);
-		boss.criticalEffect = Shared("criticalEffect", () => BossThing("criticalEffect", "BossBulletEffect"));
+		boss.criticalEffect = Shared("criticalEffect", () => Scripted("criticalEffect", "BossBulletEffect"));
 		boss.jijijikObject = BossJijijic(bodyObject);
 		boss.bodyAni = bodyObject.Anim().animation;
 		boss.weakPoint1 = BossWeak(bodyObject, "weakPoint1", "WeakPoint4", 0.9f, 0.9f, 4);
@@ -346,7 +339,7 @@ public static partial class SceneData
 		boss.shield = BossShield();
 		boss.stoneGetEffect = Shared("stoneGet", () =>
 		{
-			GameObject effect = BossThing("stoneGetEffect", "StoneGet");
+			GameObject effect = Scripted("stoneGetEffect", "StoneGet");
 			effect.GetComponent<StoneGet>().sound = BossSound("sound_stoneGet");
 			return effect;
 		});

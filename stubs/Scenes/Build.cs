@@ -69,11 +69,13 @@ public static partial class SceneData
 		return go;
 	}
 
-	/// <summary>A box collider of the given size (thin in z by default: UI planes).</summary>
-	public static GameObject Box(this GameObject go, float w, float h, float d = 0.1f)
+	/// <summary>A box collider of the given size (thin in z by default: UI planes; gameplay boxes are deep enough in z
+	/// to meet the objects at z 5), optionally offset in x.</summary>
+	public static GameObject Box(this GameObject go, float w, float h, float d = 0.1f, float cx = 0)
 	{
 		BoxCollider box = go.AddComponent<BoxCollider>();
 		box.size = new Vector3(w, h, d);
+		box.center = new Vector3(cx, 0, 0);
 		return go;
 	}
 

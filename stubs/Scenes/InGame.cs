@@ -26,24 +26,15 @@ public static partial class SceneData
 		return go;
 	}
 
-	/// <summary>A popup at z 9 (a background plane if named) with a left and a right button at z 9.3.</summary>
-	static GameObject Popup(string name, string background, string left, string leftTag, string right, string rightTag)
-	{
-		GameObject popup = Prefab(name).At(0, 0, 9f).Look();
-		if (background != null) popup.Plane(background, 0, 0, 9.05f);
-		popup.Button(left, leftTag, -1f, -1.3f, 9.3f, 1.4f, 0.5f);
-		popup.Button(right, rightTag, 1f, -1.3f, 9.3f, 1.4f, 0.5f);
-		return popup;
-	}
-
-	/// <summary>A gameplay box (deep enough in z to meet the objects at z 5), optionally offset in x.</summary>
-	static GameObject Hit(this GameObject go, float w, float h, float d, float cx = 0)
-	{
-		BoxCollider box = go.AddComponent<BoxCollider>();
-		box.size = new Vector3(w, h, d);
-		box.center = new Vector3(cx, 0, 0);
-		return go;
-	}
+	// The game-over and clear popups (z 9, buttons at 9.3); rows as in Popups.cs: child name, tag, x, y, width, height.
+	static readonly object[][] GameOverButtons = {
+		new object[] { "go_mainBT", "UI_GAMEOVER_GOMAIN", -1f, -1.3f, 1.4f, 0.5f },
+		new object[] { "try_againBT", "UI_GAMEOVER_TRYAGAIN", 1f, -1.3f, 1.4f, 0.5f },
+	};
+	static readonly object[][] ClearButtons = {
+		new object[] { "main_menuBT", "UI_CLEAR_MAIN", -1f, -1.3f, 1.4f, 0.5f },
+		new object[] { "nextBT", "UI_CLEAR_NEXT", 1f, -1.3f, 1.4f, 0.5f },
+	};
 
 	static GameObject Scale(this GameObject go, float x, float y, float z)
 	{
@@ -51,7 +42,7 @@ public static partial class SceneData
 		return go;
 	}
 
-	/// <summary>A prefab with a renderer and the named script (effects, cut-ins: no collider).</summary>
+	/// <summary>A prefab with a renderer and the named script (effects, cut-ins, backgrounds: no collider).</summary>
 	static GameObject Scripted(string name, string script)
 	{
 		GameObject go = Prefab(name).Look();
@@ -69,7 +60,7 @@ public static partial class SceneData
 		// the foot: pushes the enemies waiting at the wall (Enemy.OnCollisionEnter, tag ZRobotFoot) when the standing
 		// robot moves 0.3 left; down to the floor enemies from the lowest standing height (y -0.4); below the line of
 		// fire; a kinematic rigidbody because the enemies have none
-		GameObject foot = robot.gameObject.Child("z_foot").Tagged("ZRobotFoot").Hit(0.434f, 0.75f, 0.6f);
+		GameObject foot = robot.gameObject.Child("z_foot").Tagged("ZRobotFoot").Box(0.434f, 0.75f, 0.6f);
 		foot.transform.localPosition = new Vector3(-0.617f, -0.825f, 0);
 		foot.AddComponent<Rigidbody>().isKinematic = true;
 
@@ -85,10 +76,10 @@ public static partial class SceneData
 		robot.balsterCut = Scripted("CutSceneSpecial_Blaster", "CutSceneSpecial_Blaster");
 
 		// strike: one per enemy at its position, z 6 (deep enough to meet the enemy at z 5)
-		robot.zolraPower = Scripted("zolraPower", "ZolraPower").Tagged("ZolraPower").Hit(0.8f, 0.8f, 2.5f).Body(false);
+		robot.zolraPower = Scripted("zolraPower", "ZolraPower").Tagged("ZolraPower").Box(0.8f, 0.8f, 2.5f).Body(false);
 
 		// black hole at (-0.87, 0.22, 4.8): 3 x 3 (its script shrinks the box's x/y in the last 2 s)
-		GameObject hole = Scripted("blackHole", "BlackHole").Tagged("BlackHole").Scale(3, 3, 1).Hit(1, 1, 1).Body(false);
+		GameObject hole = Scripted("blackHole", "BlackHole").Tagged("BlackHole").Scale(3, 3, 1).Box(1, 1, 1).Body(false);
 		hole.GetComponent<BlackHole>().grayView = Prefab("grayView").Look();
 		robot.blackHole = hole;
 
@@ -96,10 +87,10 @@ public static partial class SceneData
 		// (0 or 1.8, 0.88, 7); scaled so that it reaches from x 2.35 to the left edge of the playfield, 2.2 high
 		// (the robot's height) and 2.1 deep
 		robot.zolraBeam = Scripted("zolraBeam", "ZolraBeam").Tagged("ZolraBeam").Scale(4, 2.5f, 0.3f)
-			.Hit(1.8f, 0.88f, 7f, -0.7625f).Body(false);
+			.Box(1.8f, 0.88f, 7f, -0.7625f).Body(false);
 
 		// shield (cases 0-2 of the special): at armJoint.x - 0.5, in front of the arm
-		GameObject shield = Scripted("shield", "Shield").Hit(0.2f, 0.6f, 1f).Body(false);
+		GameObject shield = Scripted("shield", "Shield").Box(0.2f, 0.6f, 1f).Body(false);
 		shield.GetComponent<Shield>().boomObject = BoomEffect();
 		robot.shield = shield;
 	}
@@ -107,7 +98,7 @@ public static partial class SceneData
 	/// <summary>A player bullet: script, tag the enemies check, box, rigidbody without gravity, hit spark.</summary>
 	static GameObject PlayerBullet(string name, string script, string tag)
 	{
-		GameObject go = Scripted(name, script).Tagged(tag).Hit(0.15f, 0.08f, 0.3f).Body(false);
+		GameObject go = Scripted(name, script).Tagged(tag).Box(0.15f, 0.08f, 0.3f).Body(false);
 		((ZBullet)go.GetComponent(script)).BoomObj = HitSpark();
 		return go;
 	}
@@ -116,7 +107,7 @@ public static partial class SceneData
 	/// capsule lies along z, 12 long, back to the enemies at z 5) and a range background.</summary>
 	static GameObject SpecialBulletPrefab()
 	{
-		GameObject bullet = Scripted("specialBullet", "SpecialBullet").Hit(0.3f, 0.3f, 0.3f).Body(false);
+		GameObject bullet = Scripted("specialBullet", "SpecialBullet").Box(0.3f, 0.3f, 0.3f).Body(false);
 		GameObject range = Scripted("specialBulletRange", "SpecialBulletRange").Tagged("SpecialBulletRange").Body(false);
 		CapsuleCollider capsule = range.AddComponent<CapsuleCollider>();
 		capsule.radius = 0.6f;
@@ -132,7 +123,7 @@ public static partial class SceneData
 	/// <summary>Gun 4: a chain bullet that spawns copies of itself (its crossBullet field is the prefab itself).</summary>
 	static GameObject CrossBulletPrefab()
 	{
-		GameObject go = Scripted("crossBullet", "CrossBullet").Tagged("CrossBullet").Hit(0.2f, 0.2f, 0.3f).Body(false);
+		GameObject go = Scripted("crossBullet", "CrossBullet").Tagged("CrossBullet").Box(0.2f, 0.2f, 0.3f).Body(false);
 		CrossBullet script = go.GetComponent<CrossBullet>();
 		script.crossBullet = go;
 		script.boomEffect = Scripted("crossBoom", "CrossBoom");
@@ -149,22 +140,24 @@ public static partial class SceneData
 		startScript.bossText = BossText();
 		ui.startPopUp = start;
 
-		GameObject over = Popup("UI_GAMEOVER", null, "go_mainBT", "UI_GAMEOVER_GOMAIN", "try_againBT", "UI_GAMEOVER_TRYAGAIN");
-		UI_GAMEOVER overScript = over.AddComponent<UI_GAMEOVER>();
+		GameObject over = PopupPrefab("UI_GAMEOVER", "UI_GAMEOVER", 9f, GameOverButtons, 0.3f).Look();
+		UI_GAMEOVER overScript = over.GetComponent<UI_GAMEOVER>();
 		overScript.number = Digits();
 		overScript.bossText = BossText();
 		ui.popupGameover = over;
 
-		GameObject overInf = Popup("UI_GAMEOVER_Infinity", "game_over_bg", "go_mainBT", "UI_GAMEOVER_GOMAIN", "try_againBT", "UI_GAMEOVER_TRYAGAIN");
-		UI_GAMEOVER_Infinity infScript = overInf.AddComponent<UI_GAMEOVER_Infinity>();
+		GameObject overInf = PopupPrefab("UI_GAMEOVER_Infinity", "UI_GAMEOVER_Infinity", 9f, GameOverButtons, 0.3f).Look();
+		overInf.Plane("game_over_bg", 0, 0, 9.05f);
+		UI_GAMEOVER_Infinity infScript = overInf.GetComponent<UI_GAMEOVER_Infinity>();
 		infScript.number = Digits();
 		infScript.numberYellow = Digits();
 		infScript.bossText = BossText();
 		infScript.newRecode = NewRecord();
 		ui.popupInfinityGameover = overInf;
 
-		GameObject result = Popup("POPUP_Result", "wave_clear_bg", "main_menuBT", "UI_CLEAR_MAIN", "nextBT", "UI_CLEAR_NEXT");
-		POPUP_Result resultScript = result.AddComponent<POPUP_Result>();
+		GameObject result = PopupPrefab("POPUP_Result", "POPUP_Result", 9f, ClearButtons, 0.3f).Look();
+		result.Plane("wave_clear_bg", 0, 0, 9.05f);
+		POPUP_Result resultScript = result.GetComponent<POPUP_Result>();
 		resultScript.number = Digits();
 		resultScript.numberWave = Digits();
 		resultScript.numberYellow = Digits();

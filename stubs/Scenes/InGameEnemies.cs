@@ -9,21 +9,21 @@ public static partial class SceneData
 {
 	static partial void InGameEnemies(GlobalEnemy enemies)
 	{
-		GameObject blackStone = Prefab("blackStone").Look().Tagged("EnemyBullet").Hit(0.3f, 0.3f, 0.3f).Body(false);
+		GameObject blackStone = Prefab("blackStone").Look().Tagged("EnemyBullet").Box(0.3f, 0.3f, 0.3f).Body(false);
 		blackStone.AddComponent<BlackStone>().boomEffect = HitSpark();
 		GameObject blackStoneSound = SoundPrefab("sound_blackStone", 0.5f);
 
 		foreach (string field in EnemyFields)
 		{
 			string kind = field.ToUpper();
-			GameObject enemy = Prefab(kind).Look().Tagged("NormalEnemy").Hit(0.5f, 0.8f, 1f);
+			GameObject enemy = Prefab(kind).Look().Tagged("NormalEnemy").Box(0.5f, 0.8f, 1f);
 			Enemy script = (Enemy)enemy.AddComponent(Script(kind));
 			script.spawnPoint = enemy.Child("spawnPoint").Look();
 			if (kind.StartsWith("LANDROBOT") || kind.StartsWith("SKYROBOT"))
 				SetField(script, "spawnPointR", enemy.Child("spawnPointR").Look());
 
 			// its bullet: the kind's bullet script, aimed or straight without gravity; hurts what is tagged ZRobot
-			GameObject bullet = Prefab(kind + "_Bullet").Look().Tagged("EnemyBullet").Hit(0.15f, 0.15f, 0.3f).Body(false);
+			GameObject bullet = Prefab(kind + "_Bullet").Look().Tagged("EnemyBullet").Box(0.15f, 0.15f, 0.3f).Body(false);
 			((NormalEnemyBullet)bullet.AddComponent(Script(kind + "_Bullet"))).boomEffect = HitSpark();
 			script.normalEnemyBullet = bullet;
 			script.blackStone = blackStone;
@@ -40,7 +40,7 @@ public static partial class SceneData
 	{
 		return Shared("powerStone", () =>
 		{
-			GameObject stone = Prefab("powerStone").Look().Tagged("PowerStone").Hit(0.6f, 0.8f, 1f);
+			GameObject stone = Prefab("powerStone").Look().Tagged("PowerStone").Box(0.6f, 0.8f, 1f);
 			PowerStone script = stone.AddComponent<PowerStone>();
 			script.bling = stone.Child("bling").Look();
 			script.powerStoneGetSound = SoundPrefab("sound_powerStone", 0.5f);

@@ -70,8 +70,8 @@ public static partial class SceneData
 	/// <summary>The clear popup (POPUP_Clear finds main_menuBT and nextBT by name; its digits are animated).</summary>
 	static GameObject ClearPopUpPrefab()
 	{
-		GameObject popup = Popup("POPUP_Clear", null, "main_menuBT", "UI_CLEAR_MAIN", "nextBT", "UI_CLEAR_NEXT");
-		POPUP_Clear script = popup.AddComponent<POPUP_Clear>();
+		GameObject popup = PopupPrefab("POPUP_Clear", "POPUP_Clear", 9f, ClearButtons, 0.3f).Look();
+		POPUP_Clear script = popup.GetComponent<POPUP_Clear>();
 		script.number = Digits();
 		script.numberWave = Digits();
 		script.numberYellow = Digits();

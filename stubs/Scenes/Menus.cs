@@ -119,10 +119,6 @@ public static partial class SceneData
 	// ---- the reset warning popup (its Start tags ok Exit_Ok and no Exit_No)
 	static GameObject WarningResetPrefab()
 	{
-		GameObject popup = Prefab("popup_reset").At(0, 0, 9.6f).Look();
-		popup.Button("ok", null, -0.9f, -0.8f, 9.7f, 1.2f, 0.5f);
-		popup.Button("no", null, 0.9f, -0.8f, 9.7f, 1.2f, 0.5f);
-		popup.AddComponent<WarningReset>();
-		return popup;
+		return PopupPrefab("popup_reset", "WarningReset", 9.6f, OkNoButtons).Look();
 	}
 }
