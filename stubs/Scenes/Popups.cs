@@ -32,7 +32,8 @@ public static partial class SceneData
 		new object[] { "Cancel", "BuyCancel", 0f, -1.8f, 1.2f, 0.5f },
 	};
 
-	/// <summary>A popup prefab at (0, 0, z) with its buttons at z + dz and the given script.</summary>
+	/// <summary>A popup prefab at (0, 0, z) with its buttons at z + dz and the given script (also the game-over, clear
+	/// and reset-warning popups of InGame.cs, InGameWaves.cs and Menus.cs).</summary>
 	static GameObject PopupPrefab(string name, string script, float z, object[][] buttons, float dz = 0.1f)
 	{
 		GameObject popup = Prefab(name).At(0, 0, z);

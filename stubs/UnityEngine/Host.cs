@@ -10,7 +10,7 @@ namespace UnityEngine
 		public static string DataPath { get; set; } = Path.Combine(Path.GetTempPath(), "UnityPersistentData");
 		public const float FixedStep = 0.02f;
 		public static float unscaledDeltaTime { get { return FixedStep; } }
-				public static Action<string> Log { get; set; } = line => Console.Out.WriteLine(line);
+		public static Action<string> Log { get; set; } = line => Console.Out.WriteLine(line);
 		// Exceptions thrown by game code (Unity logs them and goes on; so does the stand-in).
 		public static List<Exception> Errors { get; } = new List<Exception>();
 
