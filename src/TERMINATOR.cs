@@ -118,7 +118,8 @@ public class TERMINATOR : Enemy {
 				StartCoroutine(waitForAtt(m_AttInterval));
 		}
 		
-		m_crrState = (int)MonstarState.MoveOn;
+		if(m_crrState != -1)
+			m_crrState = (int)MonstarState.MoveOn;
 	}
 	
 	public override void Dead() {
@@ -161,6 +162,8 @@ public class TERMINATOR : Enemy {
 	
 	IEnumerator waitForDead(float waitTime) {
 		yield return new WaitForSeconds(waitTime);
+		while (isBack)
+			yield return null;
 		if (!isBack) {
 			base.Dead();
 		}

@@ -42,6 +42,7 @@ public class UI_GAMEOVER : MonoBehaviour {
 		else if( Wave == 11 )		// 보스웨이브
 		{
 			GameObject bosstext=Instantiate( bossText,new Vector3(-0.138f,0.342f,8.3f),Quaternion.Euler(0f,0f,-9.5f) )as GameObject;
+			bosstext.transform.parent=gameObject.transform;
 
 		}
 		else

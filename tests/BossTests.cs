@@ -65,14 +65,21 @@ public class BossTests : Game
 		}
 	}
 
-	// Bosses in infinity mode have their HP times infinityLevel.
-	[Fact]
-	public void InfinityScalesTheBossHp()
+	// Bosses in infinity mode have their HP times infinityLevel, and their first phase at 3/4 to 5/6 of that HP.
+	[Theory]
+	[InlineData(1)]
+	[InlineData(2)]
+	[InlineData(3)]
+	[InlineData(4)]
+	[InlineData(5)]
+	public void InfinityScalesTheBossHp(int stage)
 	{
-		SaveWith(() => { UserInfo.stage = 6; UserInfo.infinityWave = 11; UserInfo.infinityLevel = 3; });
+		SaveWith(() => { UserInfo.stage = 6; UserInfo.infinityStage = stage; UserInfo.infinityWave = 11; UserInfo.infinityLevel = 3; });
 		Boot();
 		Do("tap MAINMENU_CHAL", "wait 2", "tap UI_1", "wait 2", "tap UI_Next", "wait 1");
-		Assert.Equal(GameDB.Boss1HP * 3, Boss().Hp);
+		BossEnemy boss = Boss();
+		Assert.Equal((int)typeof(GameDB).GetField("Boss" + stage + "HP").GetValue(null) * 3, boss.Hp);
+		Assert.InRange(Private(boss, "m_Hp1"), boss.Hp * 3 / 4, boss.Hp * 5 / 6);
 	}
 
 	// Boss 1 turns to its hit patterns 11, 12, 13 when its HP falls under 3/4, 2/4 and 1/4 of the start, once each.

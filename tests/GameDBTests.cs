@@ -37,16 +37,16 @@ public class GameDBTests
 		}
 	}
 
-	// Boss wave S first picks a table from its range (Wave1, Wave2, Wave3_boss, Wave4_boss, Wave5_boss), then 0 or 1 every 30 seconds;
+	// Boss wave S picks a table from its range (Wave1, Wave2, Wave3_boss, Wave4_boss, Wave5_boss) at the start and every 30 seconds;
 	// the table's rows must be kinds that wave holds, and a 9 there would spawn at x = 9.
 	[Fact]
 	public void EveryBossTableFitsTheBossWavesThatPickIt()
 	{
-		int[][] firstPick = { new[] { 0, 1 }, new[] { 2, 3 }, new[] { 4, 5 }, new[] { 4, 7 }, new[] { 6, 9 } };
+		int[][] picks = { new[] { 0, 1 }, new[] { 2, 3 }, new[] { 4, 5 }, new[] { 4, 7 }, new[] { 6, 9 } };
 		for (int s = 1; s <= 5; s++) {
 			int kinds = (int)Member("w" + s + "_11_EnemyKindNum");
 			for (int n = 0; n < 10; n++) {
-				if (n > 1 && (n < firstPick[s - 1][0] || n > firstPick[s - 1][1])) {
+				if (n < picks[s - 1][0] || n > picks[s - 1][1]) {
 					continue;
 				}
 				int[,] table = (int[,])Member("bossScenario" + n);

@@ -23,15 +23,18 @@ public class ModeTests : Game
 		Assert.Equal("Wave1_3", Screen());
 	}
 
-	// UI_GAMEOVER_Infinity keeps the best score only when it is beaten, then starts infinity over.
+	// UI_GAMEOVER_Infinity keeps the best score only when it is beaten, shows the stage counted over the levels
+	// (level 4 stage 1 is stage 11: two digits, beside the wave's one), then starts infinity over.
 	[Theory]
 	[InlineData(300, 500)]
 	[InlineData(900, 900)]
 	public void InfinityGameOverKeepsTheBestScoreAndStartsOver(int best, int kept)
 	{
-		Challenge("UI_1", () => { UserInfo.crrHp = 60; UserInfo.point_Infinity = 500; UserInfo.point_Infinity_Best = best; UserInfo.infinityWave = 3; });
+		Challenge("UI_1", () => { UserInfo.crrHp = 60; UserInfo.point_Infinity = 500; UserInfo.point_Infinity_Best = best; UserInfo.infinityWave = 3; UserInfo.infinityLevel = 4; });
 		Do("tap UI_Next", "wait 2", "tap UI_Next", "wait 40");
 		Assert.NotNull(GameObject.FindWithTag("UI_GAMEOVER_TRYAGAIN"));
+		UI_GAMEOVER_Infinity popup = Host.SceneObjects.Select(go => go.GetComponent<UI_GAMEOVER_Infinity>()).First(p => p != null);
+		Assert.Equal(3, Host.SceneObjects.Count(go => go.transform.parent == popup.transform && go.name == popup.number.name + "(Clone)"));
 		Assert.Equal(new[] { kept, 0, 1 }, new[] { Saved(POINT_INFINITY_BEST), Saved(POINT_INFINITY), Saved(INFINITYWAVE) });
 		Do("tap UI_GAMEOVER_TRYAGAIN", "wait 2");
 		Assert.Equal("Wave_shop", Screen());

@@ -17,7 +17,7 @@ public class PauseTests : Game
 	{
 		Story(2, () => { UserInfo.stage = 2; UserInfo.wave = 3; });
 		Assert.Equal("Wave2_3", Screen());   // the current stage goes on at its saved wave
-		Do("wait 3", "tap UI_GAME_PAUSE");
+		Do("wait 3", "tap UI_GAME_PAUSE", "tap UI_GAME_PAUSE");   // a second tap changes nothing
 		Assert.Equal(0f, Time.timeScale);
 		float[] before = EnemiesX();
 		Assert.NotEmpty(before);

@@ -37,7 +37,14 @@ public class StoryTests : Game
 	public void HoldingFireKillsTheScenariosEnemiesCollectsACarriersStoneAndClearsTheWave()
 	{
 		StartStageOne(() => { });
-		Do("press RightPad", "wait 20");
+		Do("press RightPad");
+		// A killed enemy (HP below 0) stays dead (-1) until it is removed: no pending move brings it back.
+		for (int i = 0; i < 200; i++) {
+			Do("wait 0.1");
+			foreach (Enemy enemy in GameObject.FindGameObjectsWithTag("NormalEnemy").Select(go => go.GetComponent<Enemy>()).Where(e => e != null)) {
+				Assert.True(enemy.Hp >= 0 || Private(enemy, "m_crrState") == -1);
+			}
+		}
 		Assert.True(LiveWave().GetPoint > 0);
 		Assert.True(LiveWave().GetPowerStone + LiveWave().GetJewelStone > 0);
 		Do("wait 25", "release", "wait 5");
@@ -91,6 +98,29 @@ public class StoryTests : Game
 		Assert.NotNull(GameObject.Find("/UI_down/message_overheat"));
 		Do("release", "wait 10");
 		Assert.Null(GameObject.Find("/UI_down/message_overheat"));
+	}
+
+	// A marine pushed back from the wall and struck while it flies back stays dead, and goes once the push is over.
+	[Fact]
+	public void AnEnemyKilledWhilePushedBackStaysDeadAndIsRemoved()
+	{
+		StartStageOne(() => { });
+		Enemy pushed = null;
+		for (int i = 0; i < 600 && pushed == null; i++) {
+			Do("wait 0.1");
+			pushed = GameObject.FindGameObjectsWithTag("NormalEnemy").Select(go => go.GetComponent<Enemy>()).FirstOrDefault(e => e is MARINE && e.transform.position.x >= 2f);
+		}
+		Do("tap Right", "wait 0.1");
+		for (int i = 0; i < 3; i++) {
+			Robot().getPowerStone(0);
+		}
+		Do("tap UI_GAME_SPECIAL", "wait 0.5");
+		Assert.Equal(-1, Private(pushed, "m_crrState"));
+		for (int i = 0; i < 30 && pushed; i++) {
+			Do("wait 0.1");
+			Assert.True(!pushed || Private(pushed, "m_crrState") == -1);
+		}
+		Assert.False(pushed);
 	}
 
 	[Fact]

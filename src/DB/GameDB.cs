@@ -31,9 +31,9 @@ public static class GameDB {
 	public static int Boss4HP = 1400, Boss4Att_no = 4, Boss4Att_pa = 6;	// no: per touch of a head (about 5 a second)
 	public static int Boss5HP = 2000, Boss5Att_no = 5, Boss5Att_pa = 6, Boss5Att_pu = 15;
 	
-	// Boss-wave spawn tables. Boss N starts with one of: 1: 0-1, 2: 2-3, 3: 4-5, 4: 4-7, 5: 6-9, and every
-	// boss wave goes on with 0-1 after 30 s, so a table uses only rows below the smallest wS_11_EnemyKindNum
-	// of the waves that can pick it (kinds 4 / 7 / 10 / 14 / 18 for boss 1-5).
+	// Boss-wave spawn tables. Boss N picks one of: 1: 0-1, 2: 2-3, 3: 4-5, 4: 4-7, 5: 6-9, at the start and again
+	// every 30 s, so a table uses only rows below the smallest wS_11_EnemyKindNum of the waves that can pick it
+	// (kinds 4 / 7 / 10 / 14 / 18 for boss 1-5).
 	public static readonly int[,] bossScenario0 = BossScenario(4, 1);
 	public static readonly int[,] bossScenario1 = BossScenario(4, 2);
 	public static readonly int[,] bossScenario2 = BossScenario(7, 1);

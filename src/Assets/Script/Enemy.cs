@@ -267,7 +267,7 @@ public class Enemy:Character
 		
 			m_Hp=m_Hp-(k.Att - m_Armor);
 			
-			if(m_crrState != 3)
+			if(m_crrState != 3 && m_crrState != -1)
 			{				
 				m_crrState = 3;
 				

@@ -203,7 +203,8 @@ public class BOOSTER : Enemy
 			StartCoroutine(waitForAtt(m_AttInterval));
 		}
 		
-		m_crrState = 1;
+		if(m_crrState != -1)
+			m_crrState = 1;
 	}
 	
 	public override void Dead()
@@ -257,6 +258,8 @@ public class BOOSTER : Enemy
 	IEnumerator waitForDead(float waitTime)
 	{
 		yield return new WaitForSeconds(waitTime);
+		while(isBack)
+			yield return null;
 		if(!isBack)
 		{
 			base.Dead();
@@ -274,10 +277,7 @@ public class BOOSTER : Enemy
 	
 	public override void WaitDead(float time)
 	{
-		if(!isBack)
-		{
-			StartCoroutine(waitForDead(time));
-		}
+		StartCoroutine(waitForDead(time));
 	}
 	
 	void OnCollisionEnter(Collision collision)
@@ -337,7 +337,7 @@ public class BOOSTER : Enemy
 		
 			m_Hp=m_Hp-(k.Att - m_Armor);
 			
-			if(m_crrState != 3)
+			if(m_crrState != 3 && m_crrState != -1)
 			{				
 				m_crrState = 3;
 				uvAnimation_Walk.stop();

@@ -103,7 +103,7 @@ public class Wave_Survival : Wave
 		} else if (count == 1) {
 			GameObject point3 = (GameObject)Object.Instantiate (this.mungeMunge, new Vector3 (-0.79f, 0.26f, 6f), Quaternion.Euler (0f, 0f, 0f));
 			GameObject gameObject = (GameObject)Object.Instantiate (this.bosses [kind]);
-			gameObject.name = "Boss" + count;
+			gameObject.name = "Boss" + this.count;
 			BossEnemy bossEnemy = null;
 			switch (kind) {
 			case 0:
@@ -212,7 +212,7 @@ public class Wave_Survival : Wave
 				UserInfo.point_Survival = this.getPoint;
 				if(OpenFeintController.openFeint.isUserLoggedIn())
 				{
-					OpenFeintController.openFeint.SubmitScore("YOUR_LEADERBOARD_ID", UserInfo.point);
+					OpenFeintController.openFeint.SubmitScore("LEADERBOARD_ID_SURVIVAL", UserInfo.point_Survival);
 				}
 				this.mainUI.UpdatePoint ();
 				this.bossRespwanTime = 10f;

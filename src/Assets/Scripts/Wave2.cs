@@ -735,7 +735,7 @@ public class Wave2_boss : Wave
 
 
 				System.Random randomm = new System.Random();
-				int n = randomm.Next(2);
+				int n = 2 + randomm.Next(2);
 				this.gf =(int[,]) bossScenario[n].Clone();
 				
 				this.timeScenario=0;

@@ -77,7 +77,7 @@ public class Wave3_boss : Wave {
             if (t == 30)
             {
                 System.Random rand = new System.Random();
-                int index = rand.Next(2);
+                int index = rand.Next(2) + 4;
                 gf = (int[,])bossScenario[index].Clone();
                 timeScenario = 0;
             }

@@ -646,7 +646,7 @@ public class ZRobot : Character
 							StartCoroutine(waitForRePushAnimation(0.3f));
 						}
 						//메뉴 버튼----------------
-						if(hit.collider.gameObject.CompareTag("UI_GAME_PAUSE") && touch.phase == TouchPhase.Began) {
+						if(hit.collider.gameObject.CompareTag("UI_GAME_PAUSE") && touch.phase == TouchPhase.Began && !isPause) {
 							// 메인 일시정지 버튼이 있으면
 							Time.timeScale = 0;
 							
@@ -782,7 +782,7 @@ public class ZRobot : Character
 							}
 						}
 						
-			        	if(hit.collider.gameObject.CompareTag("UI_GAME_SPECIAL") && touch.phase == TouchPhase.Began) {	// 스페셜 스톤 버튼
+			        	if(hit.collider.gameObject.CompareTag("UI_GAME_SPECIAL") && touch.phase == TouchPhase.Began && m_powerStoneCount == 3) {	// 스페셜 스톤 버튼
 							m_powerStoneCount = 0;
 							stoneKindCheck();
 							
@@ -885,7 +885,7 @@ public class ZRobot : Character
 						changeGun(gunType);
 					}
 					
-					if(hit.collider.gameObject.CompareTag("UI_GAME_PAUSE") && Input.GetMouseButtonDown(0)) {
+					if(hit.collider.gameObject.CompareTag("UI_GAME_PAUSE") && Input.GetMouseButtonDown(0) && !isPause) {
 						// 메인 일시정지 버튼이 있으면
 						Time.timeScale = 0;
 						

@@ -459,7 +459,7 @@ public class Wave : MonoBehaviour
 		if(OpenFeintController.openFeint.isUserLoggedIn()) {
 			OpenFeintController.openFeint.SubmitScore("LEADERBOARD_ID_POINTS",UserInfo.point);
 			if(UserInfo.gameMode == 2){
-				OpenFeintController.openFeint.SubmitScore("LEADERBOARD_ID_INFINITY",UserInfo.point);
+				OpenFeintController.openFeint.SubmitScore("LEADERBOARD_ID_INFINITY",UserInfo.point_Infinity);
 			}
 		}
 		

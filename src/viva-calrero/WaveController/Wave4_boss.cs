@@ -84,7 +84,7 @@ public class Wave4_boss : Wave {
 			
 			if(timeNow==30) {
 				System.Random random = new System.Random ();
-				int randomNum = random.Next (2);
+				int randomNum = random.Next (4)+4;
 				gf = (int[,])bossScenario[randomNum].Clone ();
 				
 				timeScenario = 0;

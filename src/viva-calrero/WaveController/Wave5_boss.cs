@@ -78,7 +78,7 @@ public class Wave5_boss : Wave {
 			
 			if(timeNow==30) {
 				System.Random random = new System.Random ();
-				int randomNum = random.Next (2);
+				int randomNum = random.Next (4)+6;
 				gf = (int[,])bossScenario[randomNum].Clone ();
 				
 				timeScenario = 0;

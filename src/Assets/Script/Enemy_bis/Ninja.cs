@@ -207,7 +207,8 @@ public class NINJA : Enemy
                 StartCoroutine(waitForAtt(m_AttInterval));
             }
         }
-        m_crrState = 1;
+        if (m_crrState != -1)
+            m_crrState = 1;
         
     }
     public override void Dead()
@@ -297,6 +298,8 @@ public class NINJA : Enemy
     IEnumerator waitForDead(float waitTime)
     {
         yield return new WaitForSeconds(waitTime);
+        while (isBack)
+            yield return null;
        
         if (!isBack)
         {

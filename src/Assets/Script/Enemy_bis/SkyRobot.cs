@@ -183,7 +183,8 @@ public class SKYROBOT : Enemy {
                 StartCoroutine(waitForAtt(m_AttInterval));
             }
         }
-        m_crrState = 1;
+        if (m_crrState != -1)
+            m_crrState = 1;
     }
     public override void Dead()
     {        
@@ -240,6 +241,8 @@ public class SKYROBOT : Enemy {
     IEnumerator waitForDead(float waitTime)
     {
         yield return new WaitForSeconds(waitTime);
+        while (isBack)
+            yield return null;
         if (!isBack)
         {
             base.Dead();
@@ -310,7 +313,7 @@ public class SKYROBOT : Enemy {
 
             m_Hp = m_Hp - (zB.Att - m_Armor);
 
-            if (m_crrState != 3)
+            if (m_crrState != 3 && m_crrState != -1)
             {
                 m_crrState = 3;
                 uvAnimation_Walk.stop();

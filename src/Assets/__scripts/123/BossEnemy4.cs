@@ -67,11 +67,6 @@ public class BossEnemy4 : BossEnemy
 		box = gameObject.GetComponent<BoxCollider>() as BoxCollider;
 		
 		m_Hp = GameDB.Boss4HP;
-	
-		m_Hp1 = m_Hp * 4 / 5;
-		m_Hp2 = m_Hp * 3 / 5;
-		m_Hp3 = m_Hp * 2 / 5;
-		m_Hp4 = m_Hp * 1 / 5;
 		
 		if (UserInfo.gameMode == 2)
 		{
@@ -86,6 +81,10 @@ public class BossEnemy4 : BossEnemy
 			money = 5000;
 		}
 		
+		m_Hp1 = m_Hp * 4 / 5;
+		m_Hp2 = m_Hp * 3 / 5;
+		m_Hp3 = m_Hp * 2 / 5;
+		m_Hp4 = m_Hp * 1 / 5;
 		point = m_Hp / 10;
 		
 		m_crrState = -1;

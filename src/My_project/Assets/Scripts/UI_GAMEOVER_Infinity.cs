@@ -53,13 +53,6 @@ public class UI_GAMEOVER_Infinity : MonoBehaviour
         
         UserInfo.point_Infinity = 0;
 		
-		//무한이라서 레벨은 일단리셋
-		UserInfo.infinityLevel = 2;
-		UserInfo.infinityStage = 1;
-		UserInfo.infinityWave = 1;
-
-		HSFile.FileWrite();
-
         int waveNum = zRobot.CrrWave;
 		int stageNum = zRobot.CrrStage;
 
@@ -69,6 +62,13 @@ public class UI_GAMEOVER_Infinity : MonoBehaviour
             stageNum += 5*(UserInfo.infinityLevel - 2);
         }
 
+		//무한이라서 레벨은 일단리셋
+		UserInfo.infinityLevel = 2;
+		UserInfo.infinityStage = 1;
+		UserInfo.infinityWave = 1;
+
+		HSFile.FileWrite();
+
         if (waveNum < 10)
         {
             HSNumber.setRoteteNumberWithParent(gameObject, number, waveNumber, waveNum, new Vector3(0.055f, 0.3f, 8.3f), 0.17f, 1,
@@ -76,7 +76,8 @@ public class UI_GAMEOVER_Infinity : MonoBehaviour
         }
 		else if(waveNum == 11)
 		{
-			Instantiate( bossText,  new Vector3(-0.138f, 0.342f, 8.3f) ,Quaternion.Euler(0, 0, -9.5f));
+			GameObject bossGo = (GameObject)Instantiate( bossText,  new Vector3(-0.138f, 0.342f, 8.3f) ,Quaternion.Euler(0, 0, -9.5f));
+			bossGo.transform.parent = gameObject.transform;
 		}
         else
         {

@@ -8,6 +8,8 @@ public class Boss5StoneBullet : BossBullet {
 		
 		if(UserInfo.gameMode == 2) {
 			m_Att *= UserInfo.infinityLevel;
+		} else if(UserInfo.gameMode == 3) {
+			m_Att *= UserInfo.survivalLevel;
 		}
 	}
 }

@@ -94,11 +94,6 @@ public class BossEnemy3 : BossEnemy {
 		box = gameObject.GetComponent<BoxCollider>();
 		
 		m_Hp = GameDB.Boss3HP;          //HP
-		m_Hp1 = m_Hp * 5 / 6;
-		m_Hp2 = m_Hp * 4 / 6;
-		m_Hp3 = m_Hp * 3 / 6;
-		m_Hp4 = m_Hp * 2 / 6;
-		m_Hp5 = m_Hp * 1 / 6;
 
 		if (UserInfo.gameMode == GlobalValue.GAME_MODE_INFINITY) {
 			m_Hp = m_Hp * UserInfo.infinityLevel;
@@ -110,6 +105,11 @@ public class BossEnemy3 : BossEnemy {
 			money = 3700;
 		}
 		
+		m_Hp1 = m_Hp * 5 / 6;
+		m_Hp2 = m_Hp * 4 / 6;
+		m_Hp3 = m_Hp * 3 / 6;
+		m_Hp4 = m_Hp * 2 / 6;
+		m_Hp5 = m_Hp * 1 / 6;
 		point = (int)m_Hp / 10;         //ドロップ時のpoint
 
 		m_AttInterval = m_AttIntervalNoneCrazy;

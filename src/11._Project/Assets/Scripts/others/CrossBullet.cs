@@ -101,7 +101,7 @@ public class CrossBullet : MonoBehaviour {
 		bornAni = gameObject.AddComponent("UVAnimation") as UVAnimation;
 		bornAni.initAnimation(gameObject,bornTexture,4,4,0.4f);
 		bornAni.start();
-		angle = -gameObject.transform.localRotation.z;
+		angle = -gameObject.transform.localRotation.eulerAngles.z;
 		zRobot = GameObject.Find("ZROBOT");
 		zRobotScript = zRobot.GetComponent<ZRobot>();
 		m_Att = zRobotScript.Att4;
@@ -154,6 +154,7 @@ public class CrossBullet : MonoBehaviour {
 				cBullet.Count = m_Count -1;
 				cBullet.BossCount = m_BossCount -1;
 				cBullet.Target = target;
+				cBullet.Angle = angle;
 			}
 				Instantiate(boomEffect,collidePosition,Quaternion.Euler(0,0,-angle));
 				Instantiate(BoomObj,collidePosition,Quaternion.Euler(0,0,0));

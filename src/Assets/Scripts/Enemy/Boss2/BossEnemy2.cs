@@ -51,9 +51,6 @@ public class BossEnemy2 : BossEnemy
 
 
 		m_Hp = GameDB.Boss2HP;
-        m_Hp1 = m_Hp * 3 /4;
-        m_Hp2 = (m_Hp * 2) / 4;
-        m_Hp3 = (m_Hp * 1) / 4;
 
         if (UserInfo.gameMode == 2)
         {
@@ -68,6 +65,9 @@ public class BossEnemy2 : BossEnemy
 			money = 2500;
 		}
 
+        m_Hp1 = m_Hp * 3 /4;
+        m_Hp2 = (m_Hp * 2) / 4;
+        m_Hp3 = (m_Hp * 1) / 4;
         point = m_Hp / 10;
 
         Vector3 weakPoint1Pos = weakPoint1.transform.position;

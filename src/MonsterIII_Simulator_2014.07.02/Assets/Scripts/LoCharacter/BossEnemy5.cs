@@ -62,10 +62,6 @@ public class BossEnemy5 : BossEnemy {
 
 		box = gameObject.GetComponent<BoxCollider>();
 		m_Hp = GameDB.Boss5HP;
-		m_Hp1 =  m_Hp * 4 / 5;
-		m_Hp2 = m_Hp * 3 / 5;
-		m_Hp3 = m_Hp * 2 / 5;
-        m_Hp4 = m_Hp * 1 / 5;
 
 		if (UserInfo.gameMode == 2)
         {
@@ -79,6 +75,10 @@ public class BossEnemy5 : BossEnemy {
             m_Hp = m_Hp * UserInfo.survivalLevel;
 			money = 7500;
 		}
+		m_Hp1 =  m_Hp * 4 / 5;
+		m_Hp2 = m_Hp * 3 / 5;
+		m_Hp3 = m_Hp * 2 / 5;
+        m_Hp4 = m_Hp * 1 / 5;
 		point = (m_Hp / 10);
 		m_crrState = -1;
 

@@ -133,7 +133,8 @@ public class LANDROBOT : Enemy
         {
             StartCoroutine(waitForAtt(m_AttInterval));
         }
-         m_crrState = 1;
+        if (m_crrState != -1)
+            m_crrState = 1;
     }
     public override void Dead()
     {
@@ -176,6 +177,8 @@ public class LANDROBOT : Enemy
     IEnumerator waitForDead(float waitTime)
     {
         yield return new WaitForSeconds(waitTime);
+        while (isBack)
+            yield return null;
 
 		if(!isBack)
             base.Dead();

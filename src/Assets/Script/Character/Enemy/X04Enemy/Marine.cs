@@ -144,7 +144,8 @@ public class MARINE : Enemy
         {
             StartCoroutine(waitForAtt(m_AttInterval));
         }
-         m_crrState = 1;
+        if (m_crrState != -1)
+            m_crrState = 1;
     }
     public override void Dead()
     {
@@ -187,6 +188,8 @@ public class MARINE : Enemy
 	IEnumerator waitForDead(float waitTime)
 	{
 		yield return new WaitForSeconds(waitTime);
+		while(isBack)
+			yield return null;
 		if(!isBack)
         base.Dead();
 	}
