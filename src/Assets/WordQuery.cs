@@ -29,6 +29,7 @@ public class WordQuery : MonoBehaviour
 		// 영단어가 포함된 xml 파일을 읽는다.
 		StreamReader reader = new StreamReader(Application.dataPath+"/Resources/"+fileName);
 		string allXmlData = reader.ReadToEnd();
+		reader.Close();
 
 		// xml 파일을 역직렬화 하기 위한 클래스 선언
 		XmlSerializer serializer = new XmlSerializer(typeof(DataEntity));

@@ -1605,7 +1605,7 @@ public class ZRobot : Character
 		
 		UpDateHpBar();
 		
-		if(m_Hp < 0) {
+		if(m_Hp <= 0) {
 			m_Hp = 0;
 			if(!wave.IsGameOver && wave.IsGameState != 100) {
 				wave.IsGameOver = true;

@@ -246,6 +246,7 @@ public class BossEnemy : Character
 			
 			tScale.x += 0.2f;
 			tScale.y += 0.2f;
+			tObj.transform.localScale = tScale;
 			
 			tObj = Instantiate(deadBoom, tPosition, 
 						Quaternion.Euler(0.0f, 0.0f, 0.0f)) as GameObject;

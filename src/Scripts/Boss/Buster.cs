@@ -18,5 +18,6 @@ public class Buster : MonoBehaviour
 		Vector3 pos = gameObject.transform.localScale;
 		
 		pos.y += 0.2f;
+		gameObject.transform.localScale = pos;
 	}
 }

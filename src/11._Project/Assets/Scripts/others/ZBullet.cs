@@ -35,11 +35,11 @@ public class ZBullet : MonoBehaviour {
 	void Update () {
 		if(lifeTime<0){
 			Destroy(gameObject);
+		}else if(gameObject.transform.position.x < -4.5f){
+			Destroy(gameObject);
 		}else if(gameObject.transform.position.x < -4.38f){
 			BoxCollider boxColl = gameObject.GetComponent<BoxCollider>();
 			Destroy (boxColl);
-		}else if(gameObject.transform.position.x < -4.5f){
-			Destroy(gameObject);
 		}
 		lifeTime-=Time.deltaTime;
 	}
