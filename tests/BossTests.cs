@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -63,6 +64,25 @@ public class BossTests : Game
 			Assert.Equal("MainMenu", Screen());
 			Assert.Equal(1f, Time.timeScale);
 		}
+	}
+
+	// Gun 4 (open from stage 4): a cross bullet that splits on the boss sends its child on at the angle it was fired at.
+	[Fact]
+	public void ACrossBulletSplittingOnTheBossKeepsItsAngle()
+	{
+		BossWave(4);
+		Do("wait 15", "tap UI_GAME_GUN4", "press RightPad 4.0 -1.1");
+		ZRobot robot = GameObject.Find("ZROBOT").GetComponent<ZRobot>();
+		int children = 0;
+		for (int i = 0; i < 100; i++) {
+			Do("wait 0.05");
+			float angle = (float)typeof(ZRobot).GetField("angle", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(robot);
+			foreach (CrossBullet child in Host.SceneObjects.Where(go => go).Select(go => go.GetComponent<CrossBullet>()).Where(b => b != null && !b.IsFirst)) {
+				children++;
+				Assert.Equal(0, System.Math.IEEERemainder(child.Angle - angle, 360), 3);
+			}
+		}
+		Assert.True(children > 0);
 	}
 
 	// Bosses in infinity mode have their HP times infinityLevel, and their first phase at 3/4 to 5/6 of that HP.
