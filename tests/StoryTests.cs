@@ -11,6 +11,11 @@ public class StoryTests : Game
 		return GameObject.Find("ZROBOT").GetComponent<ZRobot>();
 	}
 
+	static Enemy[] Enemies()
+	{
+		return GameObject.FindGameObjectsWithTag("NormalEnemy").Select(go => go.GetComponent<Enemy>()).Where(e => e != null).ToArray();
+	}
+
 	// Stage 1 wave 1: the start popup, the cut scene (two UI_Next) and the tutorial (one more).
 	void StartStageOne(Action change)
 	{
@@ -41,7 +46,7 @@ public class StoryTests : Game
 		// A killed enemy (HP below 0) stays dead (-1) until it is removed: no pending move brings it back.
 		for (int i = 0; i < 200; i++) {
 			Do("wait 0.1");
-			foreach (Enemy enemy in GameObject.FindGameObjectsWithTag("NormalEnemy").Select(go => go.GetComponent<Enemy>()).Where(e => e != null)) {
+			foreach (Enemy enemy in Enemies()) {
 				Assert.True(enemy.Hp >= 0 || Private(enemy, "m_crrState") == -1);
 			}
 		}
@@ -108,7 +113,7 @@ public class StoryTests : Game
 		Enemy pushed = null;
 		for (int i = 0; i < 600 && pushed == null; i++) {
 			Do("wait 0.1");
-			pushed = GameObject.FindGameObjectsWithTag("NormalEnemy").Select(go => go.GetComponent<Enemy>()).FirstOrDefault(e => e is MARINE && e.transform.position.x >= 2f);
+			pushed = Enemies().FirstOrDefault(e => e is MARINE && e.transform.position.x >= 2f);
 		}
 		Do("tap Right", "wait 0.1");
 		for (int i = 0; i < 3; i++) {
