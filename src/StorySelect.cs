@@ -318,7 +318,7 @@ public class StorySelect : MonoBehaviour {
 
 					if(hit.collider.gameObject.CompareTag("UI_BACK"))
 					{
-						wave.IsGameState = 11;
+						wave.IsGameState = GlobalValue.GAME_STATE_READY;
 						HSNumber.delNumber( moneyNumber );
 						HSNumber.delNumber( waveNumber );
 						HSNumber.delNumber( pointNumber );

@@ -104,14 +104,14 @@ public class UI_GAMEOVER : MonoBehaviour {
 					{
 
 						wave.ClearWave();
-						wave.GameState = 11;
+						wave.GameState = GlobalValue.GAME_STATE_READY;
 						Destroy(this.gameObject);
 						
 					}
 					if(hit.collider.gameObject.CompareTag( "UI_GAMEOVER_TRYAGAIN" ))
 					{
 						wave.ClearWave();
-						wave.GameState = 12;
+						wave.GameState = GlobalValue.GAME_STATE_SHOP;
 						Destroy(this.gameObject);
 					}
 				}

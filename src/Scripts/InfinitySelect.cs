@@ -157,7 +157,7 @@ public class InfinitySelect : MonoBehaviour
 			{
 				if(hit.collider.gameObject.CompareTag("UI_BACK")) 
 				{
-					wave.IsGameState = 11;
+					wave.IsGameState = GlobalValue.GAME_STATE_READY;
 					HSNumber.delNumber(moneyNumber);
 					HSNumber.delNumber(pointNumber);
 					Destroy(gameObject);
@@ -165,7 +165,7 @@ public class InfinitySelect : MonoBehaviour
 				if(hit.collider.gameObject.CompareTag("UI_1") && stage1kind > -1) 
 				{
 					UserInfo.gameMode = stage1kind;
-					wave.IsGameState = 12;
+					wave.IsGameState = GlobalValue.GAME_STATE_SHOP;
 					HSNumber.delNumber(moneyNumber);
 					HSNumber.delNumber(pointNumber);
 					Destroy(gameObject);
@@ -174,7 +174,7 @@ public class InfinitySelect : MonoBehaviour
 				if(hit.collider.gameObject.CompareTag("UI_2") && stage2kind > -1) 
 				{
 					UserInfo.gameMode = stage2kind;
-					wave.IsGameState = 12;
+					wave.IsGameState = GlobalValue.GAME_STATE_SHOP;
 					HSNumber.delNumber(moneyNumber);
 					HSNumber.delNumber(pointNumber);
 					Destroy(gameObject);

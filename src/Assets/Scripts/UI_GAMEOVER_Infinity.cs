@@ -129,11 +129,11 @@ public class UI_GAMEOVER_Infinity : MonoBehaviour
 				
 				if (hit.collider.gameObject.CompareTag("UI_GAMEOVER_GOMAIN")) {
                     wave.ClearWave();
-                    wave.GameState = (int)Wave.GAMESTATE.NEXT_MODE;
+                    wave.GameState = GlobalValue.GAME_STATE_READY;
                     Destroy(gameObject);
 				} else if (hit.collider.gameObject.CompareTag("UI_GAMEOVER_TRYAGAIN")) {
                     wave.ClearWave();
-                    wave.GameState = (int)Wave.GAMESTATE.SITUATION06;
+                    wave.GameState = GlobalValue.GAME_STATE_SHOP;
                     Destroy(gameObject);
 				}
 			}

@@ -55,7 +55,6 @@ public class Wave : MonoBehaviour
 	protected int startEnemyKind = 0;
 
 	//game state
-	public enum GAMESTATE { NEXT_MODE = 11, SITUATION06 = 12 }
 	protected int isGameState = 1;
 	protected bool isGameOver = false;
 	public int IsGameState{

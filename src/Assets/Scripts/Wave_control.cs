@@ -500,7 +500,7 @@ public class Wave_control : MonoBehaviour {
             waveScript = waveclone.GetComponent<Wave5_boss>();
             #endregion
         }
-        else if (waveScript.GameState == 11)
+        else if (waveScript.GameState == GlobalValue.GAME_STATE_READY)
         {
         #region 시작화면 바로가기
             Destroy(waveclone);
@@ -510,7 +510,7 @@ public class Wave_control : MonoBehaviour {
             waveScript = waveclone.GetComponent<MainMenu>();
             #endregion
         }
-        else if (waveScript.GameState == 12)
+        else if (waveScript.GameState == GlobalValue.GAME_STATE_SHOP)
         {
         #region 슈퍼마켓
             Destroy(waveclone);

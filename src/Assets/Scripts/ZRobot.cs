@@ -777,7 +777,7 @@ public class ZRobot : Character
 							}
 							if(hit.collider.gameObject.CompareTag("UI_PAUSED_MAINMENU") && touch.phase == TouchPhase.Began) {
 								wave.ClearWave();
-								wave.GameState = 11;
+								wave.GameState = GlobalValue.GAME_STATE_READY;
 								UnPaused();
 							}
 						}
@@ -908,7 +908,7 @@ public class ZRobot : Character
 						}
 						if(hit.collider.gameObject.CompareTag("UI_PAUSED_MAINMENU") && Input.GetMouseButtonDown(0)) {
 							wave.ClearWave();
-							wave.GameState = 11;
+							wave.GameState = GlobalValue.GAME_STATE_READY;
 							UnPaused();
 						}
 					}

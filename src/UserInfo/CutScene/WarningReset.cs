@@ -29,7 +29,7 @@ public class WarningReset : CutSceneWithNotAni {
 					ZRobot zRobotScript = GameObject.Find("ZROBOT").GetComponent<ZRobot>();
 					zRobotScript.PowerStoneCount =0; zRobotScript.stoneKindCheck();
 					UserInfo.ResetUserInfo();
-					wave.IsGameState = 11;
+					wave.IsGameState = GlobalValue.GAME_STATE_READY;
 					GameObject[] numList = GameObject.FindGameObjectsWithTag("Number");
 					for(int i = 0 ; i<numList.Length ; i++){
 						if(numList[i]){

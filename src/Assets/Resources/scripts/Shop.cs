@@ -530,7 +530,7 @@ public class Shop : MonoBehaviour {
 						wave.IsGameState = 0;
 					} else if(UserInfo.stage == 6 && UserInfo.gameMode == 0){
 						wave.EndCutScene();
-						wave.IsGameState = 11;
+						wave.IsGameState = GlobalValue.GAME_STATE_READY;
 					} else {
 						wave.IsGameState = 0;
 					}
@@ -1026,7 +1026,7 @@ public class Shop : MonoBehaviour {
 					Instantiate(cool2PopUp, new Vector3((float)selectGun, 0, 0), Quaternion.Euler(0, 0, 0));
 				} else if(hit.collider.gameObject.CompareTag("UI_MAINMENU")){
 				
-					wave.IsGameState = 11;
+					wave.IsGameState = GlobalValue.GAME_STATE_READY;
 					
 					HSNumber.delNumber(pointNumber);
 					HSNumber.delNumber(moneyNumber);

@@ -9,4 +9,5 @@ public class GlobalValue {
 	public const int MODE_BOSSWAVE = 11;
 	
 	public const int GAME_STATE_READY = 11;
+	public const int GAME_STATE_SHOP = 12;
 }
