@@ -28,7 +28,7 @@ public class UI_GAMEOVER : MonoBehaviour {
 
 		int Wave = zRobotScript.CrrWave;
 		int Stage = zRobotScript.CrrStage;
-		if( UserInfo.gameMode == 2 )
+		if( UserInfo.gameMode == GlobalValue.GAME_MODE_INFINITY )
 		{
 			Wave = (Wave + 1) / 2;
 			Stage = Stage + 5 * (UserInfo.infinityLevel - 2);

@@ -108,9 +108,9 @@ public class MainUI : MonoBehaviour
 	
 	public void UpdatePoint() 
 	{
-		if(UserInfo.gameMode == 3) {	// 서바이벌
+		if(UserInfo.gameMode == GlobalValue.GAME_MODE_SURVIVAL) {	// 서바이벌
 			HSNumber.updateNumberWithParent(uiUp, number, pointNumber, UserInfo.point_Survival, new Vector3(-1.91f, 2.31f, 8.0f), 0.1f, 1);
-		} else if (UserInfo.gameMode == 2) {	// 무한
+		} else if (UserInfo.gameMode == GlobalValue.GAME_MODE_INFINITY) {	// 무한
 			HSNumber.updateNumberWithParent(uiUp, number, pointNumber, UserInfo.point_Infinity, new Vector3(-1.91f, 2.31f, 8.0f), 0.1f, 1);
 		} else {	// 스토리
 			HSNumber.updateNumberWithParent(uiUp, number, pointNumber, UserInfo.point, new Vector3(-1.91f, 2.31f, 8.0f), 0.1f, 1);
@@ -119,9 +119,9 @@ public class MainUI : MonoBehaviour
 	
 	public void setUIPointMoney() 
 	{
-		if(UserInfo.gameMode == 3) {	// 서바이벌
+		if(UserInfo.gameMode == GlobalValue.GAME_MODE_SURVIVAL) {	// 서바이벌
 			HSNumber.updateNumberWithParent(uiUp, number, pointNumber, UserInfo.point_Survival, new Vector3(-1.91f, 2.31f, 8.0f), 0.1f, 1);
-		} else if (UserInfo.gameMode == 2) {	// 무한
+		} else if (UserInfo.gameMode == GlobalValue.GAME_MODE_INFINITY) {	// 무한
 			HSNumber.updateNumberWithParent(uiUp, number, pointNumber, UserInfo.point_Infinity, new Vector3(-1.91f, 2.31f, 8.0f), 0.1f, 1);
 		} else {	// 스토리
 			HSNumber.updateNumberWithParent(uiUp, number, pointNumber, UserInfo.point, new Vector3(-1.91f, 2.31f, 8.0f), 0.1f, 1);
@@ -207,11 +207,11 @@ public class MainUI : MonoBehaviour
 		GameObject waveObject = GameObject.Find("Main Camera");
 		Wave_control waveControl = waveObject.GetComponent<Wave_control>();
 
-		if(UserInfo.gameMode == 3) {	// 서바이벌
+		if(UserInfo.gameMode == GlobalValue.GAME_MODE_SURVIVAL) {	// 서바이벌
 			gameOverPrefab = Instantiate(popupSurvivalGameover) as GameObject;
 			POPUP_Result UIResult = gameOverPrefab.GetComponent<POPUP_Result>();
 			UIResult.WaveScript = waveControl.WaveScript;
-		} else if(UserInfo.gameMode == 2) {	// 무한
+		} else if(UserInfo.gameMode == GlobalValue.GAME_MODE_INFINITY) {	// 무한
 			gameOverPrefab = Instantiate(popupInfinityGameover) as GameObject;
 			UI_GAMEOVER_Infinity UIInfinity = gameOverPrefab.GetComponent<UI_GAMEOVER_Infinity>();
 			UIInfinity.WaveScript = waveControl.WaveScript;

@@ -141,7 +141,7 @@ public class Enemy:Character
 				m_Hp = GameDB.w5_1_EnemyHP + GameDB.w5_1_EnemyAddHP * s_Kind;
 				break;				
 		}
-		if(UserInfo.gameMode==2)
+		if(UserInfo.gameMode==GlobalValue.GAME_MODE_INFINITY)
 		{
 			// 무한 스테이지
 			m_Hp=m_Hp*UserInfo.infinityLevel;

@@ -96,7 +96,7 @@ public class UserInfo : MonoBehaviour {
 			point_Infinity_Best=0;
 			point_Survival_Best=0;
 			
-			gameMode=0;
+			gameMode=GlobalValue.GAME_MODE_ARCADE;
 			stage=1;
 			wave=1;
 			
@@ -175,7 +175,7 @@ public class UserInfo : MonoBehaviour {
 		point_Infinity_Best=0;
 		point_Survival_Best=0;
 				
-		gameMode=0;
+		gameMode=GlobalValue.GAME_MODE_ARCADE;
 		stage=1;
 		wave=1;
 			

@@ -26,11 +26,11 @@ public class Boss4HeadBullet : MonoBehaviour
 		zRobotScript = zRobot.GetComponent<ZRobot>();
 		m_Att = GameDB.Boss4Att_no;
 		
-		if(UserInfo.gameMode==2)
+		if(UserInfo.gameMode==GlobalValue.GAME_MODE_INFINITY)
 		{
 			m_Att =  m_Att*UserInfo.infinityLevel;	
 		}
-		else if(UserInfo.gameMode==3)
+		else if(UserInfo.gameMode==GlobalValue.GAME_MODE_SURVIVAL)
 		{
 			m_Att =  m_Att*UserInfo.survivalLevel;
 		}

@@ -42,10 +42,10 @@ public class BossEnemy1 : BossEnemy {
 		m_AttSpeed = 7.0f;
 		
 		money = 2500;
-		if(UserInfo.gameMode == 2) {
+		if(UserInfo.gameMode == GlobalValue.GAME_MODE_INFINITY) {
 			m_Hp *= UserInfo.infinityLevel;
 		}
-		if(UserInfo.gameMode == 3) {
+		if(UserInfo.gameMode == GlobalValue.GAME_MODE_SURVIVAL) {
 			m_Hp *= UserInfo.survivalLevel;	
 			money = 1200;
 		}

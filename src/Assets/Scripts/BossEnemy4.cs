@@ -68,14 +68,14 @@ public class BossEnemy4 : BossEnemy
 		
 		m_Hp = GameDB.Boss4HP;
 		
-		if (UserInfo.gameMode == 2)
+		if (UserInfo.gameMode == GlobalValue.GAME_MODE_INFINITY)
 		{
 			m_Hp = m_Hp * UserInfo.infinityLevel;
 		}
 		
 		money = 10000;
 		
-		if (UserInfo.gameMode == 3)
+		if (UserInfo.gameMode == GlobalValue.GAME_MODE_SURVIVAL)
 		{
 			m_Hp = m_Hp * UserInfo.survivalLevel;
 			money = 5000;

@@ -63,14 +63,14 @@ public class BossEnemy5 : BossEnemy {
 		box = gameObject.GetComponent<BoxCollider>();
 		m_Hp = GameDB.Boss5HP;
 
-		if (UserInfo.gameMode == 2)
+		if (UserInfo.gameMode == GlobalValue.GAME_MODE_INFINITY)
         {
             m_Hp = m_Hp * UserInfo.infinityLevel;
 		}
 
         money = 15000;
 		
-		if (UserInfo.gameMode == 3)
+		if (UserInfo.gameMode == GlobalValue.GAME_MODE_SURVIVAL)
         {
             m_Hp = m_Hp * UserInfo.survivalLevel;
 			money = 7500;
@@ -477,7 +477,7 @@ public class BossEnemy5 : BossEnemy {
 			if (m_Hp1 > m_Hp)
             {
 				m_Hp1 = -1;
-                if (UserInfo.gameMode != 3)
+                if (UserInfo.gameMode != GlobalValue.GAME_MODE_SURVIVAL)
                 {
                     if (lowPattern < 11)
                     {
@@ -499,7 +499,7 @@ public class BossEnemy5 : BossEnemy {
 			else if (m_Hp2 > m_Hp)
             {
 				m_Hp2 = -1;
-                if (UserInfo.gameMode != 3)
+                if (UserInfo.gameMode != GlobalValue.GAME_MODE_SURVIVAL)
                 {
                     if (lowPattern < 11)
                     {
@@ -521,7 +521,7 @@ public class BossEnemy5 : BossEnemy {
 			else if (m_Hp3 > m_Hp)
             {
 				m_Hp3 = -1;
-                if (UserInfo.gameMode != 3)
+                if (UserInfo.gameMode != GlobalValue.GAME_MODE_SURVIVAL)
                 {
                     if (lowPattern < 11)
                     {
@@ -545,7 +545,7 @@ public class BossEnemy5 : BossEnemy {
 			else if (m_Hp4 > m_Hp)
             {
 				m_Hp4 = -1;
-                if (UserInfo.gameMode != 3)
+                if (UserInfo.gameMode != GlobalValue.GAME_MODE_SURVIVAL)
                 {
                     if (lowPattern < 11)
                     {

@@ -44,7 +44,7 @@ public class UI_GAMEOVER_Infinity : MonoBehaviour
             0.5f, new Vector3(0.12f, 0.19f, 1.0f));
         
         
-		if(UserInfo.gameMode == 2 && UserInfo.point_Infinity > UserInfo.point_Infinity_Best){ 
+		if(UserInfo.gameMode == GlobalValue.GAME_MODE_INFINITY && UserInfo.point_Infinity > UserInfo.point_Infinity_Best){ 
 			UserInfo.point_Infinity_Best = UserInfo.point_Infinity ;
 			GameObject newGo = (GameObject)Instantiate( newRecode,  new Vector3(-1.67f, -0.1f, 9.2f) ,Quaternion.Euler(0, 0, 0));
 			newGo.transform.parent = gameObject.transform;
@@ -56,7 +56,7 @@ public class UI_GAMEOVER_Infinity : MonoBehaviour
         int waveNum = zRobot.CrrWave;
 		int stageNum = zRobot.CrrStage;
 
-        if (UserInfo.gameMode == 2)
+        if (UserInfo.gameMode == GlobalValue.GAME_MODE_INFINITY)
         {
 			waveNum = (waveNum + 1) /2 ; // 무한에서는 1,2를 1로
             stageNum += 5*(UserInfo.infinityLevel - 2);

@@ -274,7 +274,7 @@ public class Wave : MonoBehaviour
 	public IEnumerator waitForCutScene1_1(float waitTime){
 		yield return new WaitForSeconds (waitTime);
 		
-		if(UserInfo.gameMode == 2){
+		if(UserInfo.gameMode == GlobalValue.GAME_MODE_INFINITY){
 			Instantiate(cutSceneInfinity);
 		} else {
 			Instantiate(cutScene);
@@ -292,7 +292,7 @@ public class Wave : MonoBehaviour
 	public IEnumerator waitForCutScene(float waitTime) {
         yield return new WaitForSeconds (waitTime);
 		
-		if(UserInfo.gameMode != 2){
+		if(UserInfo.gameMode != GlobalValue.GAME_MODE_INFINITY){
 			Instantiate(cutScene);
 		} 
 	
@@ -397,14 +397,14 @@ public class Wave : MonoBehaviour
 		mainUI.fadeInAni();
 		
 		//info save
-		if(UserInfo.gameMode != 3){
+		if(UserInfo.gameMode != GlobalValue.GAME_MODE_SURVIVAL){
 			UserInfo.point = UserInfo.point + getPoint;
 			UserInfo.money = UserInfo.money + getMoney;
 		}
 		UserInfo.crrHp = zRobotScript.Hp;
 		
 		//스테이지 및 웨이브 전송
-		if(UserInfo.gameMode == 0){
+		if(UserInfo.gameMode == GlobalValue.GAME_MODE_ARCADE){
 			zRobotScript.CrrWave++;
 			if( zRobotScript.CrrWave > 11 ){
 	        	zRobotScript.CrrStage += 1;
@@ -421,7 +421,7 @@ public class Wave : MonoBehaviour
 			UserInfo.stage = zRobotScript.CrrStage;
 			UserInfo.wave = zRobotScript.CrrWave;
 			
-		} else if(UserInfo.gameMode == 1){
+		} else if(UserInfo.gameMode == GlobalValue.GAME_MODE_STORY){
 			zRobotScript.CrrWave++;
 			if( zRobotScript.CrrWave > 11 ){
 	        	zRobotScript.CrrStage += 1;
@@ -433,7 +433,7 @@ public class Wave : MonoBehaviour
 	        }
 			UserInfo.storyStage = zRobotScript.CrrStage;
 			UserInfo.storyWave = zRobotScript.CrrWave;
-		} else if(UserInfo.gameMode == 2){
+		} else if(UserInfo.gameMode == GlobalValue.GAME_MODE_INFINITY){
 			UserInfo.point_Infinity = UserInfo.point_Infinity + getPoint;
 			zRobotScript.CrrWave = zRobotScript.CrrWave + 2;
 			if( zRobotScript.CrrWave > 11 ){
@@ -457,7 +457,7 @@ public class Wave : MonoBehaviour
 		//	openfeint 점수 보내기
 		if(OpenFeintController.openFeint.isUserLoggedIn()) {
 			OpenFeintController.openFeint.SubmitScore("LEADERBOARD_ID_POINTS",UserInfo.point);
-			if(UserInfo.gameMode == 2){
+			if(UserInfo.gameMode == GlobalValue.GAME_MODE_INFINITY){
 				OpenFeintController.openFeint.SubmitScore("LEADERBOARD_ID_INFINITY",UserInfo.point_Infinity);
 			}
 		}

@@ -117,7 +117,7 @@ public class Wave_control : MonoBehaviour {
             Destroy(waveclone);
             Destroy(waveScript);
 
-            if (UserInfo.gameMode == 0)
+            if (UserInfo.gameMode == GlobalValue.GAME_MODE_ARCADE)
             {
                 crrStage = UserInfo.stage;
                 crrWave = UserInfo.wave;
@@ -130,12 +130,12 @@ public class Wave_control : MonoBehaviour {
                 }
 
             }
-            else if (UserInfo.gameMode == 1)
+            else if (UserInfo.gameMode == GlobalValue.GAME_MODE_STORY)
             {
                 crrStage = UserInfo.storyStage;
                 crrWave = UserInfo.storyWave;
             }
-            else if (UserInfo.gameMode == 2)
+            else if (UserInfo.gameMode == GlobalValue.GAME_MODE_INFINITY)
             {
                 crrStage = UserInfo.infinityStage;
                 crrWave = UserInfo.infinityWave;

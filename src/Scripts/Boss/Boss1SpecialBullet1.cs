@@ -6,11 +6,11 @@ public class Boss1SpecialBullet1 : BossBullet
 	{
 		m_Att = GameDB.Boss1Att_pa;
 		
-		if (UserInfo.gameMode == 2)
+		if (UserInfo.gameMode == GlobalValue.GAME_MODE_INFINITY)
 		{
 			m_Att *= UserInfo.infinityLevel;
 		}
-		else if (UserInfo.gameMode == 3)
+		else if (UserInfo.gameMode == GlobalValue.GAME_MODE_SURVIVAL)
 		{
 			m_Att *= UserInfo.survivalLevel;
 		}

@@ -14,7 +14,7 @@ public class BlackStone : MonoBehaviour {
 		gameObject.renderer.material.SetTexture("_MainTex",stoneTex);
 		setAtt();
 		m_Att = 50;
-		if(UserInfo.gameMode == 2){
+		if(UserInfo.gameMode == GlobalValue.GAME_MODE_INFINITY){
 			m_Att +=UserInfo.infinityLevel * 10;
 		}
 	}

@@ -133,10 +133,10 @@ public class Shop : MonoBehaviour {
 
 	void Awake() {
 		
-		if(UserInfo.gameMode == 2){
+		if(UserInfo.gameMode == GlobalValue.GAME_MODE_INFINITY){
 			if(UserInfo.infinityWave == 1 && UserInfo.infinityStage == 1 && UserInfo.infinityLevel == 2)
 				UserInfo.point_Infinity = 0;
-		} else if(UserInfo.gameMode == 3){
+		} else if(UserInfo.gameMode == GlobalValue.GAME_MODE_SURVIVAL){
 			UserInfo.point_Survival = 0;
 		}
 			
@@ -237,9 +237,9 @@ public class Shop : MonoBehaviour {
 			
 		HSFile.FileRead();
 		
-		if(UserInfo.gameMode == 3){
+		if(UserInfo.gameMode == GlobalValue.GAME_MODE_SURVIVAL){
 			HSNumber.setNumber(number, pointNumber, 0, new Vector3(-2.04f, 2.145f, 9.5f), 0.1f, 1);
-		} else if(UserInfo.gameMode == 2){
+		} else if(UserInfo.gameMode == GlobalValue.GAME_MODE_INFINITY){
 			HSNumber.setNumber(number, pointNumber, UserInfo.point_Infinity, new Vector3(-2.04f, 2.145f, 9.5f), 0.1f, 1);
 		} else	{
 			HSNumber.setNumber(number, pointNumber, UserInfo.point, new Vector3(-2.04f, 2.145f, 9.5f), 0.1f, 1);
@@ -524,11 +524,11 @@ public class Shop : MonoBehaviour {
 			
 				if(hit.collider.gameObject.CompareTag("UI_Next")){
 				
-					if(UserInfo.gameMode == 3){
+					if(UserInfo.gameMode == GlobalValue.GAME_MODE_SURVIVAL){
 						wave.IsGameState = 15;
-					} else if (UserInfo.gameMode == 2){
+					} else if (UserInfo.gameMode == GlobalValue.GAME_MODE_INFINITY){
 						wave.IsGameState = 0;
-					} else if(UserInfo.stage == 6 && UserInfo.gameMode == 0){
+					} else if(UserInfo.stage == 6 && UserInfo.gameMode == GlobalValue.GAME_MODE_ARCADE){
 						wave.EndCutScene();
 						wave.IsGameState = GlobalValue.GAME_STATE_READY;
 					} else {

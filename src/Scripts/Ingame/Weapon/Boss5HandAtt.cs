@@ -17,9 +17,9 @@ public class Boss5HandAtt : MonoBehaviour {
 		
 		m_Att = GameDB.Boss5Att_pu;
 		
-		if(UserInfo.gameMode == 2) {
+		if(UserInfo.gameMode == GlobalValue.GAME_MODE_INFINITY) {
 			m_Att *= UserInfo.infinityLevel;
-		} else if(UserInfo.gameMode == 3) {
+		} else if(UserInfo.gameMode == GlobalValue.GAME_MODE_SURVIVAL) {
 			m_Att *= UserInfo.survivalLevel;
 		}
 	}

@@ -13,9 +13,9 @@ public class Boss2DownBullet : MonoBehaviour {
 		zRobotScript = (ZRobot)zRobot.GetComponent("ZRobot");
 		
 		m_Att = GameDB.Boss2Att_mi;
-		if(UserInfo.gameMode == 2) {
+		if(UserInfo.gameMode == GlobalValue.GAME_MODE_INFINITY) {
 			m_Att *= UserInfo.infinityLevel;
-		} else if(UserInfo.gameMode == 3) {
+		} else if(UserInfo.gameMode == GlobalValue.GAME_MODE_SURVIVAL) {
 			m_Att *= UserInfo.survivalLevel;	
 		}
 	}

@@ -4,9 +4,9 @@ public class Boss2UpBullet : BossBullet {
 	
 	protected override void setEachBullet() {
 		m_Att = GameDB.Boss1Att_no;
-		if(UserInfo.gameMode == 2) {
+		if(UserInfo.gameMode == GlobalValue.GAME_MODE_INFINITY) {
 			m_Att *= UserInfo.infinityLevel;
-		} else if(UserInfo.gameMode == 3) {
+		} else if(UserInfo.gameMode == GlobalValue.GAME_MODE_SURVIVAL) {
 			m_Att *= UserInfo.survivalLevel;	
 		}
 	}

@@ -52,14 +52,14 @@ public class BossEnemy2 : BossEnemy
 
 		m_Hp = GameDB.Boss2HP;
 
-        if (UserInfo.gameMode == 2)
+        if (UserInfo.gameMode == GlobalValue.GAME_MODE_INFINITY)
         {
 			m_Hp = (m_Hp * UserInfo.infinityLevel);
 		}
 
 		money = 5000;
 
-		if (UserInfo.gameMode == 3) 
+		if (UserInfo.gameMode == GlobalValue.GAME_MODE_SURVIVAL) 
 		{
 						m_Hp = (m_Hp * UserInfo.survivalLevel);
 			money = 2500;
