@@ -190,9 +190,9 @@ public class Shop : MonoBehaviour {
 		
 		for(int i = 0; i < 10; i++){
 			buffer = "/Shop/shop_05_damage" + i;
-			redBoxes[i] = (GameObject)GameObject.Find(buffer);
+			redBoxes[i] = GameObject.Find(buffer);
 			buffer = "/Shop/shop_05_speed_on" + i;
-			blueBoxes[i] = (GameObject)GameObject.Find(buffer);
+			blueBoxes[i] = GameObject.Find(buffer);
 		}
 		
 		upDateGage(1);
@@ -245,7 +245,7 @@ public class Shop : MonoBehaviour {
 			HSNumber.setNumber(number, pointNumber, UserInfo.point, new Vector3(-2.04f, 2.145f, 9.5f), 0.1f, 1);
 		}
 		HSNumber.setNumber(number, moneyNumber, UserInfo.money, new Vector3(-2.04f, 1.8f, 9.5f), 0.1f, 1);
-		HSNumber.setNumber(number, autoLevelNumber, (int)UserInfo.healSpeed, new Vector3(0.7f, 1.87f, 9.5f), 0.1f, 1);
+		HSNumber.setNumber(number, autoLevelNumber, UserInfo.healSpeed, new Vector3(0.7f, 1.87f, 9.5f), 0.1f, 1);
 		if(UserInfo.weapon_1_Level < maxLevel){
 			HSNumber.setNumber(numberYellow, needMoneyNumber, UserInfo.weapon_1_Level * 100, new Vector3(-0.5f, -0.87f, 9.5f), 0.2f, -1, new Vector3(0.13f, 0.2f, 1.0f));
 			if(UserInfo.weapon_1_Level < maxLevel - 1){
@@ -264,8 +264,8 @@ public class Shop : MonoBehaviour {
 			isUpgradeAble = false;
 		}
 		
-		HSNumber.setNumber(number, crrHp, (int)UserInfo.crrHp, new Vector3(1.72f, 2.087f, 9.5f), 0.1f, 1, new Vector3(0.05f, 0.07f, 1.0f));
-		HSNumber.setNumber(number, maxHp, (int)UserInfo.maxHp, new Vector3(1.45f, 2.087f, 9.5f), 0.1f, -1, new Vector3(0.05f, 0.07f, 1.0f));
+		HSNumber.setNumber(number, crrHp, UserInfo.crrHp, new Vector3(1.72f, 2.087f, 9.5f), 0.1f, 1, new Vector3(0.05f, 0.07f, 1.0f));
+		HSNumber.setNumber(number, maxHp, UserInfo.maxHp, new Vector3(1.45f, 2.087f, 9.5f), 0.1f, -1, new Vector3(0.05f, 0.07f, 1.0f));
 		
 		moveLevelButton(UserInfo.weapon_1_Level);
 		
@@ -449,8 +449,8 @@ public class Shop : MonoBehaviour {
 			hpButton3.renderer.material.SetTexture("_MainTex", hpRepairTex_lock);
 		}
 		
-		HSNumber.updateNumber(number, crrHp, (int)UserInfo.crrHp, new Vector3(1.72f, 2.087f, 9.5f), 0.1f, 1, new Vector3(0.05f, 0.07f, 1.0f));
-		HSNumber.updateNumber(number, maxHp, (int)UserInfo.maxHp, new Vector3(1.45f, 2.087f, 9.5f), 0.1f, -1, new Vector3(0.05f, 0.07f, 1.0f));
+		HSNumber.updateNumber(number, crrHp, UserInfo.crrHp, new Vector3(1.72f, 2.087f, 9.5f), 0.1f, 1, new Vector3(0.05f, 0.07f, 1.0f));
+		HSNumber.updateNumber(number, maxHp, UserInfo.maxHp, new Vector3(1.45f, 2.087f, 9.5f), 0.1f, -1, new Vector3(0.05f, 0.07f, 1.0f));
 		
 		if(UserInfo.maxHp >= 5000){
 			HSNumber.delNumber(hpUpgradeMoney);
@@ -484,7 +484,7 @@ public class Shop : MonoBehaviour {
 		}
 		
 		HSNumber.updateNumber(numberYellow, repairMoney, UserInfo.maxHp/10, new Vector3(-0.1f, -0.9f, 9.7f), 0.19f, 1, new Vector3(0.14f, 0.2f, 1.0f));
-		HSNumber.updateNumber(number, autoLevelNumber, (int)UserInfo.healSpeed, new Vector3(0.7f, 1.87f, 9.5f), 0.1f, 1);
+		HSNumber.updateNumber(number, autoLevelNumber, UserInfo.healSpeed, new Vector3(0.7f, 1.87f, 9.5f), 0.1f, 1);
 	}
 	
 	private void delHpCenterNumber() {
@@ -978,7 +978,7 @@ public class Shop : MonoBehaviour {
 					}
 				} else if(hit.collider.gameObject.CompareTag("UI_2")){
 					if(isButton2Able){
-						int needMoney = (int)UserInfo.healSpeed * 500;
+						int needMoney = UserInfo.healSpeed * 500;
 
 						if(UserInfo.healSpeed < 10 && UserInfo.money - needMoney>=0){
 							UserInfo.healSpeed += 1;
@@ -996,7 +996,7 @@ public class Shop : MonoBehaviour {
 					}
 				} else if(hit.collider.gameObject.CompareTag("UI_3")){
 					if(isButton3Able){
-						int needMoney = (int)UserInfo.maxHp/10;
+						int needMoney = UserInfo.maxHp/10;
 						
 						if(UserInfo.money - needMoney>=0){
 							
@@ -1021,9 +1021,9 @@ public class Shop : MonoBehaviour {
 						}
 					}
 				} else if(hit.collider.gameObject.CompareTag("UI_Button1")){
-					Instantiate(att2PopUp, new Vector3((float)selectGun, 0, 0), Quaternion.Euler(0, 0, 0));
+					Instantiate(att2PopUp, new Vector3(selectGun, 0, 0), Quaternion.Euler(0, 0, 0));
 				} else if(hit.collider.gameObject.CompareTag("UI_Button2")){
-					Instantiate(cool2PopUp, new Vector3((float)selectGun, 0, 0), Quaternion.Euler(0, 0, 0));
+					Instantiate(cool2PopUp, new Vector3(selectGun, 0, 0), Quaternion.Euler(0, 0, 0));
 				} else if(hit.collider.gameObject.CompareTag("UI_MAINMENU")){
 				
 					wave.IsGameState = GlobalValue.GAME_STATE_READY;
