@@ -155,11 +155,11 @@ public class Shop : MonoBehaviour {
 		
 		hpCenter = GameObject.Find("/Shop/shop_UI_android_sel2");
 		
-		Vector3 tmp = hpBar.transform.localScale;
+		Vector3 hpBarScale = hpBar.transform.localScale;
 		
-		tmp.x = (float)UserInfo.crrHp / (float)UserInfo.maxHp;
+		hpBarScale.x = (float)UserInfo.crrHp / (float)UserInfo.maxHp;
 		
-		hpBar.transform.localScale = tmp;
+		hpBar.transform.localScale = hpBarScale;
 		
 		gun1 = GameObject.Find("/Shop/shop_01_bt_gun01");
 		gun2 = GameObject.Find("/Shop/shop_01_bt_gun02");
@@ -322,51 +322,51 @@ public class Shop : MonoBehaviour {
 	
 	private void moveLevelButton(int level){
 		
-		Vector3 tmp = levelBarButton.transform.position;
-		tmp.x = 2.85f - 0.05452205f * level;
-		levelBarButton.transform.position = tmp;
+		Vector3 buttonPosition = levelBarButton.transform.position;
+		buttonPosition.x = 2.85f - 0.05452205f * level;
+		levelBarButton.transform.position = buttonPosition;
 		
-		HSNumber.updateNumber(numberGreen, crrGunLevelNumber, level, new Vector3(tmp.x, -1.3f, 9.5f), 0.1f, 0);
+		HSNumber.updateNumber(numberGreen, crrGunLevelNumber, level, new Vector3(buttonPosition.x, -1.3f, 9.5f), 0.1f, 0);
 	}
 	
 	private void upDateGage(int gunKind) {
 		
-		int redTemp = 0;
-		int blueTemp = 0;
+		int redGauge = 0;
+		int blueGauge = 0;
 		
 		switch(gunKind){
 		case 1://기본
-			redTemp = (UserInfo.weapon_1_Level + 4) * 6;
-			blueTemp = 0;
+			redGauge = (UserInfo.weapon_1_Level + 4) * 6;
+			blueGauge = 0;
 			break;
 			
 		case 2://연발
-			redTemp = (UserInfo.weapon_2_Level + 4 - UserInfo.weapon_2_Level/2) * 6;
-			blueTemp = 3 + UserInfo.weapon_2_Level/10;
+			redGauge = (UserInfo.weapon_2_Level + 4 - UserInfo.weapon_2_Level/2) * 6;
+			blueGauge = 3 + UserInfo.weapon_2_Level/10;
 			break;
 			
 		case 3://대형
-			redTemp = 40 + UserInfo.weapon_3_Level * 10;
-			blueTemp = 5 + UserInfo.weapon_3_Level/10;
+			redGauge = 40 + UserInfo.weapon_3_Level * 10;
+			blueGauge = 5 + UserInfo.weapon_3_Level/10;
 			break;
 			
 		case 4://수류탄
-			redTemp = (25 + UserInfo.weapon_4_Level * 5) * 2;
-			blueTemp = 4 + UserInfo.weapon_4_Level/10;
+			redGauge = (25 + UserInfo.weapon_4_Level * 5) * 2;
+			blueGauge = 4 + UserInfo.weapon_4_Level/10;
 			break;
 		}
 		
-		redTemp = redTemp/50 + 1;
+		redGauge = redGauge/50 + 1;
 		
 		for(int i = 0; i < 10; i++){
 			
-			if(i < redTemp){
+			if(i < redGauge){
 				redBoxes[i].renderer.material.SetTexture("_MainTex", redBox);
 			} else {
 				redBoxes[i].renderer.material.SetTexture("_MainTex", blackBox);
 			}
 				
-			if(i < blueTemp){
+			if(i < blueGauge){
 				blueBoxes[i].renderer.material.SetTexture("_MainTex", blueBox);
 			} else {
 				blueBoxes[i].renderer.material.SetTexture("_MainTex", blackBox);
@@ -966,11 +966,11 @@ public class Shop : MonoBehaviour {
 							
 							HSFile.FileWrite();
 							
-							Vector3 tmp = hpBar.transform.localScale;
+							Vector3 hpBarScale = hpBar.transform.localScale;
 		
-							tmp.x = (float)UserInfo.crrHp / (float)UserInfo.maxHp;
+							hpBarScale.x = (float)UserInfo.crrHp / (float)UserInfo.maxHp;
 							
-							hpBar.transform.localScale = tmp;
+							hpBar.transform.localScale = hpBarScale;
 							
 							Instantiate(moneyAni, new Vector3(0.96f, 0.95f, 9.8f), Quaternion.Euler(0, 0, 0));
 							Instantiate(goldSound);
@@ -1010,11 +1010,11 @@ public class Shop : MonoBehaviour {
 							
 							HSFile.FileWrite();
 							
-							Vector3 tmp = hpBar.transform.localScale;
+							Vector3 hpBarScale = hpBar.transform.localScale;
 
-							tmp.x = (float)UserInfo.crrHp / (float)UserInfo.maxHp;
+							hpBarScale.x = (float)UserInfo.crrHp / (float)UserInfo.maxHp;
 							
-							hpBar.transform.localScale = tmp;
+							hpBar.transform.localScale = hpBarScale;
 							
 							Instantiate(moneyAni, new Vector3(0.96f, -0.89f, 9.8f), Quaternion.Euler(0, 0, 0));
 							Instantiate(goldSound);
