@@ -14,8 +14,7 @@ public class CashShop : MonoBehaviour
 	{
 		cancelButton = GameObject.Find(base.gameObject.name + "/Cancel");
 		cancelButton.renderer.material.SetTexture("_MainTex", Resources.Load("UI/PopUp/popup_png/cancelBT") as Texture2D);
-		GameObject gameObject = GameObject.Find("Shop");
-		shop = gameObject.GetComponent<Shop>();
+		shop = GameObject.Find("Shop").GetComponent<Shop>();
 		base.gameObject.name = "CashShop";
 		InitStore();
 	}
