@@ -25,7 +25,7 @@ public class CashShop : MonoBehaviour
 		{
 			IABAndroid.init("YOUR_BILLING_PUBLIC_KEY");
 			IABAndroid.startCheckBillingAvailableRequest();
-			IABAndroidManager.billingSupportedEvent += (Action<bool>)delegate(bool supported)
+			IABAndroidManager.billingSupportedEvent += delegate(bool supported)
 			{
 				Debug.Log("billingSupportedEvent " + supported);
 				ANDROID_STORE_READY = supported;
