@@ -114,10 +114,10 @@ public class CashShop : MonoBehaviour
 		}
 		if (Input.GetMouseButtonUp(0))
 		{
-			Ray ray2 = Camera.main.ScreenPointToRay(Input.mousePosition);
+			Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 			cancelButton.renderer.material.SetTexture("_MainTex", Resources.Load("UI/PopUp/popup_png/cancelBT") as Texture2D);
-			RaycastHit hitInfo2;
-			if (Physics.Raycast(ray2, out hitInfo2, 10f) && hitInfo2.collider.gameObject.CompareTag("BuyCancel"))
+			RaycastHit hitInfo;
+			if (Physics.Raycast(ray, out hitInfo, 10f) && hitInfo.collider.gameObject.CompareTag("BuyCancel"))
 			{
 				UnityEngine.Object.Destroy(base.gameObject);
 			}
