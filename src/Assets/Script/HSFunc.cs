@@ -18,7 +18,7 @@ public class HSFunc : MonoBehaviour {
 
 	public static Vector3 NormalVector(Vector3 vector){
 
-		Vector3 normalV; normalV = new Vector3();
+		Vector3 normalV = new Vector3();
 
 		// normal vector v2D = V / |V| , V -> 2D vector
 		float size = Mathf.Sqrt(vector.x*vector.x + vector.y*vector.y);
