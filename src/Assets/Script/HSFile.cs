@@ -10,9 +10,9 @@ public class HSFile : MonoBehaviour {
 	//DataFile
 	public static void FileRead(){
 
-		string whereDir = Application.persistentDataPath + "/User.ihs";
+		string filePath = Application.persistentDataPath + "/User.ihs";
 
-		FileStream fs = new FileStream( whereDir,  FileMode.OpenOrCreate, FileAccess.Read );
+		FileStream fs = new FileStream( filePath,  FileMode.OpenOrCreate, FileAccess.Read );
 		StreamReader sReader = new StreamReader( fs, System.Text.Encoding.UTF8 );
 
 		sReader.BaseStream.Seek( 0, SeekOrigin.Begin );	//파일 시작 위치로 설정
@@ -95,9 +95,9 @@ public class HSFile : MonoBehaviour {
 	
 	public static void FileWrite(){
 		
-		string whereDir = Application.persistentDataPath + "/User.ihs";
+		string filePath = Application.persistentDataPath + "/User.ihs";
 		
-		FileStream fs = new FileStream( whereDir,  FileMode.Create, FileAccess.Write );
+		FileStream fs = new FileStream( filePath,  FileMode.Create, FileAccess.Write );
 		StreamWriter sWriter = new StreamWriter( fs, System.Text.Encoding.UTF8 );
 		
 		sWriter.WriteLine(UserInfo.money);
@@ -183,9 +183,9 @@ public class HSFile : MonoBehaviour {
 	}
 	public static bool IsUserFileExisting(){
 		
-		string whereDir = Application.persistentDataPath + "/User.ihs";
+		string filePath = Application.persistentDataPath + "/User.ihs";
 
-		return System.IO.File.Exists(whereDir);
+		return System.IO.File.Exists(filePath);
 		
 	}
 
