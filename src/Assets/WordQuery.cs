@@ -145,11 +145,11 @@ public class WordEntity
 	{
 		get
 		{
-			return _koreanWorad;
+			return _koreanWord;
 		}
 		set
 		{
-			_koreanWorad = value;
+			_koreanWord = value;
 		}
 	}
 
@@ -171,6 +171,6 @@ public class WordEntity
 
 	private int _id;
 	private string _englishWord;
-	private string _koreanWorad;
+	private string _koreanWord;
 	private string _voiceFileName;
 }
