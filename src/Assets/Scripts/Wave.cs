@@ -218,8 +218,7 @@ public class Wave : MonoBehaviour
 		
 		//attack = number assemble
 		zRobotScript.Att1 = (UserInfo.weapon_1_Level + 4) * UserInfo.attackLevel1;
-		int level_2_Temp = UserInfo.weapon_2_Level/10;
-		zRobotScript.Att2 = (UserInfo.weapon_2_Level + 4 - level_2_Temp*5) * UserInfo.attackLevel2;
+		zRobotScript.Att2 = (UserInfo.weapon_2_Level + 4 - UserInfo.weapon_2_Level/10*5) * UserInfo.attackLevel2;
 		zRobotScript.Att3 = (40 + UserInfo.weapon_3_Level*10) * UserInfo.attackLevel3;
 		zRobotScript.Att4 = (25 + UserInfo.weapon_4_Level*5) * UserInfo.attackLevel4;
 		
