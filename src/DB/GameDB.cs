@@ -289,7 +289,7 @@ public static class GameDB {
 	// Normal wave: from second 2 one enemy every `interval` s, rows cycling from firstRow through the
 	// wave's kinds, path codes cycling 1-4; then the end marker.
 	static int[,] Scenario(int kinds, int interval, int firstRow) {
-		int[,] table = new int[18, WAVE_LENGTH + END_COLUMNS];
+		int[,] table = new int[GlobalEnemy.ENEMYMAX_, WAVE_LENGTH + END_COLUMNS];
 		for(int t = 2, n = 0; t < WAVE_LENGTH; t += interval, n++) {
 			table[(firstRow + n) % kinds, t] = 1 + (n + n / kinds) % 4;
 		}
@@ -302,7 +302,7 @@ public static class GameDB {
 	// Boss wave: read for seconds 0-29, then swapped; no end marker. One enemy every 15 s from firstSecond
 	// (the boss is the fight; the few escorts still reach the wall if ignored).
 	static int[,] BossScenario(int kinds, int firstSecond) {
-		int[,] table = new int[18, 32];
+		int[,] table = new int[GlobalEnemy.ENEMYMAX_, 32];
 		for(int t = firstSecond, n = 0; t < 30; t += 15, n++) {
 			table[n % kinds, t] = 1 + (n + firstSecond) % 4;
 		}

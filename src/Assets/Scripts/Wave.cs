@@ -243,9 +243,9 @@ public class Wave : MonoBehaviour
 	
 	protected bool isScenarioIng = true;
 	
-	protected float[] enemyRespawnTime = new float[18];
-	protected float[] lastRespwanTime = new float[18];
-	protected GameObject[] waveEnemy = new GameObject[18];
+	protected float[] enemyRespawnTime = new float[GlobalEnemy.ENEMYMAX_];
+	protected float[] lastRespwanTime = new float[GlobalEnemy.ENEMYMAX_];
+	protected GameObject[] waveEnemy = new GameObject[GlobalEnemy.ENEMYMAX_];
 	
 	
 	//boss
@@ -616,7 +616,7 @@ public class Wave : MonoBehaviour
 			
 			int second = (int)time;
 			
-			for(int i =0; i<18; i++){
+			for(int i =0; i<GlobalEnemy.ENEMYMAX_; i++){
 				if(gf[i,second] != 0){
 					if(gf[i,second] == 9){
 	 					
