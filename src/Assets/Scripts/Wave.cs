@@ -405,7 +405,7 @@ public class Wave : MonoBehaviour
 		//스테이지 및 웨이브 전송
 		if(UserInfo.gameMode == GlobalValue.GAME_MODE_ARCADE){
 			zRobotScript.CrrWave++;
-			if( zRobotScript.CrrWave > 11 ){
+			if( zRobotScript.CrrWave > GlobalValue.MODE_BOSSWAVE ){
 	        	zRobotScript.CrrStage += 1;
 	        	zRobotScript.CrrWave = 1;
 	        	
@@ -422,7 +422,7 @@ public class Wave : MonoBehaviour
 			
 		} else if(UserInfo.gameMode == GlobalValue.GAME_MODE_STORY){
 			zRobotScript.CrrWave++;
-			if( zRobotScript.CrrWave > 11 ){
+			if( zRobotScript.CrrWave > GlobalValue.MODE_BOSSWAVE ){
 	        	zRobotScript.CrrStage += 1;
 	        	zRobotScript.CrrWave = 1;
 				if( zRobotScript.CrrStage > 5){
@@ -435,7 +435,7 @@ public class Wave : MonoBehaviour
 		} else if(UserInfo.gameMode == GlobalValue.GAME_MODE_INFINITY){
 			UserInfo.point_Infinity = UserInfo.point_Infinity + getPoint;
 			zRobotScript.CrrWave = zRobotScript.CrrWave + 2;
-			if( zRobotScript.CrrWave > 11 ){
+			if( zRobotScript.CrrWave > GlobalValue.MODE_BOSSWAVE ){
 				zRobotScript.CrrWave = 1;
 			}	
 			if(zRobotScript.CrrWave == 1){

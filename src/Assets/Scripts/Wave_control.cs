@@ -196,7 +196,7 @@ public class Wave_control : MonoBehaviour {
                             waveScript = waveclone.GetComponent<Wave1_10>();
                          
                             break;
-                        case 11:
+                        case GlobalValue.MODE_BOSSWAVE:
                             waveclone = (GameObject)Instantiate(wave1_boss);
                             waveScript = waveclone.GetComponent<Wave1_boss>();
                        
@@ -257,7 +257,7 @@ public class Wave_control : MonoBehaviour {
                             waveScript = waveclone.GetComponent<Wave2_10>();
                          
                             break;
-                        case 11:
+                        case GlobalValue.MODE_BOSSWAVE:
                             waveclone = (GameObject)Instantiate(wave2_boss);
                             waveScript = waveclone.GetComponent<Wave2_boss>();
                        
@@ -318,7 +318,7 @@ public class Wave_control : MonoBehaviour {
                             waveScript = waveclone.GetComponent<Wave3_10>();
                            
                             break;
-                        case 11:
+                        case GlobalValue.MODE_BOSSWAVE:
                             waveclone = (GameObject)Instantiate(wave3_boss);
                             waveScript = waveclone.GetComponent<Wave3_boss>();
                          
@@ -379,7 +379,7 @@ public class Wave_control : MonoBehaviour {
                             waveScript = waveclone.GetComponent<Wave4_10>();
                          
                             break;
-                        case 11:
+                        case GlobalValue.MODE_BOSSWAVE:
                             waveclone = (GameObject)Instantiate(wave4_boss);
                             waveScript = waveclone.GetComponent<Wave4_boss>();
                            
@@ -440,7 +440,7 @@ public class Wave_control : MonoBehaviour {
                             waveScript = waveclone.GetComponent<Wave5_10>();
                           
                             break;
-                        case 11:
+                        case GlobalValue.MODE_BOSSWAVE:
                             waveclone = (GameObject)Instantiate(wave5_boss);
                             waveScript = waveclone.GetComponent<Wave5_boss>();
                            
@@ -452,7 +452,7 @@ public class Wave_control : MonoBehaviour {
         else if (waveScript.GameState == 6)
         {
         #region 1-11 재도전
-            UserInfo.stage = 1; UserInfo.wave = 11;
+            UserInfo.stage = 1; UserInfo.wave = GlobalValue.MODE_BOSSWAVE;
             Destroy(waveclone);
             Destroy(waveScript);
             waveclone = (GameObject)Instantiate(wave1_boss);
@@ -463,7 +463,7 @@ public class Wave_control : MonoBehaviour {
         else if (waveScript.GameState == 7)
         {
         #region 2-11 재도전
-            UserInfo.stage = 2; UserInfo.wave = 11;
+            UserInfo.stage = 2; UserInfo.wave = GlobalValue.MODE_BOSSWAVE;
             Destroy(waveclone);
             Destroy(waveScript);
             waveclone = (GameObject)Instantiate(wave2_boss);
@@ -473,7 +473,7 @@ public class Wave_control : MonoBehaviour {
         else if (waveScript.GameState == 8)
         {
         #region 3-11 재도전
-            UserInfo.stage = 3; UserInfo.wave = 11;
+            UserInfo.stage = 3; UserInfo.wave = GlobalValue.MODE_BOSSWAVE;
             Destroy(waveclone);
             Destroy(waveScript);
             waveclone = (GameObject)Instantiate(wave3_boss);
@@ -483,7 +483,7 @@ public class Wave_control : MonoBehaviour {
         else if (waveScript.GameState == 9)
         {
         #region 4-11 재도전
-            UserInfo.stage = 4; UserInfo.wave = 11;
+            UserInfo.stage = 4; UserInfo.wave = GlobalValue.MODE_BOSSWAVE;
             Destroy(waveclone);
             Destroy(waveScript);
             waveclone = (GameObject)Instantiate(wave4_boss);
@@ -493,7 +493,7 @@ public class Wave_control : MonoBehaviour {
         else if (waveScript.GameState == 10)
         {
         #region 5-11 재도전
-            UserInfo.stage = 5; UserInfo.wave = 11;
+            UserInfo.stage = 5; UserInfo.wave = GlobalValue.MODE_BOSSWAVE;
             Destroy(waveclone);
             Destroy(waveScript);
             waveclone = (GameObject)Instantiate(wave5_boss);
