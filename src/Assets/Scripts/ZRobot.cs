@@ -698,51 +698,51 @@ public class ZRobot : Character
 									
 									
 									targetEnemy = hit2.collider.gameObject;
-									Vector3 temp = new Vector3(targetEnemy.transform.position.x, targetEnemy.transform.position.y, 6);
+									Vector3 focusPosition = new Vector3(targetEnemy.transform.position.x, targetEnemy.transform.position.y, 6);
 								
 									if(targetEnemy.name.Equals("BOOSTER")) {
-										temp.x += 0.1f;
+										focusPosition.x += 0.1f;
 									} else if (targetEnemy.name.Equals("LANDROBOT")) {
-										temp.y += 0.35f;
+										focusPosition.y += 0.35f;
 									} else if (targetEnemy.name.Equals("MARINE")) {
-										temp.x += 0.08f;
-										temp.y += 0.35f;
+										focusPosition.x += 0.08f;
+										focusPosition.y += 0.35f;
 									} else if (targetEnemy.name.Equals("NINJA1")) {
-										temp.x += 0.13f;
-										temp.y += 0.35f;
+										focusPosition.x += 0.13f;
+										focusPosition.y += 0.35f;
 									} else if (targetEnemy.name.Equals("NINJA2")) {
-										temp.x += 0.13f;
-										temp.y -= 0.35f;
+										focusPosition.x += 0.13f;
+										focusPosition.y -= 0.35f;
 									} else if (targetEnemy.name.Equals("SKYROBOT")) {
-										temp.y += 0.2f;
+										focusPosition.y += 0.2f;
 									} else if (targetEnemy.name.Equals("TERMINATOR")) {
-										temp.x -= 0.1f;
+										focusPosition.x -= 0.1f;
 									}
 									
-									focus.transform.position = temp;
+									focus.transform.position = focusPosition;
 									focusScript.playTargettingAni();
 								} else if(targetEnemy) {
-									Vector3 temp = new Vector3(targetEnemy.transform.position.x, targetEnemy.transform.position.y, 6);
+									Vector3 focusPosition = new Vector3(targetEnemy.transform.position.x, targetEnemy.transform.position.y, 6);
 									// 타겟에 온 몬스터가 불가능한 포착도 어떻게든 가능하도록 만든다
 									if(targetEnemy.name.Equals("BOOSTER")) {
-										temp.x += 0.05f;
+										focusPosition.x += 0.05f;
 									} else if (targetEnemy.name.Equals("LANDROBOT")) {
-										temp.y += 0.35f;
+										focusPosition.y += 0.35f;
 									} else if (targetEnemy.name.Equals("MARINE")) {
-										temp.x += 0.08f;
-										temp.y += 0.35f;
+										focusPosition.x += 0.08f;
+										focusPosition.y += 0.35f;
 									} else if (targetEnemy.name.Equals("NINJA1")) {
-										temp.x += 0.13f;
-										temp.y += 0.35f;
+										focusPosition.x += 0.13f;
+										focusPosition.y += 0.35f;
 									} else if (targetEnemy.name.Equals("NINJA2")) {
-										temp.x += 0.13f;
-										temp.y -= 0.35f;
+										focusPosition.x += 0.13f;
+										focusPosition.y -= 0.35f;
 									} else if (targetEnemy.name.Equals("SKYROBOT")) {
-										temp.y += 0.2f;
+										focusPosition.y += 0.2f;
 									} else if (targetEnemy.name.Equals("TERMINATOR")) {
-										temp.x -= 0.1f;
+										focusPosition.x -= 0.1f;
 									}
-									focus.transform.position = temp;
+									focus.transform.position = focusPosition;
 								} else {
 									Vector3 v = new Vector3(0, 0, -1f);
 									focus.transform.position = v;
@@ -824,11 +824,11 @@ public class ZRobot : Character
 							} else if(m_stoneCase == 2) {
 								Instantiate(zolraPawerSound);
 								Instantiate(balsterCut);
-								Vector3 temp3 = armJoint.transform.position;
-								temp3.x -= 1.2f;
-								temp3.y -= 0.1f;
-								temp3.z += 0.2f;
-								GameObject balsterClone = (GameObject)Instantiate(zolraBeam, temp3, Quaternion.Euler(0, 0, 0));
+								Vector3 beamPosition = armJoint.transform.position;
+								beamPosition.x -= 1.2f;
+								beamPosition.y -= 0.1f;
+								beamPosition.z += 0.2f;
+								GameObject balsterClone = (GameObject)Instantiate(zolraBeam, beamPosition, Quaternion.Euler(0, 0, 0));
 								balsterClone.transform.parent = gameObject.transform;
 								Instantiate(shield);
 								DeleteEnemyBullet();
@@ -954,11 +954,11 @@ public class ZRobot : Character
 						} else if(m_stoneCase == 2) {	// 레이저
 							Instantiate(zolraPawerSound);
 							Instantiate(balsterCut);
-							Vector3 temp3 = armJoint.transform.position;
-							temp3.x -= 1.2f;
-							temp3.y -= 0.1f;
-							temp3.z += 0.2f;
-							GameObject balsterClone = (GameObject)Instantiate(zolraBeam, temp3, Quaternion.Euler(0, 0, 0));
+							Vector3 beamPosition = armJoint.transform.position;
+							beamPosition.x -= 1.2f;
+							beamPosition.y -= 0.1f;
+							beamPosition.z += 0.2f;
+							GameObject balsterClone = (GameObject)Instantiate(zolraBeam, beamPosition, Quaternion.Euler(0, 0, 0));
 							balsterClone.transform.parent = gameObject.transform;
 							Instantiate(shield);
 							DeleteEnemyBullet();
@@ -1071,51 +1071,51 @@ public class ZRobot : Character
 							if(Physics.Raycast(spwanPoint.transform.position, dir, out hit2, 10f)) {
 								if(hit2.collider.gameObject.CompareTag("NormalEnemy")) {
 									targetEnemy = hit2.collider.gameObject;
-									Vector3 temp = new Vector3(targetEnemy.transform.position.x, targetEnemy.transform.position.y, 6);
+									Vector3 focusPosition = new Vector3(targetEnemy.transform.position.x, targetEnemy.transform.position.y, 6);
 									// 타겟에 온 몬스터가 불가능한 포착도 어떻게든 가능하도록 만든다
 									if(targetEnemy.name.Equals("BOOSTER")) {
-										temp.x += 0.1f;
+										focusPosition.x += 0.1f;
 									} else if (targetEnemy.name.Equals("LANDROBOT")) {
-										temp.y += 0.35f;
+										focusPosition.y += 0.35f;
 									} else if (targetEnemy.name.Equals("MARINE")) {
-										temp.x += 0.08f;
-										temp.y += 0.35f;
+										focusPosition.x += 0.08f;
+										focusPosition.y += 0.35f;
 									} else if (targetEnemy.name.Equals("NINJA1")) {
-										temp.x += 0.13f;
-										temp.y += 0.35f;
+										focusPosition.x += 0.13f;
+										focusPosition.y += 0.35f;
 									} else if (targetEnemy.name.Equals("NINJA2")) {
-										temp.x += 0.13f;
-										temp.y -= 0.35f;
+										focusPosition.x += 0.13f;
+										focusPosition.y -= 0.35f;
 									} else if (targetEnemy.name.Equals("SKYROBOT")) {
-										temp.y += 0.2f;
+										focusPosition.y += 0.2f;
 									} else if (targetEnemy.name.Equals("TERMINATOR")) {
-										temp.x -= 0.1f;
+										focusPosition.x -= 0.1f;
 									}
 									
-									focus.transform.position = temp;
+									focus.transform.position = focusPosition;
 									focusScript.playTargettingAni();
 								} else if(targetEnemy) {
-									Vector3 temp = new Vector3(targetEnemy.transform.position.x, targetEnemy.transform.position.y, 6);
+									Vector3 focusPosition = new Vector3(targetEnemy.transform.position.x, targetEnemy.transform.position.y, 6);
 									// 타겟에 온 몬스터가 불가능한 포착도 어떻게든 가능하도록 만든다
 									if(targetEnemy.name.Equals("BOOSTER")) {
-										temp.x += 0.05f;
+										focusPosition.x += 0.05f;
 									} else if (targetEnemy.name.Equals("LANDROBOT")) {
-										temp.y += 0.35f;
+										focusPosition.y += 0.35f;
 									} else if (targetEnemy.name.Equals("MARINE")) {
-										temp.x += 0.08f;
-										temp.y += 0.35f;
+										focusPosition.x += 0.08f;
+										focusPosition.y += 0.35f;
 									} else if (targetEnemy.name.Equals("NINJA1")) {
-										temp.x += 0.13f;
-										temp.y += 0.35f;
+										focusPosition.x += 0.13f;
+										focusPosition.y += 0.35f;
 									} else if (targetEnemy.name.Equals("NINJA2")) {
-										temp.x += 0.13f;
-										temp.y -= 0.35f;
+										focusPosition.x += 0.13f;
+										focusPosition.y -= 0.35f;
 									} else if (targetEnemy.name.Equals("SKYROBOT")) {
-										temp.y += 0.2f;
+										focusPosition.y += 0.2f;
 									} else if (targetEnemy.name.Equals("TERMINATOR")) {
-										temp.x -= 0.1f;
+										focusPosition.x -= 0.1f;
 									}
-									focus.transform.position = temp;
+									focus.transform.position = focusPosition;
 								} else {
 									Vector3 v = new Vector3(0, 0, -1f);
 									focus.transform.position = v;
@@ -1476,9 +1476,9 @@ public class ZRobot : Character
 		}
 		
 		
-		Vector3 temp = spwanPoint.transform.position;
-		temp.z += 0.3f;
-		Instantiate(gunFireEffect, temp, Quaternion.Euler(0, 0, -angle));
+		Vector3 effectPosition = spwanPoint.transform.position;
+		effectPosition.z += 0.3f;
+		Instantiate(gunFireEffect, effectPosition, Quaternion.Euler(0, 0, -angle));
 		
 	}
 	
