@@ -413,7 +413,7 @@ public class ZRobot : Character
 		}
 	
 		
-		if(kind == 3) {
+		if(kind == (int)PowerStoneMsg.PS_PURPLE) {
 			return;
 		}
 		
