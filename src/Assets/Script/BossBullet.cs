@@ -71,11 +71,11 @@ public class BossBullet : MonoBehaviour
 			ZBullet k;
 			if(collision.gameObject.CompareTag("Bullet2"))
 			{
-				k = (ZBullet2)collision.gameObject.GetComponent<ZBullet2>();
+				k = collision.gameObject.GetComponent<ZBullet2>();
 			}
 			else
 			{
-				k = (ZBullet)collision.gameObject.GetComponent<ZBullet>();			
+				k = collision.gameObject.GetComponent<ZBullet>();			
 			}
 			
 			if(k.IsColl)

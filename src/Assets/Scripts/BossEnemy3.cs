@@ -110,7 +110,7 @@ public class BossEnemy3 : BossEnemy {
 		m_Hp3 = m_Hp * 3 / 6;
 		m_Hp4 = m_Hp * 2 / 6;
 		m_Hp5 = m_Hp * 1 / 6;
-		point = (int)m_Hp / 10;         //ドロップ時のpoint
+		point = m_Hp / 10;         //ドロップ時のpoint
 
 		m_AttInterval = m_AttIntervalNoneCrazy;
 		m_AttSpeed = m_AttSpeedNoneCrazy;

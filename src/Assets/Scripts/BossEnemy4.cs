@@ -62,9 +62,9 @@ public class BossEnemy4 : BossEnemy
 		
 		spawnPoint.renderer.enabled = false;
 		
-		globalBody = globalBoss.GetComponent<BossEnemy4>() as BossEnemy4;
+		globalBody = globalBoss.GetComponent<BossEnemy4>();
 		
-		box = gameObject.GetComponent<BoxCollider>() as BoxCollider;
+		box = gameObject.GetComponent<BoxCollider>();
 		
 		m_Hp = GameDB.Boss4HP;
 		

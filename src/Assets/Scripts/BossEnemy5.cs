@@ -493,8 +493,8 @@ public class BossEnemy5 : BossEnemy {
                 }
 				dmgTex0 = Resources.Load("Boss/boss5_damage/boss_05_2_w1_damage") as Texture2D;
 				dmgTex1 = Resources.Load("Boss/boss5_damage/boss_05_2_w2_damage") as Texture2D;
-				dmgObj0.renderer.material.SetTexture("_MainTex", dmgTex0 as Texture);
-				dmgObj1.renderer.material.SetTexture("_MainTex", dmgTex1 as Texture);
+				dmgObj0.renderer.material.SetTexture("_MainTex", dmgTex0);
+				dmgObj1.renderer.material.SetTexture("_MainTex", dmgTex1);
 			}
 			else if (m_Hp2 > m_Hp)
             {
@@ -515,8 +515,8 @@ public class BossEnemy5 : BossEnemy {
                 }
 				dmgTex2 = Resources.Load("Boss/boss5_damage/boss_05_3_arm1_damage") as Texture2D;
 				dmgTex3 = Resources.Load("Boss/boss5_damage/boss_05_3_arm2_damage") as Texture2D;
-				dmgObj2.renderer.material.SetTexture("_MainTex", dmgTex2 as Texture);
-				dmgObj3.renderer.material.SetTexture("_MainTex", dmgTex3 as Texture);
+				dmgObj2.renderer.material.SetTexture("_MainTex", dmgTex2);
+				dmgObj3.renderer.material.SetTexture("_MainTex", dmgTex3);
 			}
 			else if (m_Hp3 > m_Hp)
             {
@@ -538,9 +538,9 @@ public class BossEnemy5 : BossEnemy {
 				dmgTex4 = Resources.Load("Boss/boss5_damage/boss_05_2_body2_damage") as Texture2D;
 				dmgTex5 = Resources.Load("Boss/boss5_damage/boss_05_-1_p3_damage") as Texture2D;
 				dmgTex6 = Resources.Load("Boss/boss5_damage/boss_05_-1_p4_damage") as Texture2D;
-				dmgObj4.renderer.material.SetTexture("_MainTex", dmgTex4 as Texture);
-				dmgObj5.renderer.material.SetTexture("_MainTex", dmgTex5 as Texture);
-				dmgObj6.renderer.material.SetTexture("_MainTex", dmgTex6 as Texture);
+				dmgObj4.renderer.material.SetTexture("_MainTex", dmgTex4);
+				dmgObj5.renderer.material.SetTexture("_MainTex", dmgTex5);
+				dmgObj6.renderer.material.SetTexture("_MainTex", dmgTex6);
 			}
 			else if (m_Hp4 > m_Hp)
             {
@@ -560,7 +560,7 @@ public class BossEnemy5 : BossEnemy {
                     bgShake();
                 }
 				dmgTex7 = Resources.Load("Boss/boss5_damage/boss_05_body1_damage") as Texture2D;
-				dmgObj7.renderer.material.SetTexture("_MainTex", dmgTex7 as Texture);
+				dmgObj7.renderer.material.SetTexture("_MainTex", dmgTex7);
 			}
 
 			if (m_crrState == 0)

@@ -51,9 +51,9 @@ public class Boss5WeakPoint : MonoBehaviour {
 				ZBullet zBullet;
 
 				if(collision.gameObject.CompareTag("Bullet2"))
-					zBullet = (ZBullet2)collision.gameObject.GetComponent<ZBullet2>();
+					zBullet = collision.gameObject.GetComponent<ZBullet2>();
 				else
-					zBullet = (ZBullet)collision.gameObject.GetComponent<ZBullet>();
+					zBullet = collision.gameObject.GetComponent<ZBullet>();
 				
 				if(zBullet.IsColl) return;
 				

@@ -31,7 +31,7 @@ public class BossEnemy2 : BossEnemy
     void Awake()
     {
         zRobot = GameObject.Find("ZROBOT");
-        zRobotScript = zRobot.GetComponent<ZRobot>() as ZRobot;
+        zRobotScript = zRobot.GetComponent<ZRobot>();
 
         camera = GameObject.Find("Main Camera");
 
@@ -73,17 +73,17 @@ public class BossEnemy2 : BossEnemy
         Vector3 weakPoint1Pos = weakPoint1.transform.position;
         weakPoint1Pos.z = 6.0f;
         weak1NotiClone = (GameObject)Instantiate(weakPoint, weakPoint1Pos, Quaternion.Euler(0, 0, 0));
-        weak1Script = (BossWeakPoint)weak1NotiClone.GetComponent<BossWeakPoint>();
+        weak1Script = weak1NotiClone.GetComponent<BossWeakPoint>();
 
         Vector3 weakPoint2Pos = weakPoint2.transform.position;
         weakPoint2Pos.z = 6.0f;
         weak2NotiClone = (GameObject)Instantiate(weakPoint, weakPoint2Pos, Quaternion.Euler(0, 0, 0));
-        weak2Script = (BossWeakPoint)weak2NotiClone.GetComponent<BossWeakPoint>();
+        weak2Script = weak2NotiClone.GetComponent<BossWeakPoint>();
 
         Vector3 weakPoint3Pos = weakPoint3.transform.position;
         weakPoint3Pos.z = 6.0f;
         weak3NotiClone = (GameObject)Instantiate(weakPoint, weakPoint3Pos, Quaternion.Euler(0, 0, 0));
-        weak3Script = (BossWeakPoint)weak3NotiClone.GetComponent<BossWeakPoint>();
+        weak3Script = weak3NotiClone.GetComponent<BossWeakPoint>();
 
 
         weakPoint1.active = false;
@@ -295,7 +295,7 @@ public class BossEnemy2 : BossEnemy
                         break;
                 }
 
-                if ((BossWeakPoint)weak1Script != null)
+                if (weak1Script != null)
                 {
                     weak1Script.Active(weakPoint1.active);
                     weak2Script.Active(weakPoint2.active);
