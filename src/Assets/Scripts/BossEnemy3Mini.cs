@@ -593,11 +593,10 @@ public class BossEnemy3Mini : BossEnemy
 			
 			boom.transform.localScale = tempScale;
 			
-			Rigidbody boonObjScpt;
-			boonObjScpt = (Rigidbody)boomObj1.AddComponent("Rigidbody");
-			boonObjScpt = (Rigidbody)boomObj2.AddComponent("Rigidbody");
-			boonObjScpt = (Rigidbody)boomObj3.AddComponent("Rigidbody");
-			boonObjScpt = (Rigidbody)boomObj4.AddComponent("Rigidbody");
+			boomObj1.AddComponent("Rigidbody");
+			boomObj2.AddComponent("Rigidbody");
+			boomObj3.AddComponent("Rigidbody");
+			boomObj4.AddComponent("Rigidbody");
 			boomObj1.rigidbody.AddForce(Mathf.Cos(50 * Mathf.Deg2Rad) * 3, Mathf.Sin(50 * Mathf.Deg2Rad) * 3, 0, ForceMode.Impulse);
 			boomObj2.rigidbody.AddForce(Mathf.Cos(-50 * Mathf.Deg2Rad) * 3, Mathf.Sin(-50 * Mathf.Deg2Rad) * 3, 0, ForceMode.Impulse);
 			boomObj3.rigidbody.AddForce(Mathf.Cos(70 * Mathf.Deg2Rad) * 3, Mathf.Sin(70 * Mathf.Deg2Rad) * 3, 0, ForceMode.Impulse);

@@ -722,7 +722,7 @@ public class BossEnemy4 : BossEnemy
 		Vector3 tempPositon = spawnPoint.transform.position;
 		tempPositon.y += 1.5f;
 		tempPositon.z += 0.2f;
-		GameObject bulletClone = Instantiate(landNoti, tempPositon, Quaternion.identity) as GameObject;
+		Instantiate(landNoti, tempPositon, Quaternion.identity);
 		
 		StartCoroutine(waitForParabolaAttack(0.5f));
 		

@@ -258,10 +258,10 @@ public class BossEnemy : Character
 			
 			tObj.transform.localScale = tScale;
 	
-			Rigidbody rbBoom1 = boomObj1.AddComponent("Rigidbody") as Rigidbody;
-			Rigidbody rbBoom2 = boomObj2.AddComponent("Rigidbody") as Rigidbody;
-			Rigidbody rbBoom3 = boomObj3.AddComponent("Rigidbody") as Rigidbody;
-			Rigidbody rbBoom4 = boomObj4.AddComponent("Rigidbody") as Rigidbody;
+			boomObj1.AddComponent("Rigidbody");
+			boomObj2.AddComponent("Rigidbody");
+			boomObj3.AddComponent("Rigidbody");
+			boomObj4.AddComponent("Rigidbody");
 					
 			boomObj1.rigidbody.AddForce(Mathf.Cos(Mathf.PI / 2.0f - Mathf.PI / 4.5f) * 3.0f,
 									Mathf.Sin(Mathf.PI / 2.0f - Mathf.PI / 4.5f) * 3.0f, 0.0f,
