@@ -68,28 +68,28 @@ public class BossBullet : MonoBehaviour
 		
 		if(collision.gameObject.CompareTag("Bullet")||collision.gameObject.CompareTag("Bullet2"))
 		{
-			ZBullet k;
+			ZBullet zBullet;
 			if(collision.gameObject.CompareTag("Bullet2"))
 			{
-				k = collision.gameObject.GetComponent<ZBullet2>();
+				zBullet = collision.gameObject.GetComponent<ZBullet2>();
 			}
 			else
 			{
-				k = collision.gameObject.GetComponent<ZBullet>();			
+				zBullet = collision.gameObject.GetComponent<ZBullet>();			
 			}
 			
-			if(k.IsColl)
+			if(zBullet.IsColl)
 			{
 				return;
 			}
-			k.IsColl = true;
+			zBullet.IsColl = true;
 			
 			Vector3 boomPosition = new Vector3(gameObject.transform.position.x, gameObject.transform.position.y, 5.1f);
 			Instantiate(boomEffect, boomPosition, Quaternion.Euler(0,0,0));							
 						
 			Destroy(collision.gameObject);
 					
-			m_Hp=m_Hp-k.Att;
+			m_Hp=m_Hp-zBullet.Att;
 			
 			if(m_Hp<0)
 			{

@@ -70,8 +70,8 @@ public class Boss4HeadBullet : MonoBehaviour
 		if (collision.gameObject.CompareTag("ZRobot"))
 		{
 			zRobotScript.ZRobotHpControl(m_Att);
-			Vector3 temp = new Vector3(gameObject.transform.position.x, gameObject.transform.position.y, 5.1f);
-			Instantiate(boomEffect, temp, Quaternion.Euler(0, 0, 0));
+			Vector3 boomPosition = new Vector3(gameObject.transform.position.x, gameObject.transform.position.y, 5.1f);
+			Instantiate(boomEffect, boomPosition, Quaternion.Euler(0, 0, 0));
 
 			if(zRobotScript.IsHeadFire)
 			{

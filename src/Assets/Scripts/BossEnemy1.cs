@@ -464,9 +464,9 @@ public class BossEnemy1 : BossEnemy {
 	protected IEnumerator waitForSecondFire(float waitTime, float angle) {
 		yield return new WaitForSeconds(waitTime);
 		if(m_crrState != -1) {
-			GameObject bulletClonefirstFireClone;
-			bulletClonefirstFireClone = (GameObject) Instantiate(normalBullet, spawnPointR.transform.position, Quaternion.Euler(0, 0, 0));
-			bulletClonefirstFireClone.rigidbody.AddForce(Mathf.Cos(angle * Mathf.PI / 180f) * m_AttSpeed, Mathf.Sin(angle * Mathf.PI / 180f) * m_AttSpeed, 0.0f, ForceMode.Impulse);
+			GameObject bulletClone;
+			bulletClone = (GameObject) Instantiate(normalBullet, spawnPointR.transform.position, Quaternion.Euler(0, 0, 0));
+			bulletClone.rigidbody.AddForce(Mathf.Cos(angle * Mathf.PI / 180f) * m_AttSpeed, Mathf.Sin(angle * Mathf.PI / 180f) * m_AttSpeed, 0.0f, ForceMode.Impulse);
 			armAni.Play("attA_Do");
 			
 			StartCoroutine(waitForPattern(0.5f));

@@ -121,21 +121,21 @@ public class BossEnemy3 : BossEnemy {
 
 		spawnPoint.renderer.enabled = false;
 		
-		Vector3 wholePoint = weakPoint1.transform.position;
-		wholePoint.z = 6.0f;
-		weak1NotiClone = (GameObject)Instantiate(weakPoint,wholePoint, Quaternion.Euler(0,0,0));
+		Vector3 weakPointPosition = weakPoint1.transform.position;
+		weakPointPosition.z = 6.0f;
+		weak1NotiClone = (GameObject)Instantiate(weakPoint,weakPointPosition, Quaternion.Euler(0,0,0));
 		weak1NotiClone.transform.parent = weakPoint1.transform;
 		weak1Script = weak1NotiClone.GetComponent<BossWeakPoint>();
 		
-		wholePoint = weakPoint2.transform.position;
-		wholePoint.z = 6.0f;
-		weak2NotiClone = (GameObject)Instantiate(weakPoint,wholePoint, Quaternion.Euler(0,0,0));
+		weakPointPosition = weakPoint2.transform.position;
+		weakPointPosition.z = 6.0f;
+		weak2NotiClone = (GameObject)Instantiate(weakPoint,weakPointPosition, Quaternion.Euler(0,0,0));
 		weak2NotiClone.transform.parent = weakPoint2.transform;
 		weak2Script = weak2NotiClone.GetComponent<BossWeakPoint>();
 
-		wholePoint = weakPoint3.transform.position;
-		wholePoint.z = 6.0f;
-		weak3NotiClone = (GameObject)Instantiate(weakPoint,wholePoint, Quaternion.Euler(0,0,0));
+		weakPointPosition = weakPoint3.transform.position;
+		weakPointPosition.z = 6.0f;
+		weak3NotiClone = (GameObject)Instantiate(weakPoint,weakPointPosition, Quaternion.Euler(0,0,0));
 		weak3NotiClone.transform.parent = weakPoint3.transform;
 		weak3Script = weak3NotiClone.GetComponent<BossWeakPoint>();
 		

@@ -612,18 +612,18 @@ public class BossEnemy4 : BossEnemy
 	public void NormalAttack()
 	{
 		System.Random rnd = new System.Random();
-		int ra = rnd.Next(3);
+		int angleIndex = rnd.Next(3);
 		
 		if (body.transform.position.x == positionX[0])
 		{
-			ra += 3;
+			angleIndex += 3;
 		}
 		
 		Instantiate(sound4);
 		
-		iTween.RotateTo(rotateBody, new Vector3(0, 0, -attAngle[ra]), 1f);
+		iTween.RotateTo(rotateBody, new Vector3(0, 0, -attAngle[angleIndex]), 1f);
 		
-		StartCoroutine(waitForRotateAni(0.5f, ra));
+		StartCoroutine(waitForRotateAni(0.5f, angleIndex));
 	}
 	
 	protected IEnumerator waitForRotateAni(float waitTime, int kind)
@@ -706,10 +706,10 @@ public class BossEnemy4 : BossEnemy
 	public override void ParabolaAttack()
 	{
 		System.Random rnd = new System.Random();
-		int ra = rnd.Next(2);
+		int positionIndex = rnd.Next(2);
 		
 		Vector3 tempPos = body.transform.position;
-		tempPos.x = positionX[ra];
+		tempPos.x = positionX[positionIndex];
 		body.transform.position = tempPos;
 		
 		StartCoroutine(waitForParabolaAttackNoti(1f));

@@ -89,27 +89,27 @@ public class BossEnemy5 : BossEnemy {
         armAni.Play("intro");
         gearAni.Play("intro");
 
-        Vector3 temp = weakPoint1.transform.position;
-        temp.z = 6;
-        weak1NotiClone = (GameObject)Instantiate(weakPoint, temp, Quaternion.Euler(0, 0, 0));
+        Vector3 weakPointPosition = weakPoint1.transform.position;
+        weakPointPosition.z = 6;
+        weak1NotiClone = (GameObject)Instantiate(weakPoint, weakPointPosition, Quaternion.Euler(0, 0, 0));
         weak1NotiClone.transform.parent = weakPoint1.transform;
         weak1Script = weak1NotiClone.GetComponent<BossWeakPoint>();
 
-        temp = weakPoint2_R.transform.position;
-        temp.z = 6;
-        weak2NotiClone = (GameObject)Instantiate(weakPoint, temp, Quaternion.Euler(0, 0, 0));
+        weakPointPosition = weakPoint2_R.transform.position;
+        weakPointPosition.z = 6;
+        weak2NotiClone = (GameObject)Instantiate(weakPoint, weakPointPosition, Quaternion.Euler(0, 0, 0));
         weak2NotiClone.transform.parent = weakPoint2_R.transform;
         weak2Script = weak2NotiClone.GetComponent<BossWeakPoint>();
 
-        temp = weakPoint2_L.transform.position;
-        temp.z = 6;
-        weak3NotiClone = (GameObject)Instantiate(weakPoint, temp, Quaternion.Euler(0, 0, 0));
+        weakPointPosition = weakPoint2_L.transform.position;
+        weakPointPosition.z = 6;
+        weak3NotiClone = (GameObject)Instantiate(weakPoint, weakPointPosition, Quaternion.Euler(0, 0, 0));
         weak3NotiClone.transform.parent = weakPoint2_L.transform;
         weak3Script = weak3NotiClone.GetComponent<BossWeakPoint>();
 
-        temp = weakPoint3.transform.position;
-        temp.z = 6;
-        weak4NotiClone = (GameObject)Instantiate(weakPoint, temp, Quaternion.Euler(0, 0, 0));
+        weakPointPosition = weakPoint3.transform.position;
+        weakPointPosition.z = 6;
+        weak4NotiClone = (GameObject)Instantiate(weakPoint, weakPointPosition, Quaternion.Euler(0, 0, 0));
         weak4NotiClone.transform.parent = weakPoint3.transform;
         weak4Script = weak4NotiClone.GetComponent<BossWeakPoint>();
 
@@ -865,22 +865,22 @@ public class BossEnemy5 : BossEnemy {
     {
         GameObject BgObj = GameObject.FindWithTag("BG");
         float preValue = BgObj.transform.position.y;
-        float value1 = preValue - 0.08f;
-        float value2 = preValue + 0.08f;
+        float downY = preValue - 0.08f;
+        float upY = preValue + 0.08f;
 
-        Vector3[] cameraPath = new Vector3[14] {new Vector3(BgObj.transform.position.x, value1, BgObj.transform.position.z),
-                                                new Vector3(BgObj.transform.position.x, value2, BgObj.transform.position.z),
-                                                new Vector3(BgObj.transform.position.x, value1, BgObj.transform.position.z),
-                                                new Vector3(BgObj.transform.position.x, value2, BgObj.transform.position.z),
-                                                new Vector3(BgObj.transform.position.x, value1, BgObj.transform.position.z),
-                                                new Vector3(BgObj.transform.position.x, value2, BgObj.transform.position.z),
-                                                new Vector3(BgObj.transform.position.x, value1, BgObj.transform.position.z),
-                                                new Vector3(BgObj.transform.position.x, value2, BgObj.transform.position.z),
-                                                new Vector3(BgObj.transform.position.x, value1, BgObj.transform.position.z),
-                                                new Vector3(BgObj.transform.position.x, value2, BgObj.transform.position.z),
-                                                new Vector3(BgObj.transform.position.x, value1, BgObj.transform.position.z),
-                                                new Vector3(BgObj.transform.position.x, value2, BgObj.transform.position.z),
-                                                new Vector3(BgObj.transform.position.x, value1, BgObj.transform.position.z),
+        Vector3[] cameraPath = new Vector3[14] {new Vector3(BgObj.transform.position.x, downY, BgObj.transform.position.z),
+                                                new Vector3(BgObj.transform.position.x, upY, BgObj.transform.position.z),
+                                                new Vector3(BgObj.transform.position.x, downY, BgObj.transform.position.z),
+                                                new Vector3(BgObj.transform.position.x, upY, BgObj.transform.position.z),
+                                                new Vector3(BgObj.transform.position.x, downY, BgObj.transform.position.z),
+                                                new Vector3(BgObj.transform.position.x, upY, BgObj.transform.position.z),
+                                                new Vector3(BgObj.transform.position.x, downY, BgObj.transform.position.z),
+                                                new Vector3(BgObj.transform.position.x, upY, BgObj.transform.position.z),
+                                                new Vector3(BgObj.transform.position.x, downY, BgObj.transform.position.z),
+                                                new Vector3(BgObj.transform.position.x, upY, BgObj.transform.position.z),
+                                                new Vector3(BgObj.transform.position.x, downY, BgObj.transform.position.z),
+                                                new Vector3(BgObj.transform.position.x, upY, BgObj.transform.position.z),
+                                                new Vector3(BgObj.transform.position.x, downY, BgObj.transform.position.z),
                                                 new Vector3(BgObj.transform.position.x, preValue, BgObj.transform.position.z),
                                                 };
 

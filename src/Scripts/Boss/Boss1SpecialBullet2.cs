@@ -15,13 +15,13 @@ public class Boss1SpecialBullet2 : BossBullet
 			m_Att *= UserInfo.survivalLevel;
 		}
 		
-		UVAnimation a;
+		UVAnimation ani;
 		
 		Texture2D waitAni =
 			Resources.Load("NormalEnemy/MARINE_A.fbm/MARINE_A_walk") as Texture2D;
 		
-		a = gameObject.AddComponent("UVAnimation") as UVAnimation;
-		a.initAnimation(gameObject, waitAni, 2, 2, 0.4f);
-		a.start();
+		ani = gameObject.AddComponent("UVAnimation") as UVAnimation;
+		ani.initAnimation(gameObject, waitAni, 2, 2, 0.4f);
+		ani.start();
 	}
 }

@@ -47,9 +47,9 @@ public class ZolraBeamReady : MonoBehaviour
 		pos.x -= 2.555f;
 		pos.y += 0.103f;
 		
-		GameObject temp = Instantiate(beam, pos,
+		GameObject beamClone = Instantiate(beam, pos,
 							Quaternion.Euler(0.0f, 0.0f, 0.0f)) as GameObject;
-		temp.transform.parent = gameObject.transform.parent;
+		beamClone.transform.parent = gameObject.transform.parent;
 	} 
 	// Update is called once per frame
 	void Update ()

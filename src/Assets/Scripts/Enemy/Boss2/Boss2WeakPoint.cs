@@ -55,22 +55,22 @@ public class Boss2WeakPoint : MonoBehaviour
         {
             if (body.CrrState != -2)
             {
-                ZBullet s;
+                ZBullet zBullet;
                 if (collision.gameObject.CompareTag("Bullet2"))
                 {
-                    s = collision.gameObject.GetComponent<ZBullet2>();
+                    zBullet = collision.gameObject.GetComponent<ZBullet2>();
                 }
                 else
                 {
-                    s = collision.gameObject.GetComponent<ZBullet>();
+                    zBullet = collision.gameObject.GetComponent<ZBullet>();
                 }
-                if (s.IsColl)
+                if (zBullet.IsColl)
                 {
                     return;
                 }
 
-                s.IsColl = true;
-                body.Hp -= (s.Att - body.Armor);
+                zBullet.IsColl = true;
+                body.Hp -= (zBullet.Att - body.Armor);
                 WhiteBody();
                 StartCoroutine(waitForChangeColor(0.1f));
                 Destroy(collision.gameObject);
@@ -82,48 +82,48 @@ public class Boss2WeakPoint : MonoBehaviour
         }
         if (collision.gameObject.CompareTag("Boom"))
         {
-            Boom s = (Boom)collision.gameObject.GetComponent("Boom");
-            body.Hp -= (s.Att - body.Armor);
+            Boom boom = (Boom)collision.gameObject.GetComponent("Boom");
+            body.Hp -= (boom.Att - body.Armor);
             WhiteBody();
             StartCoroutine(waitForChangeColor(0.1f));
         }
         if (collision.gameObject.CompareTag("ZSpeedBullet"))
         {
-            ZSpeedBullet s = (ZSpeedBullet)collision.gameObject.GetComponent("ZSpeedBullet");
-            body.Hp -= (s.Att - body.Armor);
+            ZSpeedBullet zSpeedBullet = (ZSpeedBullet)collision.gameObject.GetComponent("ZSpeedBullet");
+            body.Hp -= (zSpeedBullet.Att - body.Armor);
             WhiteBody();
             StartCoroutine(waitForChangeColor(0.1f));
         }
         if (collision.gameObject.CompareTag("SpecialBulletRange"))
         {
-            SpecialBulletRange s = (SpecialBulletRange)collision.gameObject.GetComponent("SpecialBulletRange");
-            body.Hp -= (s.Att - body.Armor);
+            SpecialBulletRange sBulletRange = (SpecialBulletRange)collision.gameObject.GetComponent("SpecialBulletRange");
+            body.Hp -= (sBulletRange.Att - body.Armor);
             WhiteBody();
             StartCoroutine(waitForChangeColor(0.1f));
         }
         if (collision.gameObject.CompareTag("ZolraBeam"))
         {
-            ZolraBeam s = (ZolraBeam)collision.gameObject.GetComponent("ZolraBeam");
-            body.Hp -= (s.Att - body.Armor);
+            ZolraBeam zolraBeam = (ZolraBeam)collision.gameObject.GetComponent("ZolraBeam");
+            body.Hp -= (zolraBeam.Att - body.Armor);
             WhiteBody();
             StartCoroutine(waitForChangeColor(0.1f));
         }
         if (collision.gameObject.CompareTag("ZolraPower"))
         {
-            ZolraPower s = (ZolraPower)collision.gameObject.GetComponent("ZolraPower");
-            body.Hp -= (s.Att - body.Armor);
+            ZolraPower zolraPower = (ZolraPower)collision.gameObject.GetComponent("ZolraPower");
+            body.Hp -= (zolraPower.Att - body.Armor);
             WhiteBody();
             StartCoroutine(waitForChangeColor(0.1f));
         }
         if (collision.gameObject.CompareTag("CrossBullet"))
         {
-            CrossBullet s = (CrossBullet)collision.gameObject.GetComponent("CrossBullet");
-            if (s.IsColl)
+            CrossBullet crossBullet = (CrossBullet)collision.gameObject.GetComponent("CrossBullet");
+            if (crossBullet.IsColl)
             {
                 return;
             }
-            s.IsColl = true;
-            body.Hp -= (s.Att - body.Armor);
+            crossBullet.IsColl = true;
+            body.Hp -= (crossBullet.Att - body.Armor);
             WhiteBody();
             StartCoroutine(waitForChangeColor(0.1f));
             Destroy(collision.gameObject);
