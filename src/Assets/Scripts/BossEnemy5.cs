@@ -868,7 +868,7 @@ public class BossEnemy5 : BossEnemy {
         float downY = preValue - 0.08f;
         float upY = preValue + 0.08f;
 
-        Vector3[] cameraPath = new Vector3[14] {new Vector3(BgObj.transform.position.x, downY, BgObj.transform.position.z),
+        Vector3[] bgPath = new Vector3[14] {new Vector3(BgObj.transform.position.x, downY, BgObj.transform.position.z),
                                                 new Vector3(BgObj.transform.position.x, upY, BgObj.transform.position.z),
                                                 new Vector3(BgObj.transform.position.x, downY, BgObj.transform.position.z),
                                                 new Vector3(BgObj.transform.position.x, upY, BgObj.transform.position.z),
@@ -885,7 +885,7 @@ public class BossEnemy5 : BossEnemy {
                                                 };
 
         Hashtable ht = new Hashtable();
-        ht.Add("path", cameraPath);
+        ht.Add("path", bgPath);
         ht.Add("time", 2.0f);
         ht.Add("easetype", "easeOutSine");
         iTween.MoveTo(BgObj, ht);

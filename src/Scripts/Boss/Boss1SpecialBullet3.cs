@@ -17,11 +17,11 @@ public class Boss1SpecialBullet3 : BossBullet
 		
 		UVAnimation ani;
 		
-		Texture2D waitAni =
+		Texture2D aniTexture =
 			Resources.Load("NormalEnemy/NINJA_A.fbm/NINJA_A_re") as Texture2D;
 		
 		ani = gameObject.AddComponent("UVAnimation") as UVAnimation;
-		ani.initAnimation(gameObject, waitAni, 2, 2, 0.4f);
+		ani.initAnimation(gameObject, aniTexture, 2, 2, 0.4f);
 		ani.start();
 	}
 }

@@ -413,9 +413,9 @@ public class BossEnemy : Character
 		{
 		    if (collision.gameObject.CompareTag("ZSpeedBullet"))
 		    {
-				ZSpeedBullet tBoom = collision.gameObject.GetComponent("ZSpeedBullet") 
+				ZSpeedBullet tBullet = collision.gameObject.GetComponent("ZSpeedBullet") 
 										as ZSpeedBullet;
-		    	globalBody.Hp -= 1 + tBoom.Att / 10;
+		    	globalBody.Hp -= 1 + tBullet.Att / 10;
 				
 				if (globalBody.Hp < 0)
 				{
@@ -432,9 +432,9 @@ public class BossEnemy : Character
 		{
 		    if (collision.gameObject.CompareTag("SpecialBulletRange"))
 		    {
-				SpecialBulletRange tBoom = collision.gameObject.GetComponent("SpecialBulletRange") 
+				SpecialBulletRange tBullet = collision.gameObject.GetComponent("SpecialBulletRange") 
 										as SpecialBulletRange;
-		    	globalBody.Hp -= 1 + tBoom.Att / 10;
+		    	globalBody.Hp -= 1 + tBullet.Att / 10;
 				
 				if (globalBody.Hp < 0)
 				{
@@ -452,9 +452,9 @@ public class BossEnemy : Character
 		    if ((collision.gameObject.CompareTag("ZolraBeam"))
 				&& (m_crrState != -1))
 		    {
-				ZolraBeam tBoom = collision.gameObject.GetComponent("ZolraBeam") 
+				ZolraBeam tBeam = collision.gameObject.GetComponent("ZolraBeam") 
 									as ZolraBeam;
-		    	globalBody.Hp -= 1 + tBoom.Att / 10;
+		    	globalBody.Hp -= 1 + tBeam.Att / 10;
 				
 				GameObject boom = Instantiate(deadBoom, weak2NotiClone.transform.position, 
 						Quaternion.Euler(0.0f, 0.0f, 0.0f)) as GameObject;
@@ -482,9 +482,9 @@ public class BossEnemy : Character
 		    if ((collision.gameObject.CompareTag("ZolraPower"))
 			    && (m_crrState != -1))
 		    {
-				ZolraPower tBoom = collision.gameObject.GetComponent("ZolraPower") 
+				ZolraPower tPower = collision.gameObject.GetComponent("ZolraPower") 
 									as ZolraPower;
-		    	globalBody.Hp -= tBoom.Att;
+		    	globalBody.Hp -= tPower.Att;
 				
 				if (globalBody.Hp < 0)
 				{

@@ -15,9 +15,9 @@ public class Buster : MonoBehaviour
 		ani.initAnimation(gameObject, effect, 2, 2, 0.2f);
 		ani.start();
 		
-		Vector3 pos = gameObject.transform.localScale;
+		Vector3 scale = gameObject.transform.localScale;
 		
-		pos.y += 0.2f;
-		gameObject.transform.localScale = pos;
+		scale.y += 0.2f;
+		gameObject.transform.localScale = scale;
 	}
 }

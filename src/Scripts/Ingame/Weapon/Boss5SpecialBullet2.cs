@@ -11,9 +11,9 @@ public class Boss5SpecialBullet2 : BossBullet {
 			m_Att *= UserInfo.survivalLevel;
 		}
 		UVAnimation ani;
-		Texture2D explo = Resources.Load("NormalEnemy/MARINE_A.fbm/MARINE_A_walk") as Texture2D;
+		Texture2D aniTexture = Resources.Load("NormalEnemy/MARINE_A.fbm/MARINE_A_walk") as Texture2D;
 		ani = gameObject.AddComponent("UVAnimation") as UVAnimation;
-		ani.initAnimation(gameObject , explo , 2 , 2 , 0.4f);
+		ani.initAnimation(gameObject , aniTexture , 2 , 2 , 0.4f);
 		ani.start();
 	}
 }
