@@ -170,7 +170,7 @@ public class BOOSTER : Enemy
 			enemyBulletObj = (GameObject)Instantiate(normalEnemyBullet, spawnPoint.transform.position, Quaternion.Euler(0,0,0));
 			enemyBulletObj.rigidbody.AddForce(normalVec.x * m_AttSpeed, normalVec.y * m_AttSpeed, 0, ForceMode.Acceleration);
 			
-			m_crrState = 2;
+			m_crrState = (int)MonstarState.Attact;
 		}
 	}
 	
@@ -204,7 +204,7 @@ public class BOOSTER : Enemy
 		}
 		
 		if(m_crrState != -1)
-			m_crrState = 1;
+			m_crrState = (int)MonstarState.MoveOn;
 	}
 	
 	public override void Dead()

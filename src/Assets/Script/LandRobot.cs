@@ -98,7 +98,7 @@ public class LANDROBOT : Enemy
 			game = (GameObject)Instantiate(normalEnemyBullet,spawnPointR.transform.position,Quaternion.Euler(0,0,0));
 			game.rigidbody.AddForce(Mathf.Cos(30.0f / 57.29578f) * m_AttSpeed, Mathf.Sin( 30.0f / 57.29578f) * m_AttSpeed, 0, ForceMode.Impulse);
 
-            m_crrState = 2;
+            m_crrState = (int)MonstarState.Attact;
 		}
     }
     public override void Move()
@@ -134,7 +134,7 @@ public class LANDROBOT : Enemy
             StartCoroutine(waitForAtt(m_AttInterval));
         }
         if (m_crrState != -1)
-            m_crrState = 1;
+            m_crrState = (int)MonstarState.MoveOn;
     }
     public override void Dead()
     {

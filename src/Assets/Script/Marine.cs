@@ -99,7 +99,7 @@ public class MARINE : Enemy
 			GameObject game = (GameObject)Instantiate(normalEnemyBullet,spawnPoint.transform.position,Quaternion.Euler(0,0,0));
 			game.rigidbody.AddForce(l_VectorA.x * m_AttSpeed, l_VectorA.y * m_AttSpeed, 0, ForceMode.Impulse);
 			
-            m_crrState = 2;
+            m_crrState = (int)MonstarState.Attact;
 		}
 	}
 	
@@ -145,7 +145,7 @@ public class MARINE : Enemy
             StartCoroutine(waitForAtt(m_AttInterval));
         }
         if (m_crrState != -1)
-            m_crrState = 1;
+            m_crrState = (int)MonstarState.MoveOn;
     }
     public override void Dead()
     {

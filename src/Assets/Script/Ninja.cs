@@ -161,7 +161,7 @@ public class NINJA : Enemy
             GameObject tGo = (GameObject)Instantiate(normalEnemyBullet, spawnPoint.transform.position, Quaternion.Euler(0.0f, 0.0f, 0.0f));
             tGo.rigidbody.AddForce(tmp.x * m_AttSpeed, tmp.y * m_AttSpeed, 0.0f, ForceMode.Impulse);
 
-            m_crrState = 2;
+            m_crrState = (int)MonstarState.Attact;
             StartCoroutine(waitForColliderMove(0.6f));
         }
     }
@@ -208,7 +208,7 @@ public class NINJA : Enemy
             }
         }
         if (m_crrState != -1)
-            m_crrState = 1;
+            m_crrState = (int)MonstarState.MoveOn;
         
     }
     public override void Dead()

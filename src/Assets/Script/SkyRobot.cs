@@ -153,7 +153,7 @@ public class SKYROBOT : Enemy {
             tGo1.rigidbody.AddForce(Mathf.Cos(Mathf.PI * 0.0f) * m_AttSpeed, Mathf.Sin(Mathf.PI * 0.0f) * m_AttSpeed, 0.0f, ForceMode.Impulse);
             tGo1 = (GameObject)Instantiate(normalEnemyBullet, spawnPointR.transform.position, Quaternion.Euler(0.0f, 0.0f, 0.0f));
             tGo1.rigidbody.AddForce(Mathf.Cos(Mathf.PI * 0.0f) * m_AttSpeed, Mathf.Sin(Mathf.PI * 0.0f) * m_AttSpeed, 0.0f, ForceMode.Impulse);
-            m_crrState = 2;
+            m_crrState = (int)MonstarState.Attact;
         }        
     }
     public override void Move()
@@ -184,7 +184,7 @@ public class SKYROBOT : Enemy {
             }
         }
         if (m_crrState != -1)
-            m_crrState = 1;
+            m_crrState = (int)MonstarState.MoveOn;
     }
     public override void Dead()
     {        
