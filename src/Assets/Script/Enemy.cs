@@ -250,11 +250,11 @@ public class Enemy:Character
 			ZBullet k;
 			if(collision.gameObject.CompareTag("Bullet"))
 			{
-				k = (ZBullet)collision.gameObject.GetComponent<ZBullet>();
+				k = collision.gameObject.GetComponent<ZBullet>();
 			}
 			else
 			{
-				k = (ZBullet2)collision.gameObject.GetComponent<ZBullet2>();			
+				k = collision.gameObject.GetComponent<ZBullet2>();			
 			}
 			
 			if(k.IsColl)
