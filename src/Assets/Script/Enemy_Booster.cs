@@ -163,7 +163,7 @@ public class BOOSTER : Enemy
 			
 			normalVec = HSFunc.NormalVector(normalVec);
 			
-			float arrowGetAngle = Mathf.Atan((-normalVec.y) / (-normalVec.x)) * 57.29578f;
+			float arrowGetAngle = Mathf.Atan((-normalVec.y) / (-normalVec.x)) * Mathf.Rad2Deg;
 	
 		
 			GameObject enemyBulletObj;

@@ -94,7 +94,7 @@ public class MARINE : Enemy
 			Vector3 l_VectorA = new Vector3(zRobotScript.armJoint.transform.position.x - spawnPoint.transform.position.x,zRobotScript.armJoint.transform.position.y - spawnPoint.transform.position.y,zRobotScript.armJoint.transform.position.z - spawnPoint.transform.position.z);
 			l_VectorA = HSFunc.NormalVector(l_VectorA);
 			
-			float l_angle = Mathf.Atan(-l_VectorA.y/-l_VectorA.x) * 57.29578f;
+			float l_angle = Mathf.Atan(-l_VectorA.y/-l_VectorA.x) * Mathf.Rad2Deg;
 			
 			GameObject game = (GameObject)Instantiate(normalEnemyBullet,spawnPoint.transform.position,Quaternion.Euler(0,0,0));
 			game.rigidbody.AddForce(l_VectorA.x * m_AttSpeed, l_VectorA.y * m_AttSpeed, 0, ForceMode.Impulse);

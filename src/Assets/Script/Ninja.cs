@@ -157,7 +157,7 @@ public class NINJA : Enemy
                             zRobotScript.armJoint.transform.position.y - spawnPoint.transform.position.y,
                             zRobotScript.armJoint.transform.position.z - spawnPoint.transform.position.z);
             tmp = HSFunc.NormalVector(tmp);
-            float rotateAngle = Mathf.Atan(-tmp.y / -tmp.x) * 57.29578f;
+            float rotateAngle = Mathf.Atan(-tmp.y / -tmp.x) * Mathf.Rad2Deg;
             GameObject tGo = (GameObject)Instantiate(normalEnemyBullet, spawnPoint.transform.position, Quaternion.Euler(0.0f, 0.0f, 0.0f));
             tGo.rigidbody.AddForce(tmp.x * m_AttSpeed, tmp.y * m_AttSpeed, 0.0f, ForceMode.Impulse);
 
