@@ -247,25 +247,25 @@ public class Enemy:Character
 		
 		if(collision.gameObject.CompareTag("Bullet")||collision.gameObject.CompareTag("Bullet2"))
 		{
-			ZBullet k;
+			ZBullet zBullet;
 			if(collision.gameObject.CompareTag("Bullet"))
 			{
-				k = collision.gameObject.GetComponent<ZBullet>();
+				zBullet = collision.gameObject.GetComponent<ZBullet>();
 			}
 			else
 			{
-				k = collision.gameObject.GetComponent<ZBullet2>();			
+				zBullet = collision.gameObject.GetComponent<ZBullet2>();			
 			}
 			
-			if(k.IsColl)
+			if(zBullet.IsColl)
 			{
 				return;
 			}
-			k.IsColl = true;
+			zBullet.IsColl = true;
 			
 			Destroy(collision.gameObject);
 		
-			m_Hp=m_Hp-(k.Att - m_Armor);
+			m_Hp=m_Hp-(zBullet.Att - m_Armor);
 			
 			if(m_crrState != 3 && m_crrState != -1)
 			{				
@@ -295,10 +295,10 @@ public class Enemy:Character
 		
 		if(collision.gameObject.CompareTag("Boom"))
 		{
-			Boom k = (Boom)collision.gameObject.GetComponent("Boom");
+			Boom boom = (Boom)collision.gameObject.GetComponent("Boom");
 			
 			
-			m_Hp=m_Hp-(k.Att - m_Armor);
+			m_Hp=m_Hp-(boom.Att - m_Armor);
 			
 			if(m_Hp<0&&m_crrState != -1)
 			{			
@@ -312,9 +312,9 @@ public class Enemy:Character
 		
 		if(collision.gameObject.CompareTag("ZSpeedBullet"))
 		{
-			ZSpeedBullet k = (ZSpeedBullet)collision.gameObject.GetComponent("ZSpeedBullet");
+			ZSpeedBullet bullet = (ZSpeedBullet)collision.gameObject.GetComponent("ZSpeedBullet");
 		
-			m_Hp=m_Hp-(k.Att - m_Armor);
+			m_Hp=m_Hp-(bullet.Att - m_Armor);
 			
 			if(m_Hp<0&&m_crrState != -1)
 			{			
@@ -328,10 +328,10 @@ public class Enemy:Character
 		
 		if(collision.gameObject.CompareTag("SpecialBulletRange"))
 		{
-			SpecialBulletRange k = (SpecialBulletRange)collision.gameObject.GetComponent("SpecialBulletRange");
+			SpecialBulletRange bullet = (SpecialBulletRange)collision.gameObject.GetComponent("SpecialBulletRange");
 			
 			
-			m_Hp=m_Hp-(k.Att- m_Armor);
+			m_Hp=m_Hp-(bullet.Att- m_Armor);
 			
 			if(m_Hp<0&&m_crrState != -1)
 			{			
@@ -371,10 +371,10 @@ public class Enemy:Character
 		
 		if(collision.gameObject.CompareTag("ZolraBeam")&&m_crrState != -1)
 		{
-			ZolraBeam k = (ZolraBeam)collision.gameObject.GetComponent("ZolraBeam");
+			ZolraBeam bullet = (ZolraBeam)collision.gameObject.GetComponent("ZolraBeam");
 
 			
-			m_Hp=m_Hp-(k.Att - m_Armor);			
+			m_Hp=m_Hp-(bullet.Att - m_Armor);			
 			
 			Instantiate(boomObject, gameObject.transform.position, Quaternion.Euler(0,0,0));
 			if(m_Hp<0&&m_crrState != -1)
@@ -389,7 +389,7 @@ public class Enemy:Character
 		
 		if(collision.gameObject.CompareTag("ZolraPower")&&m_crrState != -1)
 		{
-			ZolraPower k = (ZolraPower)collision.gameObject.GetComponent("ZolraPower");
+			ZolraPower bullet = (ZolraPower)collision.gameObject.GetComponent("ZolraPower");
 
 			
 			m_Hp=-5;			
@@ -406,15 +406,15 @@ public class Enemy:Character
 		
 		if(collision.gameObject.CompareTag("CrossBullet")&&m_crrState != -1)
 		{
-			CrossBullet k = (CrossBullet)collision.gameObject.GetComponent("CrossBullet");
+			CrossBullet bullet = (CrossBullet)collision.gameObject.GetComponent("CrossBullet");
 			
-			if(k.IsColl)
+			if(bullet.IsColl)
 			{
 				return;
 			}
-			k.IsColl = true;
+			bullet.IsColl = true;
 		
-			m_Hp=m_Hp-(k.Att - m_Armor);
+			m_Hp=m_Hp-(bullet.Att - m_Armor);
 			
 			if(m_Hp<0&&m_crrState != -1)
 			{			
