@@ -77,8 +77,8 @@ public class LANDROBOT : Enemy
                 Vector3 l_VectorA = new Vector3(zRobotScript.armJoint.transform.position.x - gameObject.transform.position.x,zRobotScript.armJoint.transform.position.y - gameObject.transform.position.y,zRobotScript.armJoint.transform.position.z - gameObject.transform.position.z);
                 l_VectorA = HSFunc.NormalVector(l_VectorA);
 
-                GameObject game = (GameObject)Instantiate(blackStone,gameObject.transform.position,Quaternion.Euler(0,0,0));
-                game.rigidbody.AddForce(l_VectorA.x * GameDB.BlackStoneSpeed, l_VectorA.y * GameDB.BlackStoneSpeed, 0, ForceMode.Impulse);
+                GameObject bStone = (GameObject)Instantiate(blackStone,gameObject.transform.position,Quaternion.Euler(0,0,0));
+                bStone.rigidbody.AddForce(l_VectorA.x * GameDB.BlackStoneSpeed, l_VectorA.y * GameDB.BlackStoneSpeed, 0, ForceMode.Impulse);
                 BoomDead();
             }
         }
@@ -92,11 +92,11 @@ public class LANDROBOT : Enemy
             uvAnimation_Walk.stop ();
 			uvAnimation_Attack.start(1);
 			
-			GameObject game = (GameObject)Instantiate(normalEnemyBullet,spawnPoint.transform.position,Quaternion.Euler(0,0,0));
-			game.rigidbody.AddForce(Mathf.Cos(30.0f / 57.29578f) * m_AttSpeed, Mathf.Sin( 30.0f / 57.29578f) * m_AttSpeed, 0, ForceMode.Impulse);
+			GameObject bullet = (GameObject)Instantiate(normalEnemyBullet,spawnPoint.transform.position,Quaternion.Euler(0,0,0));
+			bullet.rigidbody.AddForce(Mathf.Cos(30.0f / 57.29578f) * m_AttSpeed, Mathf.Sin( 30.0f / 57.29578f) * m_AttSpeed, 0, ForceMode.Impulse);
 					
-			game = (GameObject)Instantiate(normalEnemyBullet,spawnPointR.transform.position,Quaternion.Euler(0,0,0));
-			game.rigidbody.AddForce(Mathf.Cos(30.0f / 57.29578f) * m_AttSpeed, Mathf.Sin( 30.0f / 57.29578f) * m_AttSpeed, 0, ForceMode.Impulse);
+			bullet = (GameObject)Instantiate(normalEnemyBullet,spawnPointR.transform.position,Quaternion.Euler(0,0,0));
+			bullet.rigidbody.AddForce(Mathf.Cos(30.0f / 57.29578f) * m_AttSpeed, Mathf.Sin( 30.0f / 57.29578f) * m_AttSpeed, 0, ForceMode.Impulse);
 
             m_crrState = (int)MonstarState.Attact;
 		}

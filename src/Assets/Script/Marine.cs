@@ -75,8 +75,8 @@ public class MARINE : Enemy
                 Vector3 l_VectorA = new Vector3(zRobotScript.armJoint.transform.position.x - gameObject.transform.position.x,zRobotScript.armJoint.transform.position.y - gameObject.transform.position.y,zRobotScript.armJoint.transform.position.z - gameObject.transform.position.z);
                 l_VectorA = HSFunc.NormalVector(l_VectorA);
 
-                GameObject game = (GameObject)Instantiate(blackStone,gameObject.transform.position,Quaternion.Euler(0,0,0));
-                game.rigidbody.AddForce(l_VectorA.x * GameDB.BlackStoneSpeed, l_VectorA.y * GameDB.BlackStoneSpeed, 0, ForceMode.Impulse);
+                GameObject bStone = (GameObject)Instantiate(blackStone,gameObject.transform.position,Quaternion.Euler(0,0,0));
+                bStone.rigidbody.AddForce(l_VectorA.x * GameDB.BlackStoneSpeed, l_VectorA.y * GameDB.BlackStoneSpeed, 0, ForceMode.Impulse);
                 BoomDead();
             }
         }
@@ -96,8 +96,8 @@ public class MARINE : Enemy
 			
 			float l_angle = Mathf.Atan(-l_VectorA.y/-l_VectorA.x) * Mathf.Rad2Deg;
 			
-			GameObject game = (GameObject)Instantiate(normalEnemyBullet,spawnPoint.transform.position,Quaternion.Euler(0,0,0));
-			game.rigidbody.AddForce(l_VectorA.x * m_AttSpeed, l_VectorA.y * m_AttSpeed, 0, ForceMode.Impulse);
+			GameObject bullet = (GameObject)Instantiate(normalEnemyBullet,spawnPoint.transform.position,Quaternion.Euler(0,0,0));
+			bullet.rigidbody.AddForce(l_VectorA.x * m_AttSpeed, l_VectorA.y * m_AttSpeed, 0, ForceMode.Impulse);
 			
             m_crrState = (int)MonstarState.Attact;
 		}

@@ -123,13 +123,13 @@ public class NINJA : Enemy
             gameObject.renderer.material.SetColor("_Color", newColor);
             if (m_LifeTime < 0)
             {
-                Vector3 tmp = new Vector3(zRobotScript.armJoint.transform.position.x - gameObject.transform.position.x,
+                Vector3 normalVec = new Vector3(zRobotScript.armJoint.transform.position.x - gameObject.transform.position.x,
                             zRobotScript.armJoint.transform.position.y - gameObject.transform.position.y,
                             zRobotScript.armJoint.transform.position.z - gameObject.transform.position.z);
 
-                tmp = HSFunc.NormalVector(tmp);
-                GameObject tGo=(GameObject)Instantiate(blackStone, gameObject.transform.position, Quaternion.Euler(0.0f, 0.0f, 0.0f));
-                tGo.rigidbody.AddForce(tmp.x * GameDB.BlackStoneSpeed, tmp.y* GameDB.BlackStoneSpeed, 0.0f, ForceMode.Impulse);
+                normalVec = HSFunc.NormalVector(normalVec);
+                GameObject bStone=(GameObject)Instantiate(blackStone, gameObject.transform.position, Quaternion.Euler(0.0f, 0.0f, 0.0f));
+                bStone.rigidbody.AddForce(normalVec.x * GameDB.BlackStoneSpeed, normalVec.y* GameDB.BlackStoneSpeed, 0.0f, ForceMode.Impulse);
                 BoomDead();
             }
 
@@ -153,13 +153,13 @@ public class NINJA : Enemy
             uvAnimation_Walk.stop();
             uvAnimation_Attack.start(1);
 
-            Vector3 tmp = new Vector3(zRobotScript.armJoint.transform.position.x - spawnPoint.transform.position.x,
+            Vector3 normalVec = new Vector3(zRobotScript.armJoint.transform.position.x - spawnPoint.transform.position.x,
                             zRobotScript.armJoint.transform.position.y - spawnPoint.transform.position.y,
                             zRobotScript.armJoint.transform.position.z - spawnPoint.transform.position.z);
-            tmp = HSFunc.NormalVector(tmp);
-            float rotateAngle = Mathf.Atan(-tmp.y / -tmp.x) * Mathf.Rad2Deg;
-            GameObject tGo = (GameObject)Instantiate(normalEnemyBullet, spawnPoint.transform.position, Quaternion.Euler(0.0f, 0.0f, 0.0f));
-            tGo.rigidbody.AddForce(tmp.x * m_AttSpeed, tmp.y * m_AttSpeed, 0.0f, ForceMode.Impulse);
+            normalVec = HSFunc.NormalVector(normalVec);
+            float rotateAngle = Mathf.Atan(-normalVec.y / -normalVec.x) * Mathf.Rad2Deg;
+            GameObject bullet = (GameObject)Instantiate(normalEnemyBullet, spawnPoint.transform.position, Quaternion.Euler(0.0f, 0.0f, 0.0f));
+            bullet.rigidbody.AddForce(normalVec.x * m_AttSpeed, normalVec.y * m_AttSpeed, 0.0f, ForceMode.Impulse);
 
             m_crrState = (int)MonstarState.Attact;
             StartCoroutine(waitForColliderMove(0.6f));

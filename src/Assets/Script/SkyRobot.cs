@@ -128,13 +128,13 @@ public class SKYROBOT : Enemy {
             gameObject.renderer.material.SetColor("_Color", newColor);
             if (m_LifeTime < 0 && !isBack)
             {
-                Vector3 tmp = new Vector3(zRobotScript.armJoint.transform.position.x - gameObject.transform.position.x,
+                Vector3 normalVec = new Vector3(zRobotScript.armJoint.transform.position.x - gameObject.transform.position.x,
                             zRobotScript.armJoint.transform.position.y - gameObject.transform.position.y,
                             zRobotScript.armJoint.transform.position.z - gameObject.transform.position.z);
 
-                tmp = HSFunc.NormalVector(tmp);
-                GameObject tGo = (GameObject)Instantiate(blackStone, gameObject.transform.position, Quaternion.Euler(0.0f, 0.0f, 0.0f));
-                tGo.rigidbody.AddForce(tmp.x * GameDB.BlackStoneSpeed, tmp.y * GameDB.BlackStoneSpeed, 0.0f, ForceMode.Impulse);
+                normalVec = HSFunc.NormalVector(normalVec);
+                GameObject bStone = (GameObject)Instantiate(blackStone, gameObject.transform.position, Quaternion.Euler(0.0f, 0.0f, 0.0f));
+                bStone.rigidbody.AddForce(normalVec.x * GameDB.BlackStoneSpeed, normalVec.y * GameDB.BlackStoneSpeed, 0.0f, ForceMode.Impulse);
                 BoomDead();
             }
 
@@ -149,10 +149,10 @@ public class SKYROBOT : Enemy {
             uvAnimation_Attack.start(1);
 
 
-            GameObject tGo1 = (GameObject)Instantiate(normalEnemyBullet, spawnPoint.transform.position, Quaternion.Euler(0.0f, 0.0f, 0.0f));
-            tGo1.rigidbody.AddForce(Mathf.Cos(Mathf.PI * 0.0f) * m_AttSpeed, Mathf.Sin(Mathf.PI * 0.0f) * m_AttSpeed, 0.0f, ForceMode.Impulse);
-            tGo1 = (GameObject)Instantiate(normalEnemyBullet, spawnPointR.transform.position, Quaternion.Euler(0.0f, 0.0f, 0.0f));
-            tGo1.rigidbody.AddForce(Mathf.Cos(Mathf.PI * 0.0f) * m_AttSpeed, Mathf.Sin(Mathf.PI * 0.0f) * m_AttSpeed, 0.0f, ForceMode.Impulse);
+            GameObject bullet = (GameObject)Instantiate(normalEnemyBullet, spawnPoint.transform.position, Quaternion.Euler(0.0f, 0.0f, 0.0f));
+            bullet.rigidbody.AddForce(Mathf.Cos(Mathf.PI * 0.0f) * m_AttSpeed, Mathf.Sin(Mathf.PI * 0.0f) * m_AttSpeed, 0.0f, ForceMode.Impulse);
+            bullet = (GameObject)Instantiate(normalEnemyBullet, spawnPointR.transform.position, Quaternion.Euler(0.0f, 0.0f, 0.0f));
+            bullet.rigidbody.AddForce(Mathf.Cos(Mathf.PI * 0.0f) * m_AttSpeed, Mathf.Sin(Mathf.PI * 0.0f) * m_AttSpeed, 0.0f, ForceMode.Impulse);
             m_crrState = (int)MonstarState.Attact;
         }        
     }
