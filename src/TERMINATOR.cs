@@ -54,13 +54,13 @@ public class TERMINATOR : Enemy {
 			
 			m_LifeTime -= Time.deltaTime;
 			
-			Color temp = gameObject.renderer.material.GetColor("_Color");
-			float r = temp.r + 0.5f * Time.deltaTime;
-			float g = temp.g + 0.1f * Time.deltaTime;
-			float b = temp.b + 0.1f * Time.deltaTime;
-			float a = temp.a;
-			Color f = new Color(r, g, b, a);
-			gameObject.renderer.material.SetColor("_Color", f);
+			Color color = gameObject.renderer.material.GetColor("_Color");
+			float r = color.r + 0.5f * Time.deltaTime;
+			float g = color.g + 0.1f * Time.deltaTime;
+			float b = color.b + 0.1f * Time.deltaTime;
+			float a = color.a;
+			Color newColor = new Color(r, g, b, a);
+			gameObject.renderer.material.SetColor("_Color", newColor);
 			
 			if (m_LifeTime < 0) {
 				Vector3 velocity = new Vector3(zRobotScript.armJoint.transform.position.x - gameObject.transform.position.x, zRobotScript.armJoint.transform.position.y - gameObject.transform.position.y, zRobotScript.armJoint.transform.position.z - gameObject.transform.position.z);
