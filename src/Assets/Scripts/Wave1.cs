@@ -113,8 +113,8 @@ public class Wave1_boss : Wave
 		}
 
 		this.bossScenario = new int[][,]{GameDB.bossScenario0,GameDB.bossScenario1,GameDB.bossScenario2,GameDB.bossScenario3,GameDB.bossScenario4,GameDB.bossScenario5,GameDB.bossScenario6,GameDB.bossScenario7,GameDB.bossScenario8,GameDB.bossScenario9};
-		System.Random randomm = new System.Random();
-		int n = randomm.Next(2);
+		System.Random random = new System.Random();
+		int n = random.Next(2);
 		
 		this.gf = (int[,])bossScenario[n].Clone();
 		
@@ -169,8 +169,8 @@ public class Wave1_boss : Wave
 			{
 				//최초바인드
 
-				System.Random randomm = new System.Random();
-				int n = randomm.Next(2);
+				System.Random random = new System.Random();
+				int n = random.Next(2);
 				this.gf =(int[,]) bossScenario[n].Clone();
 
 				this.timeScenario=0;

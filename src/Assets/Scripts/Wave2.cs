@@ -662,8 +662,8 @@ public class Wave2_boss : Wave
 			enemyRespawnTime[i] = respT + GameDB.w2_11_EnemyAddRespawnTime * i;
 		}
 		this.bossScenario = new int[][,]{GameDB.bossScenario0,GameDB.bossScenario1,GameDB.bossScenario2,GameDB.bossScenario3,GameDB.bossScenario4,GameDB.bossScenario5,GameDB.bossScenario6,GameDB.bossScenario7,GameDB.bossScenario8,GameDB.bossScenario9};
-		System.Random randomm = new System.Random();
-		int n = 2 + randomm.Next(2);
+		System.Random random = new System.Random();
+		int n = 2 + random.Next(2);
 		
 		this.gf = (int[,])bossScenario[n].Clone();
 
@@ -734,8 +734,8 @@ public class Wave2_boss : Wave
 				//최초바인드
 
 
-				System.Random randomm = new System.Random();
-				int n = 2 + randomm.Next(2);
+				System.Random random = new System.Random();
+				int n = 2 + random.Next(2);
 				this.gf =(int[,]) bossScenario[n].Clone();
 				
 				this.timeScenario=0;
