@@ -219,7 +219,7 @@ public class Wave1_boss : Wave
 	}
 	
 	
-	void gg()
+	void debugGUI()
 	{
 		
 		

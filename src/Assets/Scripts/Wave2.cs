@@ -784,7 +784,7 @@ public class Wave2_boss : Wave
 	
 	
 	
-	void gg()
+	void debugGUI()
 	{
 		
 		

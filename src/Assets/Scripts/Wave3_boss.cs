@@ -119,7 +119,7 @@ public class Wave3_boss : Wave {
         }
     }
 
-    void gg()
+    void debugGUI()
     {
 
         if (zRobotScript.IsPause)

@@ -116,7 +116,7 @@ public class Wave5_boss : Wave {
 			Destroy (realBoss);
 		}
 	}
-	void gg() {
+	void debugGUI() {
 		if (zRobotScript.IsPause) {
 			if (GUI.Button (new Rect (0, 140, 200, 30), "Info Reset")) {
 				UserInfo.ResetUserInfo();
