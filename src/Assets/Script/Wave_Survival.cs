@@ -97,11 +97,11 @@ public class Wave_Survival : Wave
 	{
 		yield return new WaitForSeconds (waitTime);
 		if (count == 3) {
-			GameObject point = (GameObject)Object.Instantiate (this.mungeMunge, new Vector3 (-2.81f, 1.01f, 6f), Quaternion.Euler (0f, 0f, 0f));
+			Object.Instantiate (this.mungeMunge, new Vector3 (-2.81f, 1.01f, 6f), Quaternion.Euler (0f, 0f, 0f));
 		} else if (count == 2) {
-			GameObject point2 = (GameObject)Object.Instantiate (this.mungeMunge, new Vector3 (-2.28f, -0.98f, 6f), Quaternion.Euler (0f, 0f, 0f));
+			Object.Instantiate (this.mungeMunge, new Vector3 (-2.28f, -0.98f, 6f), Quaternion.Euler (0f, 0f, 0f));
 		} else if (count == 1) {
-			GameObject point3 = (GameObject)Object.Instantiate (this.mungeMunge, new Vector3 (-0.79f, 0.26f, 6f), Quaternion.Euler (0f, 0f, 0f));
+			Object.Instantiate (this.mungeMunge, new Vector3 (-0.79f, 0.26f, 6f), Quaternion.Euler (0f, 0f, 0f));
 			GameObject gameObject = (GameObject)Object.Instantiate (this.bosses [kind]);
 			gameObject.name = "Boss" + this.count;
 			BossEnemy bossEnemy = null;
@@ -114,8 +114,7 @@ public class Wave_Survival : Wave
 			}
 			case 1:
 			{
-				GameObject gameObject3 = gameObject;
-				bossEnemy = gameObject3.GetComponent<BossEnemy2> ();
+				bossEnemy = gameObject.GetComponent<BossEnemy2> ();
 				break;
 			}
 			case 2:
@@ -171,8 +170,7 @@ public class Wave_Survival : Wave
 			}
 			case 1:
 			{
-				GameObject gameObject3 = gameObject;
-				bossEnemy = gameObject3.GetComponent<BossEnemy2> ();
+				bossEnemy = gameObject.GetComponent<BossEnemy2> ();
 				break;
 			}
 			case 2:
@@ -231,7 +229,7 @@ public class Wave_Survival : Wave
 				HSNumber.UpdateTimer (this.timer, this.bossRespwanTime);
 			}
 			if (this.boss3MiniRespwanTime < 0f) {
-				GameObject point = (GameObject)Object.Instantiate (this.boss3Mini);
+				Object.Instantiate (this.boss3Mini);
 				this.boss3MiniRespwanTime = this.boss3MiniRespwanTimeFix;
 			}
 		}
