@@ -102,42 +102,42 @@ public class Wave_Survival : Wave
 			Object.Instantiate (this.mungeMunge, new Vector3 (-2.28f, -0.98f, 6f), Quaternion.Euler (0f, 0f, 0f));
 		} else if (count == 1) {
 			Object.Instantiate (this.mungeMunge, new Vector3 (-0.79f, 0.26f, 6f), Quaternion.Euler (0f, 0f, 0f));
-			GameObject gameObject = (GameObject)Object.Instantiate (this.bosses [kind]);
-			gameObject.name = "Boss" + this.count;
+			GameObject realBoss = (GameObject)Object.Instantiate (this.bosses [kind]);
+			realBoss.name = "Boss" + this.count;
 			BossEnemy bossEnemy = null;
 			switch (kind) {
 			case 0:
 			{
-				GameObject gameObject2 = GameObject.Find ("/" + gameObject.name + "/boss_01_body1");
-				bossEnemy = gameObject2.GetComponent<BossEnemy1> ();
+				GameObject bossBody = GameObject.Find ("/" + realBoss.name + "/boss_01_body1");
+				bossEnemy = bossBody.GetComponent<BossEnemy1> ();
 				break;
 			}
 			case 1:
 			{
-				bossEnemy = gameObject.GetComponent<BossEnemy2> ();
+				bossEnemy = realBoss.GetComponent<BossEnemy2> ();
 				break;
 			}
 			case 2:
 			{
-				GameObject gameObject4 = GameObject.Find ("/" + gameObject.name + "/boss_03_body");
-				bossEnemy = gameObject4.GetComponent<BossEnemy3> ();
+				GameObject bossBody = GameObject.Find ("/" + realBoss.name + "/boss_03_body");
+				bossEnemy = bossBody.GetComponent<BossEnemy3> ();
 				break;
 			}
 			case 3:
 			{
-				GameObject gameObject5 = GameObject.Find ("/" + gameObject.name + "/boss_04_b1/boss_04_body-1/boss_04_body");
-				bossEnemy = gameObject5.GetComponent<BossEnemy4> ();
+				GameObject bossBody = GameObject.Find ("/" + realBoss.name + "/boss_04_b1/boss_04_body-1/boss_04_body");
+				bossEnemy = bossBody.GetComponent<BossEnemy4> ();
 				break;
 			}
 			case 4:
 			{
-				GameObject gameObject6 = GameObject.Find ("/" + gameObject.name + "/boss_05_body1");
-				bossEnemy = gameObject6.GetComponent<BossEnemy5> ();
+				GameObject bossBody = GameObject.Find ("/" + realBoss.name + "/boss_05_body1");
+				bossEnemy = bossBody.GetComponent<BossEnemy5> ();
 				break;
 			}
 			}
 			bossEnemy.wave = this;
-			bossEnemy.RealBoss = gameObject;
+			bossEnemy.RealBoss = realBoss;
 		}
 		count--;
 		if (count > 0) {
@@ -148,52 +148,52 @@ public class Wave_Survival : Wave
 
 	private void bornBoss ()
 	{
-		int num = this.scenarioArray [1 - this.level % 2, this.scenario];
+		int kind = this.scenarioArray [1 - this.level % 2, this.scenario];
 		this.scenario++;
 		if (this.scenario > 8) {
 			this.scenario = 0;
 			this.level++;
 			UserInfo.survivalLevel = this.level;
 		}
-		if (num == 1 || num == 4) {
-			base.StartCoroutine (this.waitForMungeMunge (0.2f, 3, num));
+		if (kind == 1 || kind == 4) {
+			base.StartCoroutine (this.waitForMungeMunge (0.2f, 3, kind));
 		} else {
-			GameObject gameObject = (GameObject)Object.Instantiate (this.bosses [num]);
-			gameObject.name = "Boss" + this.count;
+			GameObject realBoss = (GameObject)Object.Instantiate (this.bosses [kind]);
+			realBoss.name = "Boss" + this.count;
 			BossEnemy bossEnemy = null;
-			switch (num) {
+			switch (kind) {
 			case 0:
 			{
-				GameObject gameObject2 = GameObject.Find ("/" + gameObject.name + "/boss_01_body1");
-				bossEnemy = gameObject2.GetComponent<BossEnemy1> ();
+				GameObject bossBody = GameObject.Find ("/" + realBoss.name + "/boss_01_body1");
+				bossEnemy = bossBody.GetComponent<BossEnemy1> ();
 				break;
 			}
 			case 1:
 			{
-				bossEnemy = gameObject.GetComponent<BossEnemy2> ();
+				bossEnemy = realBoss.GetComponent<BossEnemy2> ();
 				break;
 			}
 			case 2:
 			{
-				GameObject gameObject4 = GameObject.Find ("/" + gameObject.name + "/boss_03_body");
-				bossEnemy = gameObject4.GetComponent<BossEnemy3> ();
+				GameObject bossBody = GameObject.Find ("/" + realBoss.name + "/boss_03_body");
+				bossEnemy = bossBody.GetComponent<BossEnemy3> ();
 				break;
 			}
 			case 3:
 			{
-				GameObject gameObject5 = GameObject.Find ("/" + gameObject.name + "/boss_04_b1/boss_04_body-1/boss_04_body");
-				bossEnemy = gameObject5.GetComponent<BossEnemy4> ();
+				GameObject bossBody = GameObject.Find ("/" + realBoss.name + "/boss_04_b1/boss_04_body-1/boss_04_body");
+				bossEnemy = bossBody.GetComponent<BossEnemy4> ();
 				break;
 			}
 			case 4:
 			{
-				GameObject gameObject6 = GameObject.Find ("/" + gameObject.name + "/boss_05_body1");
-				bossEnemy = gameObject6.GetComponent<BossEnemy5> ();
+				GameObject bossBody = GameObject.Find ("/" + realBoss.name + "/boss_05_body1");
+				bossEnemy = bossBody.GetComponent<BossEnemy5> ();
 				break;
 			}
 			}
 			bossEnemy.wave = this;
-			bossEnemy.RealBoss = gameObject;
+			bossEnemy.RealBoss = realBoss;
 		}
 		this.zRobotScript.BossCount++;
 		this.count++;
@@ -237,52 +237,52 @@ public class Wave_Survival : Wave
 
 	public override void ClearWave ()
 	{
-		GameObject[] array = GameObject.FindGameObjectsWithTag ("Number");
-		for (int i = 0; i < array.Length; i++) {
-			if (array [i]) {
-				Object.Destroy (array [i]);
+		GameObject[] number = GameObject.FindGameObjectsWithTag ("Number");
+		for (int i = 0; i < number.Length; i++) {
+			if (number [i]) {
+				Object.Destroy (number [i]);
 			}
 		}
-		GameObject[] array2 = GameObject.FindGameObjectsWithTag ("ZolraBeam");
-		for (int j = 0; j < array2.Length; j++) {
-			if (array2 [j]) {
-				Object.Destroy (array2 [j]);
+		GameObject[] zolraBeam = GameObject.FindGameObjectsWithTag ("ZolraBeam");
+		for (int j = 0; j < zolraBeam.Length; j++) {
+			if (zolraBeam [j]) {
+				Object.Destroy (zolraBeam [j]);
 			}
 		}
-		GameObject[] array3 = GameObject.FindGameObjectsWithTag ("ZolraPower");
-		for (int k = 0; k < array3.Length; k++) {
-			if (array3 [k]) {
-				Object.Destroy (array3 [k]);
+		GameObject[] zolraPower = GameObject.FindGameObjectsWithTag ("ZolraPower");
+		for (int k = 0; k < zolraPower.Length; k++) {
+			if (zolraPower [k]) {
+				Object.Destroy (zolraPower [k]);
 			}
 		}
-		GameObject[] array4 = GameObject.FindGameObjectsWithTag ("BlackHole");
-		for (int l = 0; l < array4.Length; l++) {
-			if (array4 [l]) {
-				Object.Destroy (array4 [l]);
+		GameObject[] blackHole = GameObject.FindGameObjectsWithTag ("BlackHole");
+		for (int l = 0; l < blackHole.Length; l++) {
+			if (blackHole [l]) {
+				Object.Destroy (blackHole [l]);
 			}
 		}
-		GameObject[] array5 = GameObject.FindGameObjectsWithTag ("BossEnemy");
-		for (int m = 0; m < array5.Length; m++) {
-			if (array5 [m]) {
-				Object.Destroy (array5 [m]);
+		GameObject[] bossEnemy = GameObject.FindGameObjectsWithTag ("BossEnemy");
+		for (int m = 0; m < bossEnemy.Length; m++) {
+			if (bossEnemy [m]) {
+				Object.Destroy (bossEnemy [m]);
 			}
 		}
-		GameObject[] array6 = GameObject.FindGameObjectsWithTag ("PowerStone");
-		for (int n = 0; n < array6.Length; n++) {
-			if (array6 [n]) {
-				Object.Destroy (array6 [n]);
+		GameObject[] powerStone = GameObject.FindGameObjectsWithTag ("PowerStone");
+		for (int n = 0; n < powerStone.Length; n++) {
+			if (powerStone [n]) {
+				Object.Destroy (powerStone [n]);
 			}
 		}
-		GameObject[] array7 = GameObject.FindGameObjectsWithTag ("BossEnemyBullet");
-		for (int num = 0; num < array7.Length; num++) {
-			if (array7 [num]) {
-				Object.Destroy (array7 [num]);
+		GameObject[] bossBullet = GameObject.FindGameObjectsWithTag ("BossEnemyBullet");
+		for (int i = 0; i < bossBullet.Length; i++) {
+			if (bossBullet [i]) {
+				Object.Destroy (bossBullet [i]);
 			}
 		}
-		array7 = GameObject.FindGameObjectsWithTag ("BossParaBullet");
-		for (int num2 = 0; num2 < array7.Length; num2++) {
-			if (array7 [num2]) {
-				Object.Destroy (array7 [num2]);
+		bossBullet = GameObject.FindGameObjectsWithTag ("BossParaBullet");
+		for (int i = 0; i < bossBullet.Length; i++) {
+			if (bossBullet [i]) {
+				Object.Destroy (bossBullet [i]);
 			}
 		}
 		if (this.bgClone) {
