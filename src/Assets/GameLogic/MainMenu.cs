@@ -144,10 +144,10 @@ public class MainMenu : Wave {
 					
 	    			StartCoroutine(waitForFire(0,5,-10));
 					StartCoroutine(waitForStoryAni(0.5f));
-					GameObject[] obj = GameObject.FindGameObjectsWithTag("EnemyBullet");				
-					for(int i=0;i<obj.Length;i++) {							
-						if(obj[i]) {
-							Destroy(obj[i]);
+					GameObject[] enemyBullet = GameObject.FindGameObjectsWithTag("EnemyBullet");				
+					for(int i=0;i<enemyBullet.Length;i++) {							
+						if(enemyBullet[i]) {
+							Destroy(enemyBullet[i]);
 						}
 					}
 					isSelect = true;
@@ -176,10 +176,10 @@ public class MainMenu : Wave {
 					collBox.transform.position = chalPosition;
 					StartCoroutine(waitForFire(0,5,5));
 					StartCoroutine(waitForChalAni(0.5f));
-					GameObject[] obj = GameObject.FindGameObjectsWithTag("EnemyBullet");				
-					for(int i=0;i<obj.Length;i++) {							
-						if(obj[i]) {
-							Destroy(obj[i]);
+					GameObject[] enemyBullet = GameObject.FindGameObjectsWithTag("EnemyBullet");				
+					for(int i=0;i<enemyBullet.Length;i++) {							
+						if(enemyBullet[i]) {
+							Destroy(enemyBullet[i]);
 						}
 					}
 					isSelect = true;
@@ -194,22 +194,22 @@ public class MainMenu : Wave {
 					}
 					HSFile.FileRead();
 					Texture2D texture;
-					GameObject a = GameObject.Find("mainMenu/main_setting/main_soundBT");
+					GameObject button = GameObject.Find("mainMenu/main_setting/main_soundBT");
 					if(UserInfo.isSound==1) {
 						texture = Resources.Load("MainMenu/main_setting.fbm/main_soundBT") as Texture2D;
 					}else{
 						texture = Resources.Load("MainMenu/main_setting.fbm/main_soundBT_off") as Texture2D;
 					}
-					a.renderer.material.SetTexture("_MainTex", texture);
+					button.renderer.material.SetTexture("_MainTex", texture);
 					
-					a = GameObject.Find("mainMenu/main_setting/main_bgmBT");
+					button = GameObject.Find("mainMenu/main_setting/main_bgmBT");
 					if(UserInfo.isBgm==1) {
 						texture = Resources.Load("MainMenu/main_setting.fbm/main_bgmBT") as Texture2D;
 					}else{
 						texture = Resources.Load("MainMenu/main_setting.fbm/main_bgmBT_off") as Texture2D;
 					}
 					
-					a.renderer.material.SetTexture("_MainTex", texture);
+					button.renderer.material.SetTexture("_MainTex", texture);
 					
 					isSetting = !isSetting;
 				}
