@@ -71,7 +71,7 @@ public class MainMenu : Wave {
 		yield return new WaitForSeconds(waitTime);
 		if(count>0) {
 			GameObject bulletClone = (GameObject)Instantiate(bullet ,spawnPoint.transform.position, Quaternion.Euler(0,0,angle));
-			bulletClone.rigidbody.AddForce(Mathf.Cos(angle * 0.017453292f)*-10,Mathf.Sin(angle * 0.017453292f)*-10,0,ForceMode.Impulse);
+			bulletClone.rigidbody.AddForce(Mathf.Cos(angle * Mathf.Deg2Rad)*-10,Mathf.Sin(angle * Mathf.Deg2Rad)*-10,0,ForceMode.Impulse);
 			StartCoroutine(waitForFire(0.05f,count-1,angle));
 		}
 	}
