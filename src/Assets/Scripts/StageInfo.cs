@@ -9,5 +9,5 @@ public class StageInfo : MonoBehaviour {
 	protected int m_bestPoint = 0;
 	
 	// 出現時間  11/02 マリーンのデータ基準
-	protected float[] m_ReSpawnTime = new float[(int)NormalEnemyKind.NORMALENEMYKIND_];
+	protected float[] m_ReSpawnTime = new float[NormalEnemyKind.NORMALENEMYKIND_];
 }

@@ -88,14 +88,14 @@ public class Wave5_boss : Wave {
 					if(gf[i,timeNow]!=0) {
 						if(isPowerstoneAble) {
 							Instantiate (waveEnemy[i],
-							             new Vector3((float)gf[i,timeNow],1,-1),
+							             new Vector3(gf[i,timeNow],1,-1),
 							             transform.rotation);
 							isPowerstoneAble = false;
 							powerStoneLastRespawnTime = time;
 						}
 						else {
 							Instantiate (waveEnemy[i],
-							             new Vector3((float)gf[i,timeNow],0,-1),
+							             new Vector3(gf[i,timeNow],0,-1),
 							             transform.rotation);
 						}		
 						gf[i,timeNow] = 0;
