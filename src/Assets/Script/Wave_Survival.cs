@@ -87,7 +87,7 @@ public class Wave_Survival : Wave
 		initWave ();
 		
 		this.zRobotScript.CrrStage = 1;
-		this.zRobotScript.CrrWave = 11;
+		this.zRobotScript.CrrWave = GlobalValue.MODE_BOSSWAVE;
 
 		this.zRobotScript.BossCount = 0;
 		this.bornBoss ();

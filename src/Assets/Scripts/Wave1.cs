@@ -135,7 +135,7 @@ public class Wave1_boss : Wave
 		
 		//로봇정보 로딩
 		this.zRobotScript.CrrStage = 1; 
-		this.zRobotScript.CrrWave = 11; 
+		this.zRobotScript.CrrWave = GlobalValue.MODE_BOSSWAVE; 
 		this.zRobotScript.CrrEnemyNum = 0; // 아직 안죽였으므로 0
 
 		this.zRobotScript.Att=GameDB.w1_11_ZRobotAtt;

@@ -700,7 +700,7 @@ public class Wave2_boss : Wave
 		
 		//로봇정보 로딩
 		this.zRobotScript.CrrStage = 2; 
-		this.zRobotScript.CrrWave = 11; 
+		this.zRobotScript.CrrWave = GlobalValue.MODE_BOSSWAVE; 
 		this.zRobotScript.CrrEnemyNum = 0; // Not yet killed, so 0
 		this.zRobotScript.Att=GameDB.w2_11_ZRobotAtt;
 		

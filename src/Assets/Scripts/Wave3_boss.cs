@@ -56,7 +56,7 @@ public class Wave3_boss : Wave {
         }
         initWave();
         zRobotScript.CrrStage = 3;
-        zRobotScript.CrrWave = 11;
+        zRobotScript.CrrWave = GlobalValue.MODE_BOSSWAVE;
         zRobotScript.CrrEnemyNum = 0;
         zRobotScript.Att = GameDB.w3_11_ZRobotAtt;
         mainUI.PopUpStartMessage();

@@ -61,7 +61,7 @@ public class Wave4_boss : Wave {
 		positionY_3[2] = -0.87f;
 		initWave ();
 		zRobotScript.CrrStage = 4;
-		zRobotScript.CrrWave = 11;
+		zRobotScript.CrrWave = GlobalValue.MODE_BOSSWAVE;
 		zRobotScript.CrrEnemyNum = 0;
 		zRobotScript.Att = GameDB.w4_11_ZRobotAtt;
 

@@ -58,7 +58,7 @@ public class Wave5_boss : Wave {
 		}
 		initWave ();
 		zRobotScript.CrrStage = 5;
-		zRobotScript.CrrWave = 11;
+		zRobotScript.CrrWave = GlobalValue.MODE_BOSSWAVE;
 		zRobotScript.CrrEnemyNum = 0;
 		zRobotScript.Att = GameDB.w5_11_ZRobotAtt;
 
