@@ -106,7 +106,7 @@ public class Cool2 : MonoBehaviour
 		}
 		if (Input.GetMouseButtonUp(0))
 		{
-			Ray ray2 = Camera.main.ScreenPointToRay(Input.mousePosition);
+			Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 			if (isAble)
 			{
 				upgradeButton.renderer.material.SetTexture("_MainTex", Resources.Load("Shop/shop_UI_android.fbm/shop_05_bt_upgrade") as Texture2D);
@@ -116,10 +116,10 @@ public class Cool2 : MonoBehaviour
 				upgradeButton.renderer.material.SetTexture("_MainTex", Resources.Load("Shop/shop_UI_android.fbm/shop_05_bt_upgrade_lock") as Texture2D);
 			}
 			cancelButton.renderer.material.SetTexture("_MainTex", Resources.Load("UI/PopUp/popup_png/cancelBT") as Texture2D);
-			RaycastHit hitInfo2;
-			if (Physics.Raycast(ray2, out hitInfo2, 10f))
+			RaycastHit hitInfo;
+			if (Physics.Raycast(ray, out hitInfo, 10f))
 			{
-				if (hitInfo2.collider.gameObject.CompareTag("UI_Button3"))
+				if (hitInfo.collider.gameObject.CompareTag("UI_Button3"))
 				{
 					switch (kind)
 					{
@@ -142,7 +142,7 @@ public class Cool2 : MonoBehaviour
 					shopScript.checkX2Image(kind);
 					Object.Destroy(base.gameObject);
 				}
-				if (hitInfo2.collider.gameObject.CompareTag("UI_Button4"))
+				if (hitInfo.collider.gameObject.CompareTag("UI_Button4"))
 				{
 					Object.Destroy(base.gameObject);
 				}
