@@ -11,7 +11,7 @@ public class BlackHole : MonoBehaviour {
 	private UVAnimation ani1;
 	private UVAnimation ani2;
 	private BoxCollider coll;
-	private Vector3 tSzie;
+	private Vector3 tSize;
 	private bool isLife = true;
 	
 	// Use this for initialization
@@ -51,9 +51,9 @@ public class BlackHole : MonoBehaviour {
 			Destroy(gameObject);
 		}
 		if(lifeTime<2){
-			tSzie = coll.size;
-			tSzie.y = tSzie.x = lifeTime*0.5f;
-			coll.size = tSzie;
+			tSize = coll.size;
+			tSize.y = tSize.x = lifeTime*0.5f;
+			coll.size = tSize;
 		}
 		lifeTime-=Time.deltaTime;
 	}
