@@ -26,20 +26,20 @@ public class UI_GAMEOVER : MonoBehaviour {
 		ZRobot zRobotScript = zRobot.GetComponent( "ZRobot" ) as ZRobot;
 		GameObject gameOver = GameObject.Find( gameObject.name+"game_over" );
 
-		int Wave = zRobotScript.CrrWave;
-		int Stage = zRobotScript.CrrStage;
+		int waveNum = zRobotScript.CrrWave;
+		int stageNum = zRobotScript.CrrStage;
 		if( UserInfo.gameMode == GlobalValue.GAME_MODE_INFINITY )
 		{
-			Wave = (Wave + 1) / 2;
-			Stage = Stage + 5 * (UserInfo.infinityLevel - 2);
+			waveNum = (waveNum + 1) / 2;
+			stageNum = stageNum + 5 * (UserInfo.infinityLevel - 2);
 		}
 
-		if( Wave < 10 )
+		if( waveNum < 10 )
 		{
-			HSNumber.setRoteteNumberWithParent( gameObject, number, waveNumber, Wave,new Vector3( 0.055f, 0.3f, 8.3f ),0.17f, 1,new Vector3( 0.17f, 0.15f, 1f ),
+			HSNumber.setRoteteNumberWithParent( gameObject, number, waveNumber, waveNum,new Vector3( 0.055f, 0.3f, 8.3f ),0.17f, 1,new Vector3( 0.17f, 0.15f, 1f ),
 				Quaternion.Euler(0f,0f,-9.5f));
 		}
-		else if( Wave == 11 )		// 보스웨이브
+		else if( waveNum == 11 )		// 보스웨이브
 		{
 			GameObject bosstext=Instantiate( bossText,new Vector3(-0.138f,0.342f,8.3f),Quaternion.Euler(0f,0f,-9.5f) )as GameObject;
 			bosstext.transform.parent=gameObject.transform;
@@ -47,22 +47,22 @@ public class UI_GAMEOVER : MonoBehaviour {
 		}
 		else
 		{
-			HSNumber.setRoteteNumberWithParent( gameObject, number, waveNumber, Wave/10,new Vector3( 0.134f, 0.291f, 8.3f ),0.17f, 1,new Vector3( 0.17f, 0.15f, 1f ),
+			HSNumber.setRoteteNumberWithParent( gameObject, number, waveNumber, waveNum/10,new Vector3( 0.134f, 0.291f, 8.3f ),0.17f, 1,new Vector3( 0.17f, 0.15f, 1f ),
 				Quaternion.Euler(0f,0f,-9.5f));
-			HSNumber.setRoteteNumberWithParent( gameObject, number, waveNumber, Wave%10,new Vector3( -0.052f, 0.325f, 8.3f ),0.17f, 1,new Vector3( 0.17f, 0.15f, 1f ),
+			HSNumber.setRoteteNumberWithParent( gameObject, number, waveNumber, waveNum%10,new Vector3( -0.052f, 0.325f, 8.3f ),0.17f, 1,new Vector3( 0.17f, 0.15f, 1f ),
 				Quaternion.Euler(0f,0f,-9.5f));
 		}
 
-		if( Stage < 10 )
+		if( stageNum < 10 )
 		{
-			HSNumber.setRoteteNumberWithParent( gameObject, number, stageNumber, Stage,new Vector3( 0.723f, 0.176f, 8.3f ),0.1f, 1,new Vector3( 0.17f, 0.15f, 1f ),
+			HSNumber.setRoteteNumberWithParent( gameObject, number, stageNumber, stageNum,new Vector3( 0.723f, 0.176f, 8.3f ),0.1f, 1,new Vector3( 0.17f, 0.15f, 1f ),
 				Quaternion.Euler(0f,0f,-9.5f));
 		}
 		else
 		{
-			HSNumber.setRoteteNumberWithParent( gameObject, number, stageNumber, Stage/10,new Vector3( 0.79f, 0.173f, 8.3f ),0.1f, 1,new Vector3( 0.17f, 0.15f, 1f ),
+			HSNumber.setRoteteNumberWithParent( gameObject, number, stageNumber, stageNum/10,new Vector3( 0.79f, 0.173f, 8.3f ),0.1f, 1,new Vector3( 0.17f, 0.15f, 1f ),
 				Quaternion.Euler(0f,0f,-9.5f));
-			HSNumber.setRoteteNumberWithParent( gameObject, number, stageNumber, Stage%10,new Vector3( 0.596f, 0.21f, 8.3f ),0.1f, 1,new Vector3( 0.17f, 0.15f, 1f ),
+			HSNumber.setRoteteNumberWithParent( gameObject, number, stageNumber, stageNum%10,new Vector3( 0.596f, 0.21f, 8.3f ),0.1f, 1,new Vector3( 0.17f, 0.15f, 1f ),
 				Quaternion.Euler(0f,0f,-9.5f));
 		}
 
