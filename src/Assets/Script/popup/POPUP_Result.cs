@@ -31,7 +31,7 @@ public class POPUP_Result : MonoBehaviour
 	}
 	
 	private GameObject[] clearBonusNumber = new GameObject[10];
-	private GameObject[] hpBonusNumber = new GameObject[10];
+	private GameObject[] timeBonusNumber = new GameObject[10];
 	private GameObject[] powerStoneNumber = new GameObject[10];
 	private GameObject[] jewelStoneNumber = new GameObject[10];
 	private GameObject[] powerStonePointNumber = new GameObject[10];
@@ -69,7 +69,7 @@ public class POPUP_Result : MonoBehaviour
 		// SCORE
 		HSNumber.setNumber(number, clearBonusNumber,
 							wave.GetPoint, new Vector3(-1.24f, 1.18f, 9.1f), 0.1f, 1, true, 0.5f);
-		HSNumber.setNumber(number, hpBonusNumber,
+		HSNumber.setNumber(number, timeBonusNumber,
 							timeBonus, new Vector3(-1.24f, 0.93f, 9.1f), 0.1f, 1, true, 1.0f);
 		
 		HSNumber.setNumber(number, powerStoneNumber,
@@ -143,7 +143,7 @@ public class POPUP_Result : MonoBehaviour
 					wave.GameState = GlobalValue.GAME_STATE_READY;
 					
 					HSNumber.delNumber(clearBonusNumber);
-					HSNumber.delNumber(hpBonusNumber);
+					HSNumber.delNumber(timeBonusNumber);
 					HSNumber.delNumber(powerStoneNumber);
 					HSNumber.delNumber(jewelStoneNumber);
 					HSNumber.delNumber(powerStonePointNumber);
@@ -162,7 +162,7 @@ public class POPUP_Result : MonoBehaviour
 					wave.GoToShop();
 					
 					HSNumber.delNumber(clearBonusNumber);
-					HSNumber.delNumber(hpBonusNumber);
+					HSNumber.delNumber(timeBonusNumber);
 					HSNumber.delNumber(powerStoneNumber);
 					HSNumber.delNumber(jewelStoneNumber);
 					HSNumber.delNumber(powerStonePointNumber);
