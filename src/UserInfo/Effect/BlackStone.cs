@@ -34,8 +34,8 @@ public class BlackStone : MonoBehaviour {
 		if(collision.gameObject.CompareTag("ZRobot")){
 			zRobotScript.ZRobotHpControl(m_Att);
 			Destroy(gameObject);
-			Vector3 temp = new Vector3(gameObject.transform.position.x,gameObject.transform.position.y, 5.1f);
-			Instantiate(boomEffect,temp,Quaternion.Euler(0,0,0));
+			Vector3 boomEffectPos = new Vector3(gameObject.transform.position.x,gameObject.transform.position.y, 5.1f);
+			Instantiate(boomEffect,boomEffectPos,Quaternion.Euler(0,0,0));
 		}
 	}
 }
