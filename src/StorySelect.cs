@@ -42,7 +42,7 @@ public class StorySelect : MonoBehaviour {
 
 
 			bg.renderer.material.SetTexture("_MainTex",Resources.Load("UI/StorySellect/sellect_story.fbm/sellect_story_bg") as Texture2D);
-			Vector3 vector= waveBox.transform.position;
+			Vector3 waveBoxPos= waveBox.transform.position;
 			back.tag = "UI_BACK";
 			stage1.tag = "UI_1";
 			stage2.tag = "UI_2";
@@ -84,7 +84,7 @@ public class StorySelect : MonoBehaviour {
 				stage4kind = 0;
 				stage5kind = -1;
 
-				vector.x = -1.534f;
+				waveBoxPos.x = -1.534f;
 
 			}
 			else if(UserInfo.stage == 3)
@@ -107,7 +107,7 @@ public class StorySelect : MonoBehaviour {
 				stage3kind = 0;
 				stage4kind = -1;
 				stage5kind = -1;
-				vector.x = 0;
+				waveBoxPos.x = 0;
 			}
 			else if(UserInfo.stage == 2)
 			{
@@ -129,7 +129,7 @@ public class StorySelect : MonoBehaviour {
 				stage3kind = -1;
 				stage4kind = -1;
 				stage5kind = -1;
-				vector.x = 1.5222f;
+				waveBoxPos.x = 1.5222f;
 			}
 			else if(UserInfo.stage == 1)
 			{
@@ -151,7 +151,7 @@ public class StorySelect : MonoBehaviour {
 				stage3kind = -1;
 				stage4kind = -1;
 				stage5kind = -1;
-				vector.x = 3.0444f;
+				waveBoxPos.x = 3.0444f;
 
 			}
 			else if(UserInfo.stage == 5)
@@ -174,7 +174,7 @@ public class StorySelect : MonoBehaviour {
 				stage3kind = 1;
 				stage4kind = 1;
 				stage5kind = 0;
-				vector.x = -3.0562f;
+				waveBoxPos.x = -3.0562f;
 			}
 			else if(UserInfo.stage == 6)
 			{
@@ -206,11 +206,11 @@ public class StorySelect : MonoBehaviour {
 			stage5.renderer.material.SetTexture("_MainTex",ing5);
 			back.renderer.material.SetTexture("_MainTex",back_off);
 			reset.renderer.material.SetTexture("_MainTex",account_off);
-			waveBox.transform.position = vector;
+			waveBox.transform.position = waveBoxPos;
 
 			// wave Number setting
 			if(UserInfo.stage != 6 )
-				HSNumber.setNumber( numberWave, waveNumber,UserInfo.wave, new Vector3( vector.x,-0.731f, 9.2f ),0.2f, 0);
+				HSNumber.setNumber( numberWave, waveNumber,UserInfo.wave, new Vector3( waveBoxPos.x,-0.731f, 9.2f ),0.2f, 0);
 
 		}
 
