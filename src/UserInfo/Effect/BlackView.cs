@@ -17,7 +17,7 @@ public class BlackView : MonoBehaviour {
 		Color color = gameObject.renderer.material.color;
 		color.a = 1.0f;
 		gameObject.renderer.material.color = color;
-		float time = (float)1.5;
+		float time = 1.5f;
 		Hashtable parm = new Hashtable();
 		parm.Add("time",time);
 		parm.Add("easetype","linear");
