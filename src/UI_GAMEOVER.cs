@@ -39,7 +39,7 @@ public class UI_GAMEOVER : MonoBehaviour {
 			HSNumber.setRoteteNumberWithParent( gameObject, number, waveNumber, waveNum,new Vector3( 0.055f, 0.3f, 8.3f ),0.17f, 1,new Vector3( 0.17f, 0.15f, 1f ),
 				Quaternion.Euler(0f,0f,-9.5f));
 		}
-		else if( waveNum == 11 )		// 보스웨이브
+		else if( waveNum == GlobalValue.MODE_BOSSWAVE )		// 보스웨이브
 		{
 			GameObject bosstext=Instantiate( bossText,new Vector3(-0.138f,0.342f,8.3f),Quaternion.Euler(0f,0f,-9.5f) )as GameObject;
 			bosstext.transform.parent=gameObject.transform;

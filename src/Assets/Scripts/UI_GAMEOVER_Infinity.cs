@@ -74,7 +74,7 @@ public class UI_GAMEOVER_Infinity : MonoBehaviour
             HSNumber.setRoteteNumberWithParent(gameObject, number, waveNumber, waveNum, new Vector3(0.055f, 0.3f, 8.3f), 0.17f, 1,
                 new Vector3(0.17f, 0.15f, 1.0f), Quaternion.Euler(0, 0, -9.5f));
         }
-		else if(waveNum == 11)
+		else if(waveNum == GlobalValue.MODE_BOSSWAVE)
 		{
 			GameObject bossGo = (GameObject)Instantiate( bossText,  new Vector3(-0.138f, 0.342f, 8.3f) ,Quaternion.Euler(0, 0, -9.5f));
 			bossGo.transform.parent = gameObject.transform;
