@@ -78,10 +78,10 @@ public class StorySelect : MonoBehaviour {
 				ing5_on = ing5;
 
 				// command setting
-				stage1kind = 1;
-				stage2kind = 1;
-				stage3kind = 1;
-				stage4kind = 0;
+				stage1kind = GlobalValue.GAME_MODE_STORY;
+				stage2kind = GlobalValue.GAME_MODE_STORY;
+				stage3kind = GlobalValue.GAME_MODE_STORY;
+				stage4kind = GlobalValue.GAME_MODE_ARCADE;
 				stage5kind = -1;
 
 				waveBoxPos.x = -1.534f;
@@ -102,9 +102,9 @@ public class StorySelect : MonoBehaviour {
 				ing4_on = ing4;
 				ing5_on = ing5;
 				// command setting
-				stage1kind = 1;
-				stage2kind = 1;
-				stage3kind = 0;
+				stage1kind = GlobalValue.GAME_MODE_STORY;
+				stage2kind = GlobalValue.GAME_MODE_STORY;
+				stage3kind = GlobalValue.GAME_MODE_ARCADE;
 				stage4kind = -1;
 				stage5kind = -1;
 				waveBoxPos.x = 0;
@@ -124,8 +124,8 @@ public class StorySelect : MonoBehaviour {
 				ing4_on = ing4;
 				ing5_on = ing5;
 				// command setting
-				stage1kind = 1;
-				stage2kind = 0;
+				stage1kind = GlobalValue.GAME_MODE_STORY;
+				stage2kind = GlobalValue.GAME_MODE_ARCADE;
 				stage3kind = -1;
 				stage4kind = -1;
 				stage5kind = -1;
@@ -146,7 +146,7 @@ public class StorySelect : MonoBehaviour {
 				ing4_on = ing4;
 				ing5_on = ing5;
 				// command setting
-				stage1kind = 0;
+				stage1kind = GlobalValue.GAME_MODE_ARCADE;
 				stage2kind = -1;
 				stage3kind = -1;
 				stage4kind = -1;
@@ -169,11 +169,11 @@ public class StorySelect : MonoBehaviour {
 				ing4_on = Resources.Load( "UI/StorySellect/sellect_story.fbm/sellect_story_stage4_clear_on" ) as Texture2D;
 				ing5_on = Resources.Load( "UI/StorySellect/sellect_story.fbm/sellect_story_stage5_on" ) as Texture2D;
 				// command setting
-				stage1kind = 1;
-				stage2kind = 1;
-				stage3kind = 1;
-				stage4kind = 1;
-				stage5kind = 0;
+				stage1kind = GlobalValue.GAME_MODE_STORY;
+				stage2kind = GlobalValue.GAME_MODE_STORY;
+				stage3kind = GlobalValue.GAME_MODE_STORY;
+				stage4kind = GlobalValue.GAME_MODE_STORY;
+				stage5kind = GlobalValue.GAME_MODE_ARCADE;
 				waveBoxPos.x = -3.0562f;
 			}
 			else if(UserInfo.stage == 6)
@@ -191,11 +191,11 @@ public class StorySelect : MonoBehaviour {
 				ing4_on = Resources.Load( "UI/StorySellect/sellect_story.fbm/sellect_story_stage4_clear_on" ) as Texture2D;
 				ing5_on = Resources.Load( "UI/StorySellect/sellect_story.fbm/sellect_story_stage5_clear_on" ) as Texture2D;
 				// command setting
-				stage1kind = 1;
-				stage2kind = 1;
-				stage3kind = 1;
-				stage4kind = 1;
-				stage5kind = 1;
+				stage1kind = GlobalValue.GAME_MODE_STORY;
+				stage2kind = GlobalValue.GAME_MODE_STORY;
+				stage3kind = GlobalValue.GAME_MODE_STORY;
+				stage4kind = GlobalValue.GAME_MODE_STORY;
+				stage5kind = GlobalValue.GAME_MODE_STORY;
 				waveBox.active = false;
 			}
 			// Set texture

@@ -77,13 +77,13 @@ public class InfinitySelect : MonoBehaviour
 			ing2 = Resources.Load("UI/InfinitySellect/sellect_infinite.fbm/sellect_infinite_survival") as Texture2D;
 			ing1_on = Resources.Load("UI/InfinitySellect/sellect_infinite.fbm/sellect_infinite_on") as Texture2D;
 			ing2_on = Resources.Load("UI/InfinitySellect/sellect_infinite.fbm/sellect_infinite_survival_on") as Texture2D;	
-			stage1kind = 2;
-			stage2kind = 3;
+			stage1kind = GlobalValue.GAME_MODE_INFINITY;
+			stage2kind = GlobalValue.GAME_MODE_SURVIVAL;
 		} else if (UserInfo.stage > 3) {
 			ing1 = Resources.Load("UI/InfinitySellect/sellect_infinite.fbm/sellect_infinite") as Texture2D;
 			ing2 = Resources.Load("UI/InfinitySellect/sellect_infinite.fbm/sellect_infinite_survival_lock") as Texture2D;
 			ing1_on = Resources.Load("UI/InfinitySellect/sellect_infinite.fbm/sellect_infinite_on") as Texture2D;
-			stage1kind = 2;
+			stage1kind = GlobalValue.GAME_MODE_INFINITY;
 			stage2kind = -1;
 		} else {
 			ing1 = Resources.Load("UI/InfinitySellect/sellect_infinite.fbm/sellect_infinite_lock") as Texture2D;
