@@ -3,7 +3,7 @@ using System.Collections;
 
 public class MoneyAni : MonoBehaviour {
 
-	Vector3[] path3 = new Vector3[5];
+	Vector3[] startPoints = new Vector3[5];
 	
 	public GameObject moneyPlane;
 	
@@ -12,11 +12,11 @@ public class MoneyAni : MonoBehaviour {
 	
 	void Awake()
 	{
-		path3[0] = new Vector3(-0.698f, 1.278f, 9.8f);
-		path3[1] = new Vector3(0.202f, 1.278f, 9.8f);
-		path3[2] = new Vector3(0.142f, 0.482f, 9.8f);
-		path3[3] = new Vector3(-0.213f, 0.482f, 9.8f);
-		path3[4] = new Vector3(-0.65f, 0.482f, 9.8f);
+		startPoints[0] = new Vector3(-0.698f, 1.278f, 9.8f);
+		startPoints[1] = new Vector3(0.202f, 1.278f, 9.8f);
+		startPoints[2] = new Vector3(0.142f, 0.482f, 9.8f);
+		startPoints[3] = new Vector3(-0.213f, 0.482f, 9.8f);
+		startPoints[4] = new Vector3(-0.65f, 0.482f, 9.8f);
 
 		StartCoroutine(waitForMoneyAni(0.01f));
 		StartCoroutine(waitForDestroy(0.5f));
@@ -39,13 +39,13 @@ public class MoneyAni : MonoBehaviour {
 		int rand = rndm1.Next(5);
 		
 			Vector3[] path = new Vector3[2];
-			path[0] = path3[rand];
+			path[0] = startPoints[rand];
 			path[1] = this.gameObject.transform.position;
 			
 			rand = (rand+2) % 5;
 			
 			Vector3[] path2 = new Vector3[2];
-			path2[0] = path3[rand];
+			path2[0] = startPoints[rand];
 			path2[1] = this.gameObject.transform.position;
 			
 			

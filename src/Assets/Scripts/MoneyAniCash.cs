@@ -8,7 +8,7 @@ public class MoneyAniCash : MonoBehaviour {
 	GameObject clone;
 	GameObject clone1;
 	
-	Vector3[] path3 = new Vector3[5];
+	Vector3[] startPoints = new Vector3[5];
 	
 	int kind;
 	
@@ -16,11 +16,11 @@ public class MoneyAniCash : MonoBehaviour {
 	void Awake () {
 		kind = (int)this.gameObject.transform.position.x;
 		
-		path3[0] = new Vector3(0.63f, 1.73f, 10f);
-		path3[1] = new Vector3(1.0f, 1.61f, 10f);
-		path3[2] = new Vector3(0.75f, 1.3f, 10f);
-		path3[3] = new Vector3(0.32f, 1f, 10f);
-		path3[4] = new Vector3(0.38f, 0.74f, 10f);
+		startPoints[0] = new Vector3(0.63f, 1.73f, 10f);
+		startPoints[1] = new Vector3(1.0f, 1.61f, 10f);
+		startPoints[2] = new Vector3(0.75f, 1.3f, 10f);
+		startPoints[3] = new Vector3(0.32f, 1f, 10f);
+		startPoints[4] = new Vector3(0.38f, 0.74f, 10f);
 
 		StartCoroutine(waitForMoneyAni(0.01f));
 		StartCoroutine(waitForDestroy(0.5f));
@@ -56,13 +56,13 @@ public class MoneyAniCash : MonoBehaviour {
 		int rand = rndm1.Next(5);
 		
 			Vector3[] path = new Vector3[2];
-			path[0] = path3[rand];
+			path[0] = startPoints[rand];
 			path[1] = new Vector3(-0.357f, 1.80f, 10f);
 			
 			rand = (rand+2) % 5;
 			
 			Vector3[] path2 = new Vector3[2];
-			path2[0] = path3[rand];
+			path2[0] = startPoints[rand];
 			path2[1] =new Vector3(-0.357f, 1.80f, 10f);
 			
 			
