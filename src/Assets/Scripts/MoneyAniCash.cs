@@ -52,8 +52,8 @@ public class MoneyAniCash : MonoBehaviour {
 		clone = (GameObject)Instantiate(moneyPlane, new Vector3(1.62f , positionY, 10f), Quaternion.Euler(0, 0, 0));
 		clone1 = (GameObject)Instantiate(moneyPlane, new Vector3(1.62f , positionY, 10f), Quaternion.Euler(0, 0, 0));
 		
-		System.Random rndm1 = new System.Random();
-		int rand = rndm1.Next(5);
+		System.Random random = new System.Random();
+		int rand = random.Next(5);
 		
 			Vector3[] path = new Vector3[2];
 			path[0] = startPoints[rand];
