@@ -43,7 +43,7 @@ public class PowerStone : MonoBehaviour {
 	void Awake()
 	{
 		System.Random ran = new System.Random();
-		m_Kind  = ran.Next(4);
+		m_Kind  = ran.Next(POWERSTONEKIND_);
 		
 		m_Texture[(int)PowerStoneMsg.PS_RED] = redStone;
 		m_Texture[(int)PowerStoneMsg.PS_GREEN] = greenStone;
@@ -98,7 +98,7 @@ public class PowerStone : MonoBehaviour {
 		ZRobot zRobotScript = zRobot.GetComponent("ZRobot") as ZRobot;
 		
 		
-		if(m_Kind == 3)
+		if(m_Kind == (int)PowerStoneMsg.PS_PURPLE)
 		{
 			Hashtable ht = new Hashtable();
 			ht.Add("time", m_ChangeTime);
