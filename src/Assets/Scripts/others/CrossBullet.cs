@@ -109,7 +109,7 @@ public class CrossBullet : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		if(lifeTime<0|| gameObject.transform.position.x<-4.5 || (Animation)temp){
+		if(lifeTime<0|| gameObject.transform.position.x<-4.5 || temp){
 			Destroy(gameObject);
 		}
 		lifeTime-=Time.deltaTime;
