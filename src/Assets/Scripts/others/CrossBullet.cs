@@ -123,9 +123,9 @@ public class CrossBullet : MonoBehaviour {
 			Vector3 collidePosition = gameObject.transform.position;
 			collidePosition.z = 6.0f;
 			if(Count>1){
-				GameObject tempBellet = (GameObject)Instantiate(crossBullet,collidePosition,Quaternion.Euler(0,0,-angle));
-				tempBellet.rigidbody.AddForce(Mathf.Cos(angle*(Mathf.PI/180.0f))*-10, Mathf.Sin(angle*(Mathf.PI/180.0f))*10, 0,ForceMode.VelocityChange);
-				CrossBullet cBullet = tempBellet.GetComponent<CrossBullet>();
+				GameObject bulletClone = (GameObject)Instantiate(crossBullet,collidePosition,Quaternion.Euler(0,0,-angle));
+				bulletClone.rigidbody.AddForce(Mathf.Cos(angle*(Mathf.PI/180.0f))*-10, Mathf.Sin(angle*(Mathf.PI/180.0f))*10, 0,ForceMode.VelocityChange);
+				CrossBullet cBullet = bulletClone.GetComponent<CrossBullet>();
 
 				cBullet.IsFirst = false;
 				cBullet.Count = m_Count -1;
@@ -146,9 +146,9 @@ public class CrossBullet : MonoBehaviour {
 			Vector3 collidePosition = gameObject.transform.position;
 			collidePosition.z = 6.0f;
 			if(Count>1 && BossCount > 1){
-				GameObject tempBellet = (GameObject)Instantiate(crossBullet,collidePosition,Quaternion.Euler(0,0,-angle));
-				tempBellet.rigidbody.AddForce(Mathf.Cos(angle*(Mathf.PI/180.0f))*-10, Mathf.Sin(angle*(Mathf.PI/180.0f))*10, 0,ForceMode.VelocityChange);
-				CrossBullet cBullet = tempBellet.GetComponent<CrossBullet>();
+				GameObject bulletClone = (GameObject)Instantiate(crossBullet,collidePosition,Quaternion.Euler(0,0,-angle));
+				bulletClone.rigidbody.AddForce(Mathf.Cos(angle*(Mathf.PI/180.0f))*-10, Mathf.Sin(angle*(Mathf.PI/180.0f))*10, 0,ForceMode.VelocityChange);
+				CrossBullet cBullet = bulletClone.GetComponent<CrossBullet>();
 				
 				cBullet.IsFirst = false;
 				cBullet.Count = m_Count -1;
