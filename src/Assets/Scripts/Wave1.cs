@@ -19,7 +19,7 @@ public class Wave1_9 : Wave
 		this.startEnemyKind = GameDB.w1_9_StartEnemyKind;
 		
 		float respT = GameDB.w1_9_EnemyRespawnTime ;
-		for (int i = 0 ; i<18 ; i++){
+		for (int i = 0 ; i<GlobalEnemy.ENEMYMAX_ ; i++){
 			this.enemyRespawnTime[i] = respT + GameDB.w1_9_EnemyAddRespawnTime * i;
 		}
 		
@@ -108,7 +108,7 @@ public class Wave1_boss : Wave
 		this.startEnemyKind = GameDB.w1_11_StartEnemyKind;
 		
 		float respT = GameDB.w1_11_EnemyRespawnTime ;
-		for (int i = 0 ; i<18 ; i++){
+		for (int i = 0 ; i<GlobalEnemy.ENEMYMAX_ ; i++){
 			enemyRespawnTime[i] = respT + GameDB.w1_11_EnemyAddRespawnTime*i;
 		}
 
@@ -177,7 +177,7 @@ public class Wave1_boss : Wave
 			}
 			else
 			{
-				for (int j=0; j<18; j++) 
+				for (int j=0; j<GlobalEnemy.ENEMYMAX_; j++) 
 				{
 					if (this.gf [j, crrTimeInt] != 0)
 					{

@@ -20,7 +20,7 @@ public class Wave1_3 : Wave
 		
 		//웨이브의 적 리스폰 시간 배열을 구한다. 1배열의 번호만  받는다.
 		float crrEnemyRespawnTime = GameDB.w1_3_EnemyRespawnTime;
-		for(int i=0; i<18; i++){
+		for(int i=0; i<GlobalEnemy.ENEMYMAX_; i++){
 			enemyRespawnTime[i] =  crrEnemyRespawnTime + GameDB.w1_3_EnemyAddRespawnTime * i;
 		}
 		

@@ -19,7 +19,7 @@ public class Wave1_8 : Wave
 		this.startEnemyKind = GameDB.w1_8_StartEnemyKind;
 		
 		float respT = GameDB.w1_8_EnemyRespawnTime ;
-		for (int i = 0 ; i<18 ; i++){
+		for (int i = 0 ; i<GlobalEnemy.ENEMYMAX_ ; i++){
 			this.enemyRespawnTime[i] = respT + GameDB.w1_8_EnemyAddRespawnTime * i;
 		}
 		

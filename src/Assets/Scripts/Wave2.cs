@@ -38,7 +38,7 @@ public class Wave2_1:Wave2
 		this.startEnemyKind = GameDB.w2_1_StartEnemyKind;
 		
 		float respT = GameDB.w2_1_EnemyRespawnTime ;
-		for (int i = 0 ; i<18 ; i++){
+		for (int i = 0 ; i<GlobalEnemy.ENEMYMAX_ ; i++){
 			this.enemyRespawnTime[i] = respT + GameDB.w2_1_EnemyAddRespawnTime*i;
 		}
 		
@@ -97,7 +97,7 @@ public class Wave2_10:Wave2
 		this.startEnemyKind = GameDB.w2_10_StartEnemyKind;
 		
 		float respT = GameDB.w2_10_EnemyRespawnTime ;
-		for (int i = 0 ; i<18 ; i++){
+		for (int i = 0 ; i<GlobalEnemy.ENEMYMAX_ ; i++){
 			this.enemyRespawnTime[i] = respT + GameDB.w2_10_EnemyAddRespawnTime * i;
 		}
 		
@@ -153,7 +153,7 @@ public class Wave2_2:Wave2
 		this.startEnemyKind = GameDB.w2_2_StartEnemyKind;
 		
 		float respT = GameDB.w2_2_EnemyRespawnTime ;
-		for (int i = 0 ; i<18 ; i++){
+		for (int i = 0 ; i<GlobalEnemy.ENEMYMAX_ ; i++){
 			this.enemyRespawnTime[i] = respT + GameDB.w2_2_EnemyAddRespawnTime * i;
 		}
 		
@@ -214,7 +214,7 @@ public class Wave2_3:Wave2
 		this.startEnemyKind = GameDB.w2_3_StartEnemyKind;
 		
 		float respT = GameDB.w2_3_EnemyRespawnTime ;
-		for (int i = 0 ; i<18 ; i++){
+		for (int i = 0 ; i<GlobalEnemy.ENEMYMAX_ ; i++){
 			this.enemyRespawnTime[i] = respT + GameDB.w2_3_EnemyAddRespawnTime * i;
 		}
 		
@@ -280,7 +280,7 @@ public class Wave2_4:Wave2
 		this.startEnemyKind = GameDB.w2_4_StartEnemyKind;
 		
 		float respT = GameDB.w2_4_EnemyRespawnTime ;
-		for (int i = 0 ; i<18 ; i++){
+		for (int i = 0 ; i<GlobalEnemy.ENEMYMAX_ ; i++){
 			this.enemyRespawnTime[i] = respT + GameDB.w2_4_EnemyAddRespawnTime * i;
 		}
 		
@@ -340,7 +340,7 @@ public class Wave2_5:Wave2
 		this.startEnemyKind = GameDB.w2_5_StartEnemyKind;
 		
 		float respT = GameDB.w2_5_EnemyRespawnTime ;
-		for (int i = 0 ; i<18 ; i++){
+		for (int i = 0 ; i<GlobalEnemy.ENEMYMAX_ ; i++){
 			this.enemyRespawnTime[i] = respT + GameDB.w2_5_EnemyAddRespawnTime * i;
 		}
 		
@@ -399,7 +399,7 @@ public class Wave2_6:Wave2
 		this.startEnemyKind = GameDB.w2_6_StartEnemyKind;
 		
 		float respT = GameDB.w2_6_EnemyRespawnTime ;
-		for (int i = 0 ; i<18 ; i++){
+		for (int i = 0 ; i<GlobalEnemy.ENEMYMAX_ ; i++){
 			this.enemyRespawnTime[i] = respT + GameDB.w2_6_EnemyAddRespawnTime * i;
 		}
 		
@@ -460,7 +460,7 @@ public class Wave2_7:Wave2
 		this.startEnemyKind = GameDB.w2_7_StartEnemyKind;
 		
 		float respT = GameDB.w2_7_EnemyRespawnTime ;
-		for (int i = 0 ; i<18 ; i++){
+		for (int i = 0 ; i<GlobalEnemy.ENEMYMAX_ ; i++){
 			this.enemyRespawnTime[i] = respT + GameDB.w2_7_EnemyAddRespawnTime * i;
 		}
 		
@@ -520,7 +520,7 @@ public class Wave2_8:Wave2
 		this.startEnemyKind = GameDB.w2_8_StartEnemyKind;
 		
 		float respT = GameDB.w2_8_EnemyRespawnTime ;
-		for (int i = 0 ; i<18 ; i++){
+		for (int i = 0 ; i<GlobalEnemy.ENEMYMAX_ ; i++){
 			this.enemyRespawnTime[i] = respT + GameDB.w2_8_EnemyAddRespawnTime * i;
 		}
 		
@@ -582,7 +582,7 @@ public class Wave2_9:Wave2
 		this.startEnemyKind = GameDB.w2_9_StartEnemyKind;
 		
 		float respT = GameDB.w2_9_EnemyRespawnTime ;
-		for (int i = 0 ; i<18 ; i++){
+		for (int i = 0 ; i<GlobalEnemy.ENEMYMAX_ ; i++){
 			this.enemyRespawnTime[i] = respT + GameDB.w2_9_EnemyAddRespawnTime * i;
 		}
 		
@@ -658,7 +658,7 @@ public class Wave2_boss : Wave
 		this.startEnemyKind = GameDB.w2_11_StartEnemyKind;
 		
 		float respT = GameDB.w2_11_EnemyRespawnTime ;
-		for (int i = 0 ; i<18 ; i++){
+		for (int i = 0 ; i<GlobalEnemy.ENEMYMAX_ ; i++){
 			enemyRespawnTime[i] = respT + GameDB.w2_11_EnemyAddRespawnTime * i;
 		}
 		this.bossScenario = new int[][,]{GameDB.bossScenario0,GameDB.bossScenario1,GameDB.bossScenario2,GameDB.bossScenario3,GameDB.bossScenario4,GameDB.bossScenario5,GameDB.bossScenario6,GameDB.bossScenario7,GameDB.bossScenario8,GameDB.bossScenario9};
@@ -742,7 +742,7 @@ public class Wave2_boss : Wave
 			}
 			else
 			{
-				for (int j=0; j<18; j++) 
+				for (int j=0; j<GlobalEnemy.ENEMYMAX_; j++) 
 				{
 					if (this.gf [j, crrTimeInt] != 0)
 					{

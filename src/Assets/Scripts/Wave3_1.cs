@@ -17,7 +17,7 @@ public class Wave3_1 : Wave
 		this.startEnemyKind = GameDB.w3_1_StartEnemyKind;
 		
 		float respT = GameDB.w3_1_EnemyRespawnTime ;
-		for (int i = 0 ; i<18 ; i++){
+		for (int i = 0 ; i<GlobalEnemy.ENEMYMAX_ ; i++){
 			this.enemyRespawnTime[i] = respT + GameDB.w3_1_EnemyAddRespawnTime * i;
 		}
 		

@@ -13,7 +13,7 @@ public class Wave4_2 : Wave
         startEnemyKind = GameDB.w4_2_StartEnemyKind;
 
         float temp_enemyRespawnTime = GameDB.w4_2_EnemyRespawnTime;//모든적의 처음 리스폰 시간 //Wave1_10,2_10,4_10,5_10
-        for (int i = 0; i < 18; i++)
+        for (int i = 0; i < GlobalEnemy.ENEMYMAX_; i++)
         {
             enemyRespawnTime[i] = temp_enemyRespawnTime + GameDB.w4_2_EnemyAddRespawnTime * i;
         }

@@ -13,7 +13,7 @@ public class Wave4_4 : Wave
         startEnemyKind = GameDB.w4_4_StartEnemyKind;
 
         float temp_enemyRespawnTime = GameDB.w4_4_EnemyRespawnTime;//모든적의 처음 리스폰 시간 //Wave1_10,2_10,4_10,5_10
-        for (int i = 0; i < 18; i++)
+        for (int i = 0; i < GlobalEnemy.ENEMYMAX_; i++)
         {
             enemyRespawnTime[i] = temp_enemyRespawnTime + GameDB.w4_4_EnemyAddRespawnTime * i;
         }

@@ -8,7 +8,7 @@ public class Wave4_9 : Wave {
 		startEnemyKind = GameDB.w4_9_StartEnemyKind;
 
 		float ertime = GameDB.w4_9_EnemyRespawnTime;
-		for(int i = 0;i<18;i++) {
+		for(int i = 0;i<GlobalEnemy.ENEMYMAX_;i++) {
 			enemyRespawnTime[i] = ertime + (GameDB.w4_9_EnemyAddRespawnTime*i);
 		}
 		gf = (int[,])GameDB.w4_9_Scenario.Clone();

@@ -9,7 +9,7 @@ public class Wave5_1 : Wave {
 		startEnemyKind = GameDB.w5_1_StartEnemyKind;
 		
 		float ertime = GameDB.w5_1_EnemyRespawnTime;
-		for(int i = 0;i<18;i++) {
+		for(int i = 0;i<GlobalEnemy.ENEMYMAX_;i++) {
 			enemyRespawnTime[i] = ertime + (GameDB.w5_1_EnemyAddRespawnTime*i);
 		}
 		

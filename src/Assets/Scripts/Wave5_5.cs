@@ -8,7 +8,7 @@ public class Wave5_5 : Wave {
 		startEnemyKind = GameDB.w5_5_StartEnemyKind;
 		
 		float ertime = GameDB.w5_5_EnemyRespawnTime;
-		for(int i = 0;i<18;i++) {
+		for(int i = 0;i<GlobalEnemy.ENEMYMAX_;i++) {
 			enemyRespawnTime[i] = ertime + (GameDB.w5_5_EnemyAddRespawnTime*i);
 		}
 		

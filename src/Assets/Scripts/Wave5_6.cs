@@ -8,7 +8,7 @@ public class Wave5_6 : Wave {
 		startEnemyKind = GameDB.w5_6_StartEnemyKind;
 		
 		float ertime = GameDB.w5_6_EnemyRespawnTime;
-		for(int i = 0;i<18;i++) {
+		for(int i = 0;i<GlobalEnemy.ENEMYMAX_;i++) {
 			enemyRespawnTime[i] = ertime + (GameDB.w5_6_EnemyAddRespawnTime*i);
 		}
 		

@@ -8,7 +8,7 @@ public class Wave5_7 : Wave {
 		startEnemyKind = GameDB.w5_7_StartEnemyKind;
 		
 		float ertime = GameDB.w5_7_EnemyRespawnTime;
-		for(int i = 0;i<18;i++) {
+		for(int i = 0;i<GlobalEnemy.ENEMYMAX_;i++) {
 			enemyRespawnTime[i] = ertime + (GameDB.w5_7_EnemyAddRespawnTime*i);
 		}
 		

@@ -28,7 +28,7 @@ public class Wave5_boss : Wave {
 		startEnemyKind = GameDB.w5_11_StartEnemyKind;
 		
 		float ertime = GameDB.w5_11_EnemyRespawnTime;
-		for(int i = 0;i<18;i++) {
+		for(int i = 0;i<GlobalEnemy.ENEMYMAX_;i++) {
 			enemyRespawnTime[i] = ertime + (GameDB.w5_11_EnemyAddRespawnTime*i);
 		}
 		
@@ -84,7 +84,7 @@ public class Wave5_boss : Wave {
 				timeScenario = 0;
 			}
 			else {
-				for(int i=0;i<18;i++) {
+				for(int i=0;i<GlobalEnemy.ENEMYMAX_;i++) {
 					if(gf[i,timeNow]!=0) {
 						if(isPowerstoneAble) {
 							Instantiate (waveEnemy[i],
