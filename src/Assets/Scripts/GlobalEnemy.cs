@@ -35,53 +35,53 @@ public class GlobalEnemy : MonoBehaviour {
 	
 	void Awake()
 	{
-		enemyArray[(int)NormalEnemyKind.BOOSTER_A] = booster_A;
-		enemyArray[(int)NormalEnemyKind.BOOSTER_B] = booster_B;
-		enemyArray[(int)NormalEnemyKind.BOOSTER_C] = booster_C;
+		enemyArray[NormalEnemyKind.BOOSTER_A] = booster_A;
+		enemyArray[NormalEnemyKind.BOOSTER_B] = booster_B;
+		enemyArray[NormalEnemyKind.BOOSTER_C] = booster_C;
 		
-		enemyArray[(int)NormalEnemyKind.LANDROBOT_A] = landrobot_A;
-		enemyArray[(int)NormalEnemyKind.LANDROBOT_B] = landrobot_B;
-		enemyArray[(int)NormalEnemyKind.LANDROBOT_C] = landrobot_C;
+		enemyArray[NormalEnemyKind.LANDROBOT_A] = landrobot_A;
+		enemyArray[NormalEnemyKind.LANDROBOT_B] = landrobot_B;
+		enemyArray[NormalEnemyKind.LANDROBOT_C] = landrobot_C;
 		
-		enemyArray[(int)NormalEnemyKind.MARINE_A] = marine_A;
-		enemyArray[(int)NormalEnemyKind.MARINE_B] = marine_B;
-		enemyArray[(int)NormalEnemyKind.MARINE_C] = marine_C;
+		enemyArray[NormalEnemyKind.MARINE_A] = marine_A;
+		enemyArray[NormalEnemyKind.MARINE_B] = marine_B;
+		enemyArray[NormalEnemyKind.MARINE_C] = marine_C;
 		
-		enemyArray[(int)NormalEnemyKind.NINJA_A] = ninja_A;
-		enemyArray[(int)NormalEnemyKind.NINJA_B] = ninja_B;
-		enemyArray[(int)NormalEnemyKind.NINJA_C] = ninja_C;
+		enemyArray[NormalEnemyKind.NINJA_A] = ninja_A;
+		enemyArray[NormalEnemyKind.NINJA_B] = ninja_B;
+		enemyArray[NormalEnemyKind.NINJA_C] = ninja_C;
 		
-		enemyArray[(int)NormalEnemyKind.SKYROBOT_A] = skyrobot_A;
-		enemyArray[(int)NormalEnemyKind.SKYROBOT_B] = skyrobot_B;
-		enemyArray[(int)NormalEnemyKind.SKYROBOT_C] = skyrobot_C;
+		enemyArray[NormalEnemyKind.SKYROBOT_A] = skyrobot_A;
+		enemyArray[NormalEnemyKind.SKYROBOT_B] = skyrobot_B;
+		enemyArray[NormalEnemyKind.SKYROBOT_C] = skyrobot_C;
 		
-		enemyArray[(int)NormalEnemyKind.TERMINATOR_A] = terminator_A;
-		enemyArray[(int)NormalEnemyKind.TERMINATOR_B] = terminator_B;
-		enemyArray[(int)NormalEnemyKind.TERMINATOR_C] = terminator_C;
+		enemyArray[NormalEnemyKind.TERMINATOR_A] = terminator_A;
+		enemyArray[NormalEnemyKind.TERMINATOR_B] = terminator_B;
+		enemyArray[NormalEnemyKind.TERMINATOR_C] = terminator_C;
 		
 		// Global 系の追加 文字形
-		enemyStringArray[(int)NormalEnemyKind.BOOSTER_A] = "BOOSTER_A";
-		enemyStringArray[(int)NormalEnemyKind.BOOSTER_B] = "BOOSTER_B";
-		enemyStringArray[(int)NormalEnemyKind.BOOSTER_C] = "BOOSTER_C";
+		enemyStringArray[NormalEnemyKind.BOOSTER_A] = "BOOSTER_A";
+		enemyStringArray[NormalEnemyKind.BOOSTER_B] = "BOOSTER_B";
+		enemyStringArray[NormalEnemyKind.BOOSTER_C] = "BOOSTER_C";
 		
-		enemyStringArray[(int)NormalEnemyKind.LANDROBOT_A] = "LANDROBOT_A";
-		enemyStringArray[(int)NormalEnemyKind.LANDROBOT_B] = "LANDROBOT_B";
-		enemyStringArray[(int)NormalEnemyKind.LANDROBOT_C] = "LANDROBOT_C";
+		enemyStringArray[NormalEnemyKind.LANDROBOT_A] = "LANDROBOT_A";
+		enemyStringArray[NormalEnemyKind.LANDROBOT_B] = "LANDROBOT_B";
+		enemyStringArray[NormalEnemyKind.LANDROBOT_C] = "LANDROBOT_C";
 		
-		enemyStringArray[(int)NormalEnemyKind.MARINE_A] = "MARINE_A";
-		enemyStringArray[(int)NormalEnemyKind.MARINE_B] = "MARINE_B";
-		enemyStringArray[(int)NormalEnemyKind.MARINE_C] = "MARINE_C";
+		enemyStringArray[NormalEnemyKind.MARINE_A] = "MARINE_A";
+		enemyStringArray[NormalEnemyKind.MARINE_B] = "MARINE_B";
+		enemyStringArray[NormalEnemyKind.MARINE_C] = "MARINE_C";
 		
-		enemyStringArray[(int)NormalEnemyKind.NINJA_A] = "NINJA_A";
-		enemyStringArray[(int)NormalEnemyKind.NINJA_B] = "NINJA_B";
-		enemyStringArray[(int)NormalEnemyKind.NINJA_C] = "NINJA_C";
+		enemyStringArray[NormalEnemyKind.NINJA_A] = "NINJA_A";
+		enemyStringArray[NormalEnemyKind.NINJA_B] = "NINJA_B";
+		enemyStringArray[NormalEnemyKind.NINJA_C] = "NINJA_C";
 		
-		enemyStringArray[(int)NormalEnemyKind.SKYROBOT_A] = "SKYROBOT_A";
-		enemyStringArray[(int)NormalEnemyKind.SKYROBOT_B] = "SKYROBOT_B";
-		enemyStringArray[(int)NormalEnemyKind.SKYROBOT_C] = "SKYROBOT_C";
+		enemyStringArray[NormalEnemyKind.SKYROBOT_A] = "SKYROBOT_A";
+		enemyStringArray[NormalEnemyKind.SKYROBOT_B] = "SKYROBOT_B";
+		enemyStringArray[NormalEnemyKind.SKYROBOT_C] = "SKYROBOT_C";
 		
-		enemyStringArray[(int)NormalEnemyKind.TERMINATOR_A] = "TERMINATOR_A";
-		enemyStringArray[(int)NormalEnemyKind.TERMINATOR_B] = "TERMINATOR_B";
-		enemyStringArray[(int)NormalEnemyKind.TERMINATOR_C] = "TERMINATOR_C";
+		enemyStringArray[NormalEnemyKind.TERMINATOR_A] = "TERMINATOR_A";
+		enemyStringArray[NormalEnemyKind.TERMINATOR_B] = "TERMINATOR_B";
+		enemyStringArray[NormalEnemyKind.TERMINATOR_C] = "TERMINATOR_C";
 	}
 }
