@@ -3,7 +3,7 @@ using System.Reflection;
 using UnityEngine;
 using Xunit;
 
-// J22-J27: the boss wave of each stage, from a save at stage N wave 11 with upgraded guns, and the ending.
+// The boss wave of each stage, from a save at stage N wave 11 with upgraded guns, and the ending.
 public class BossTests : Game
 {
 	void BossWave(int stage)
@@ -57,7 +57,7 @@ public class BossTests : Game
 		Assert.Equal(stage < 5 ? new[] { stage + 1, 1 } : new[] { 6, 11 }, new[] { Saved(STAGE), Saved(WAVE) });
 		if (robot.BossCount < 0) Assert.True(Saved(MONEY) >= 1000 + 2500 * stage);
 		if (stage == 5) {
-			// J27: in arcade progress the shop's next shows the ending, then the menu.
+			// In arcade progress the shop's next shows the ending, then the menu.
 			Do("tap UI_Next", "wait 2");
 			Assert.Contains(Host.SceneObjects, go => go.GetComponent<CutSceneEnding>() != null);
 			Do("tap UI_Next", "wait 2");

@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// J1-J7: the main menu and the select screens, driven as the player drives them.
+// The main menu and the select screens, driven as the player drives them.
 public class MenuTests : Game
 {
 	[Fact]

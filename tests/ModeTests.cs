@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// J28-J29: the infinity and survival modes, from the challenge select (infinity opens past stage 3, survival past 5).
+// The infinity and survival modes, from the challenge select (infinity opens past stage 3, survival past 5).
 public class ModeTests : Game
 {
 	[Fact]

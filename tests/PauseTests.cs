@@ -4,7 +4,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// J14-J16: pause in a wave, the system pause and the back key.
+// Pause in a wave, the system pause and the back key.
 public class PauseTests : Game
 {
 	static float[] EnemiesX()

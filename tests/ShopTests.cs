@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// J17-J21: the shop, reached as a player does: challenge select, infinity, shop.
+// The shop, reached as a player does: challenge select, infinity, shop.
 public class ShopTests : Game
 {
 	[Fact]

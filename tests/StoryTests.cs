@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// J8-J13: story play from the stage select, and the rules it rests on.
+// Story play from the stage select, and the rules it rests on.
 public class StoryTests : Game
 {
 	ZRobot Robot()
