@@ -8,25 +8,25 @@ public class GameDBTests
 		return typeof(GameDB).GetField(name, BindingFlags.Public | BindingFlags.Static).GetValue(null);
 	}
 
-	// The spawner (Wave.Update) reads gf[i, second] for i < 18 until a 9, and spawns waveEnemy[i], which only rows < EnemyKindNum hold.
+	// The spawner (Wave.Update) reads scenarioTable[i, second] for i < 18 until a 9, and spawns waveEnemy[i], which only rows < EnemyKindNum hold.
 	[Fact]
 	public void EveryScenarioEndsInsideItsBoundsAndSpawnsOnlyKindsTheWaveHolds()
 	{
 		for (int s = 1; s <= 5; s++) {
 			for (int w = 1; w <= 10; w++) {
 				string p = "w" + s + "_" + w + "_";
-				int[,] gf = (int[,])Member(p + "Scenario");
+				int[,] scenarioTable = (int[,])Member(p + "Scenario");
 				int kinds = (int)Member(p + "EnemyKindNum");
 				Assert.True((int)Member(p + "StartEnemyKind") + kinds <= 18, p);
-				Assert.Equal(18, gf.GetLength(0));
+				Assert.Equal(18, scenarioTable.GetLength(0));
 				int spawns = 0;
 				bool ended = false;
-				for (int second = 0; second < gf.GetLength(1) && !ended; second++) {
+				for (int second = 0; second < scenarioTable.GetLength(1) && !ended; second++) {
 					for (int i = 0; i < 18; i++) {
-						if (gf[i, second] == 9) {
+						if (scenarioTable[i, second] == 9) {
 							ended = true;
-						} else if (gf[i, second] != 0) {
-							Assert.True(i < kinds && gf[i, second] >= 1 && gf[i, second] <= 4, p + " row " + i + " second " + second);
+						} else if (scenarioTable[i, second] != 0) {
+							Assert.True(i < kinds && scenarioTable[i, second] >= 1 && scenarioTable[i, second] <= 4, p + " row " + i + " second " + second);
 							spawns++;
 						}
 					}

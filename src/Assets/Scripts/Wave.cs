@@ -617,8 +617,8 @@ public class Wave : MonoBehaviour
 			int second = (int)time;
 			
 			for(int i =0; i<GlobalEnemy.ENEMYMAX_; i++){
-				if(gf[i,second] != 0){
-					if(gf[i,second] == 9){
+				if(scenarioTable[i,second] != 0){
+					if(scenarioTable[i,second] == 9){
 	 					
 	 					//시나리오 끝났다.
 	 					isScenarioIng = false;
@@ -627,15 +627,15 @@ public class Wave : MonoBehaviour
 						
 						//파워스톤이면
 						if(isPowerstoneAble){
-							Instantiate (waveEnemy[i], new Vector3(gf[i,second], 1, -1), transform.rotation);
+							Instantiate (waveEnemy[i], new Vector3(scenarioTable[i,second], 1, -1), transform.rotation);
 							isPowerstoneAble = false;
 							powerStoneLastRespawnTime = time;
 						}
 						//적 a
 						else{
-							Instantiate (waveEnemy[i], new Vector3(gf[i,second], 0, -1), transform.rotation);
+							Instantiate (waveEnemy[i], new Vector3(scenarioTable[i,second], 0, -1), transform.rotation);
 						}
-						gf[i,second] = 0;
+						scenarioTable[i,second] = 0;
 						zRobotScript.CrrEnemyNum ++;
 					}
 				}
@@ -667,7 +667,7 @@ public class Wave : MonoBehaviour
 		
 	}
 		
-	protected int[,]gf;	//시나리오
+	protected int[,]scenarioTable;	//시나리오
 	
 	protected Texture[] stoneTexture = new Texture[4];
 	

@@ -23,7 +23,7 @@ public class Wave1_9 : Wave
 			this.enemyRespawnTime[i] = respT + GameDB.w1_9_EnemyAddRespawnTime * i;
 		}
 		
-		this.gf = (int[,])GameDB.w1_9_Scenario.Clone();
+		this.scenarioTable = (int[,])GameDB.w1_9_Scenario.Clone();
 		
 		
 
@@ -116,7 +116,7 @@ public class Wave1_boss : Wave
 		System.Random random = new System.Random();
 		int n = random.Next(2);
 		
-		this.gf = (int[,])bossScenario[n].Clone();
+		this.scenarioTable = (int[,])bossScenario[n].Clone();
 		
 	}
 	
@@ -171,7 +171,7 @@ public class Wave1_boss : Wave
 
 				System.Random random = new System.Random();
 				int n = random.Next(2);
-				this.gf =(int[,]) bossScenario[n].Clone();
+				this.scenarioTable =(int[,]) bossScenario[n].Clone();
 
 				this.timeScenario=0;
 			}
@@ -179,22 +179,22 @@ public class Wave1_boss : Wave
 			{
 				for (int j=0; j<GlobalEnemy.ENEMYMAX_; j++) 
 				{
-					if (this.gf [j, crrTimeInt] != 0)
+					if (this.scenarioTable [j, crrTimeInt] != 0)
 					{
 						if (this.isPowerstoneAble) 
 						{
 							
-							Instantiate (this.waveEnemy [j], new Vector3 (this.gf [j, crrTimeInt], 1.0f, -1.0f), transform.rotation);
+							Instantiate (this.waveEnemy [j], new Vector3 (this.scenarioTable [j, crrTimeInt], 1.0f, -1.0f), transform.rotation);
 							this.isPowerstoneAble = false;
 							this.powerStoneLastRespawnTime = this.time;
 						} 
 						else 
 						{
-							Instantiate (this.waveEnemy [j], new Vector3 (this.gf [j, crrTimeInt], 0.0f, -1.0f), transform.rotation);
+							Instantiate (this.waveEnemy [j], new Vector3 (this.scenarioTable [j, crrTimeInt], 0.0f, -1.0f), transform.rotation);
 						}
 						
 						
-						this.gf [j, crrTimeInt] = 0;	
+						this.scenarioTable [j, crrTimeInt] = 0;	
 						
 						this.zRobotScript.CrrEnemyNum++;
 					}

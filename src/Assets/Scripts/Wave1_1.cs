@@ -23,7 +23,7 @@ public class Wave1_1 : Wave
 			enemyRespawnTime[i] =  crrEnemyRespawnTime + GameDB.w1_1_EnemyAddRespawnTime * i;
 		}
 		
-		gf = (int[,])GameDB.w1_1_Scenario.Clone();
+		scenarioTable = (int[,])GameDB.w1_1_Scenario.Clone();
 	}
 	
 	void Start ()

@@ -22,7 +22,7 @@ public class Wave1_10 : Wave {
 			enemyRespawnTime[i] =  crrEnemyRespawnTime + GameDB.w1_10_EnemyAddRespawnTime * i;
 		}
 		
-		gf = (int[,])GameDB.w1_10_Scenario.Clone();
+		scenarioTable = (int[,])GameDB.w1_10_Scenario.Clone();
 		
 		
 	}

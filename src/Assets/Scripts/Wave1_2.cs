@@ -23,7 +23,7 @@ public class Wave1_2 : Wave
 			enemyRespawnTime[i] =  crrEnemyRespawnTime + GameDB.w1_2_EnemyAddRespawnTime * i;
 		}
 		
-		gf = (int[,])GameDB.w1_2_Scenario.Clone();
+		scenarioTable = (int[,])GameDB.w1_2_Scenario.Clone();
 		
 	}
 	

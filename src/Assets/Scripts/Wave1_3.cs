@@ -24,7 +24,7 @@ public class Wave1_3 : Wave
 			enemyRespawnTime[i] =  crrEnemyRespawnTime + GameDB.w1_3_EnemyAddRespawnTime * i;
 		}
 		
-		gf = (int[,])GameDB.w1_3_Scenario.Clone();
+		scenarioTable = (int[,])GameDB.w1_3_Scenario.Clone();
 	}
 	
 	void Start ()

@@ -22,7 +22,7 @@ public class Wave1_4 : Wave
 			enemyRespawnTime[i] =  crrEnemyRespawnTime + GameDB.w1_4_EnemyAddRespawnTime * i;
 		}
 		
-		gf = (int[,])GameDB.w1_4_Scenario.Clone();
+		scenarioTable = (int[,])GameDB.w1_4_Scenario.Clone();
 	}
 	
 	void Start ()

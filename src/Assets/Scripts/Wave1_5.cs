@@ -24,7 +24,7 @@ public class Wave1_5 : Wave
 			enemyRespawnTime[i] =  crrEnemyRespawnTime + GameDB.w1_5_EnemyAddRespawnTime * i;
 		}
 		
-		gf = (int[,])GameDB.w1_5_Scenario.Clone();
+		scenarioTable = (int[,])GameDB.w1_5_Scenario.Clone();
 	}
 	
 	void Start ()

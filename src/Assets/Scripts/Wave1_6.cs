@@ -23,7 +23,7 @@ public class Wave1_6 : Wave
 			enemyRespawnTime[i] =  crrEnemyRespawnTime + GameDB.w1_6_EnemyAddRespawnTime * i;
 		}
 		
-		gf = (int[,])GameDB.w1_6_Scenario.Clone();
+		scenarioTable = (int[,])GameDB.w1_6_Scenario.Clone();
 	}
 	
 	void Start ()

@@ -24,7 +24,7 @@ public class Wave1_7 : Wave
 			enemyRespawnTime[i] =  crrEnemyRespawnTime + GameDB.w1_7_EnemyAddRespawnTime * i;
 		}
 		
-		gf = (int[,])GameDB.w1_7_Scenario.Clone();
+		scenarioTable = (int[,])GameDB.w1_7_Scenario.Clone();
 	}
 	
 	void Start ()

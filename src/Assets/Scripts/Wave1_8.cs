@@ -23,7 +23,7 @@ public class Wave1_8 : Wave
 			this.enemyRespawnTime[i] = respT + GameDB.w1_8_EnemyAddRespawnTime * i;
 		}
 		
-		this.gf = (int[,])GameDB.w1_8_Scenario.Clone();
+		this.scenarioTable = (int[,])GameDB.w1_8_Scenario.Clone();
 		
 
 		

@@ -42,7 +42,7 @@ public class Wave2_1:Wave2
 			this.enemyRespawnTime[i] = respT + GameDB.w2_1_EnemyAddRespawnTime*i;
 		}
 		
-		this.gf = (int[,])GameDB.w2_1_Scenario.Clone();
+		this.scenarioTable = (int[,])GameDB.w2_1_Scenario.Clone();
 		
 		
 		
@@ -101,7 +101,7 @@ public class Wave2_10:Wave2
 			this.enemyRespawnTime[i] = respT + GameDB.w2_10_EnemyAddRespawnTime * i;
 		}
 		
-		this.gf = (int[,])GameDB.w2_10_Scenario.Clone();
+		this.scenarioTable = (int[,])GameDB.w2_10_Scenario.Clone();
 		
 		
 		
@@ -157,7 +157,7 @@ public class Wave2_2:Wave2
 			this.enemyRespawnTime[i] = respT + GameDB.w2_2_EnemyAddRespawnTime * i;
 		}
 		
-		this.gf = (int[,])GameDB.w2_2_Scenario.Clone();
+		this.scenarioTable = (int[,])GameDB.w2_2_Scenario.Clone();
 		
 		
 		
@@ -218,7 +218,7 @@ public class Wave2_3:Wave2
 			this.enemyRespawnTime[i] = respT + GameDB.w2_3_EnemyAddRespawnTime * i;
 		}
 		
-		this.gf = (int[,])GameDB.w2_3_Scenario.Clone();
+		this.scenarioTable = (int[,])GameDB.w2_3_Scenario.Clone();
 		
 		
 		
@@ -284,7 +284,7 @@ public class Wave2_4:Wave2
 			this.enemyRespawnTime[i] = respT + GameDB.w2_4_EnemyAddRespawnTime * i;
 		}
 		
-		this.gf = (int[,])GameDB.w2_4_Scenario.Clone();
+		this.scenarioTable = (int[,])GameDB.w2_4_Scenario.Clone();
 		
 		
 		
@@ -344,7 +344,7 @@ public class Wave2_5:Wave2
 			this.enemyRespawnTime[i] = respT + GameDB.w2_5_EnemyAddRespawnTime * i;
 		}
 		
-		this.gf = (int[,])GameDB.w2_5_Scenario.Clone();
+		this.scenarioTable = (int[,])GameDB.w2_5_Scenario.Clone();
 		
 		
 		
@@ -403,7 +403,7 @@ public class Wave2_6:Wave2
 			this.enemyRespawnTime[i] = respT + GameDB.w2_6_EnemyAddRespawnTime * i;
 		}
 		
-		this.gf = (int[,])GameDB.w2_6_Scenario.Clone();
+		this.scenarioTable = (int[,])GameDB.w2_6_Scenario.Clone();
 		
 		
 		
@@ -464,7 +464,7 @@ public class Wave2_7:Wave2
 			this.enemyRespawnTime[i] = respT + GameDB.w2_7_EnemyAddRespawnTime * i;
 		}
 		
-		this.gf = (int[,])GameDB.w2_7_Scenario.Clone();
+		this.scenarioTable = (int[,])GameDB.w2_7_Scenario.Clone();
 		
 		
 		
@@ -524,7 +524,7 @@ public class Wave2_8:Wave2
 			this.enemyRespawnTime[i] = respT + GameDB.w2_8_EnemyAddRespawnTime * i;
 		}
 		
-		this.gf = (int[,])GameDB.w2_8_Scenario.Clone();
+		this.scenarioTable = (int[,])GameDB.w2_8_Scenario.Clone();
 		
 		
 		
@@ -586,7 +586,7 @@ public class Wave2_9:Wave2
 			this.enemyRespawnTime[i] = respT + GameDB.w2_9_EnemyAddRespawnTime * i;
 		}
 		
-		this.gf = (int[,])GameDB.w2_9_Scenario.Clone();
+		this.scenarioTable = (int[,])GameDB.w2_9_Scenario.Clone();
 		
 		
 		
@@ -665,7 +665,7 @@ public class Wave2_boss : Wave
 		System.Random random = new System.Random();
 		int n = 2 + random.Next(2);
 		
-		this.gf = (int[,])bossScenario[n].Clone();
+		this.scenarioTable = (int[,])bossScenario[n].Clone();
 
 	}
 
@@ -736,7 +736,7 @@ public class Wave2_boss : Wave
 
 				System.Random random = new System.Random();
 				int n = 2 + random.Next(2);
-				this.gf =(int[,]) bossScenario[n].Clone();
+				this.scenarioTable =(int[,]) bossScenario[n].Clone();
 				
 				this.timeScenario=0;
 			}
@@ -744,22 +744,22 @@ public class Wave2_boss : Wave
 			{
 				for (int j=0; j<GlobalEnemy.ENEMYMAX_; j++) 
 				{
-					if (this.gf [j, crrTimeInt] != 0)
+					if (this.scenarioTable [j, crrTimeInt] != 0)
 					{
 						if (this.isPowerstoneAble) 
 						{
 							
-							Instantiate (this.waveEnemy [j], new Vector3 (this.gf [j, crrTimeInt], 1.0f, -1.0f), transform.rotation);
+							Instantiate (this.waveEnemy [j], new Vector3 (this.scenarioTable [j, crrTimeInt], 1.0f, -1.0f), transform.rotation);
 							this.isPowerstoneAble = false;
 							this.powerStoneLastRespawnTime = this.time;
 						} 
 						else 
 						{
-							Instantiate (this.waveEnemy [j], new Vector3 (this.gf [j, crrTimeInt], 0.0f, -1.0f), transform.rotation);
+							Instantiate (this.waveEnemy [j], new Vector3 (this.scenarioTable [j, crrTimeInt], 0.0f, -1.0f), transform.rotation);
 						}
 						
 						
-						this.gf [j, crrTimeInt] = 0;	
+						this.scenarioTable [j, crrTimeInt] = 0;	
 						
 						this.zRobotScript.CrrEnemyNum++;
 					}

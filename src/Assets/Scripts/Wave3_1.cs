@@ -21,7 +21,7 @@ public class Wave3_1 : Wave
 			this.enemyRespawnTime[i] = respT + GameDB.w3_1_EnemyAddRespawnTime * i;
 		}
 		
-		this.gf = (int[,])GameDB.w3_1_Scenario.Clone();
+		this.scenarioTable = (int[,])GameDB.w3_1_Scenario.Clone();
 		
 		
 

@@ -19,7 +19,7 @@ public class Wave3_10 : Wave
             enemyRespawnTime[i] = temp_enemyRespawnTime + GameDB.w3_10_EnemyAddRespawnTime*i;
         }
 
-        gf = (int[,])GameDB.w3_10_Scenario.Clone();
+        scenarioTable = (int[,])GameDB.w3_10_Scenario.Clone();
     }
 	
 	// Use this for initialization

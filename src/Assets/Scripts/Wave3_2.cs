@@ -18,7 +18,7 @@ public class Wave3_2 : Wave
             enemyRespawnTime[i] = temp_enemyRespawnTime + GameDB.w3_2_EnemyAddRespawnTime * i;
         }
 
-        gf = (int[,])GameDB.w3_2_Scenario.Clone();
+        scenarioTable = (int[,])GameDB.w3_2_Scenario.Clone();
     }
 	
 	// Use this for initialization

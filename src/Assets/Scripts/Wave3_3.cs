@@ -18,7 +18,7 @@ public class Wave3_3 : Wave
             enemyRespawnTime[i] = temp_enemyRespawnTime + GameDB.w3_3_EnemyAddRespawnTime * i;
         }
 
-        gf = (int[,])GameDB.w3_3_Scenario.Clone();
+        scenarioTable = (int[,])GameDB.w3_3_Scenario.Clone();
     }
 	
 	// Use this for initialization

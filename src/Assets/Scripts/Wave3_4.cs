@@ -18,7 +18,7 @@ public class Wave3_4 : Wave
             enemyRespawnTime[i] = temp_enemyRespawnTime + GameDB.w3_4_EnemyAddRespawnTime * i;
         }
 
-        gf = (int[,])GameDB.w3_4_Scenario.Clone();
+        scenarioTable = (int[,])GameDB.w3_4_Scenario.Clone();
     }
 	
 	// Use this for initialization

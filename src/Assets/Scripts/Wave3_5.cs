@@ -18,7 +18,7 @@ public class Wave3_5 : Wave
             enemyRespawnTime[i] = temp_enemyRespawnTime + GameDB.w3_5_EnemyAddRespawnTime * i;
         }
 
-        gf = (int[,])GameDB.w3_5_Scenario.Clone();
+        scenarioTable = (int[,])GameDB.w3_5_Scenario.Clone();
     }
 	
 	// Use this for initialization

@@ -18,7 +18,7 @@ public class Wave3_6 : Wave
             enemyRespawnTime[i] = temp_enemyRespawnTime + GameDB.w3_6_EnemyAddRespawnTime * i;
         }
 
-        gf = (int[,])GameDB.w3_6_Scenario.Clone();
+        scenarioTable = (int[,])GameDB.w3_6_Scenario.Clone();
     }
 	
 	// Use this for initialization

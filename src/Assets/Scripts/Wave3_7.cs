@@ -18,7 +18,7 @@ public class Wave3_7 : Wave
             enemyRespawnTime[i] = temp_enemyRespawnTime + GameDB.w3_7_EnemyAddRespawnTime * i;
         }
 
-        gf = (int[,])GameDB.w3_7_Scenario.Clone();
+        scenarioTable = (int[,])GameDB.w3_7_Scenario.Clone();
     }
 	
 	// Use this for initialization

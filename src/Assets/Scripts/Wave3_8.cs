@@ -18,7 +18,7 @@ public class Wave3_8 : Wave
             enemyRespawnTime[i] = temp_enemyRespawnTime + GameDB.w3_8_EnemyAddRespawnTime * i;
         }
 
-        gf = (int[,])GameDB.w3_8_Scenario.Clone();
+        scenarioTable = (int[,])GameDB.w3_8_Scenario.Clone();
     }
 	
 	// Use this for initialization

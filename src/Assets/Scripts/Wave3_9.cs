@@ -18,7 +18,7 @@ public class Wave3_9 : Wave
             enemyRespawnTime[i] = temp_enemyRespawnTime + GameDB.w3_9_EnemyAddRespawnTime * i;
         }
 
-        gf = (int[,])GameDB.w3_9_Scenario.Clone();
+        scenarioTable = (int[,])GameDB.w3_9_Scenario.Clone();
     }
 	
 	// Use this for initialization

@@ -41,7 +41,7 @@ public class Wave3_boss : Wave {
                                         GameDB.bossScenario5, GameDB.bossScenario6, GameDB.bossScenario7, GameDB.bossScenario8, GameDB.bossScenario9};
         System.Random rand = new System.Random();
         int index = rand.Next(2) + 4;
-        gf = (int[,])bossScenario[index].Clone();
+        scenarioTable = (int[,])bossScenario[index].Clone();
 	}
 	
 	void Start ()
@@ -78,26 +78,26 @@ public class Wave3_boss : Wave {
             {
                 System.Random rand = new System.Random();
                 int index = rand.Next(2) + 4;
-                gf = (int[,])bossScenario[index].Clone();
+                scenarioTable = (int[,])bossScenario[index].Clone();
                 timeScenario = 0;
             }
             else 
             {
                 for (int i = 0; i < GlobalEnemy.ENEMYMAX_; i++)
                 {
-                    if (gf[i, t] != 0)
+                    if (scenarioTable[i, t] != 0)
                     {
                         if (isPowerstoneAble)
                         {
-                            Instantiate(waveEnemy[i], new Vector3(gf[i, t], 1, -1), transform.rotation);
+                            Instantiate(waveEnemy[i], new Vector3(scenarioTable[i, t], 1, -1), transform.rotation);
                             isPowerstoneAble = false;
                             powerStoneLastRespawnTime = time;
                         }
                         else
                         {
-                            Instantiate(waveEnemy[i], new Vector3(gf[i, t], 0, -1), transform.rotation);
+                            Instantiate(waveEnemy[i], new Vector3(scenarioTable[i, t], 0, -1), transform.rotation);
                         }
-                        gf[i, t] = 0;
+                        scenarioTable[i, t] = 0;
                         zRobotScript.CrrEnemyNum++;
                     }
                 }

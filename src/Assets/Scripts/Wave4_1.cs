@@ -22,7 +22,7 @@ public class Wave4_1 : Wave
             enemyRespawnTime[i] = temp_enemyRespawnTime + GameDB.w4_1_EnemyAddRespawnTime * i;
         }
 
-        gf = (int[,])GameDB.w4_1_Scenario.Clone();
+        scenarioTable = (int[,])GameDB.w4_1_Scenario.Clone();
     }
 	
 	// Use this for initialization

@@ -18,7 +18,7 @@ public class Wave4_10 : Wave
             enemyRespawnTime[i] = temp_enemyRespawnTime + GameDB.w4_10_EnemyAddRespawnTime * i;
         }
 
-        gf = (int[,])GameDB.w4_10_Scenario.Clone();
+        scenarioTable = (int[,])GameDB.w4_10_Scenario.Clone();
     }
 	
 	// Use this for initialization

@@ -18,7 +18,7 @@ public class Wave4_2 : Wave
             enemyRespawnTime[i] = temp_enemyRespawnTime + GameDB.w4_2_EnemyAddRespawnTime * i;
         }
 
-        gf = (int[,])GameDB.w4_2_Scenario.Clone();
+        scenarioTable = (int[,])GameDB.w4_2_Scenario.Clone();
     }
 	
 	// Use this for initialization

@@ -18,7 +18,7 @@ public class Wave4_3 : Wave
             enemyRespawnTime[i] = temp_enemyRespawnTime + GameDB.w4_3_EnemyAddRespawnTime * i;
         }
 
-        gf = (int[,])GameDB.w4_3_Scenario.Clone();
+        scenarioTable = (int[,])GameDB.w4_3_Scenario.Clone();
     }
 	
 	// Use this for initialization

@@ -18,7 +18,7 @@ public class Wave4_4 : Wave
             enemyRespawnTime[i] = temp_enemyRespawnTime + GameDB.w4_4_EnemyAddRespawnTime * i;
         }
 
-        gf = (int[,])GameDB.w4_4_Scenario.Clone();
+        scenarioTable = (int[,])GameDB.w4_4_Scenario.Clone();
     }
 	
 	// Use this for initialization

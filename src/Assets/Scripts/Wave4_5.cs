@@ -18,7 +18,7 @@ public class Wave4_5 : Wave
             enemyRespawnTime[i] = temp_enemyRespawnTime + GameDB.w4_5_EnemyAddRespawnTime * i;
         }
 
-        gf = (int[,])GameDB.w4_5_Scenario.Clone();
+        scenarioTable = (int[,])GameDB.w4_5_Scenario.Clone();
     }
 	
 	// Use this for initialization

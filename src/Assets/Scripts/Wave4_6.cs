@@ -18,7 +18,7 @@ public class Wave4_6 : Wave
             enemyRespawnTime[i] = temp_enemyRespawnTime + GameDB.w4_6_EnemyAddRespawnTime * i;
         }
 
-        gf = (int[,])GameDB.w4_6_Scenario.Clone();
+        scenarioTable = (int[,])GameDB.w4_6_Scenario.Clone();
     }
 	
 	// Use this for initialization

@@ -18,7 +18,7 @@ public class Wave4_7 : Wave
             enemyRespawnTime[i] = temp_enemyRespawnTime + GameDB.w4_7_EnemyAddRespawnTime * i;
         }
 
-        gf = (int[,])GameDB.w4_7_Scenario.Clone();
+        scenarioTable = (int[,])GameDB.w4_7_Scenario.Clone();
     }
 	
 	// Use this for initialization

@@ -18,7 +18,7 @@ public class Wave4_8 : Wave
             enemyRespawnTime[i] = temp_enemyRespawnTime + GameDB.w4_8_EnemyAddRespawnTime * i;
         }
 
-        gf = (int[,])GameDB.w4_8_Scenario.Clone();
+        scenarioTable = (int[,])GameDB.w4_8_Scenario.Clone();
     }
 	
 	// Use this for initialization

@@ -11,7 +11,7 @@ public class Wave4_9 : Wave {
 		for(int i = 0;i<GlobalEnemy.ENEMYMAX_;i++) {
 			enemyRespawnTime[i] = ertime + (GameDB.w4_9_EnemyAddRespawnTime*i);
 		}
-		gf = (int[,])GameDB.w4_9_Scenario.Clone();
+		scenarioTable = (int[,])GameDB.w4_9_Scenario.Clone();
 	}
 
 	void Start () {

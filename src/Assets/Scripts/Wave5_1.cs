@@ -13,7 +13,7 @@ public class Wave5_1 : Wave {
 			enemyRespawnTime[i] = ertime + (GameDB.w5_1_EnemyAddRespawnTime*i);
 		}
 		
-		gf = (int[,])GameDB.w5_1_Scenario.Clone();
+		scenarioTable = (int[,])GameDB.w5_1_Scenario.Clone();
 	}
 	
 	void Start () {

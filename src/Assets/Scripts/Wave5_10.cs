@@ -12,7 +12,7 @@ public class Wave5_10 : Wave {
 			enemyRespawnTime[i] = ertime + (GameDB.w5_10_EnemyAddRespawnTime*i);
 		}
 		
-		gf = (int[,])GameDB.w5_10_Scenario.Clone();
+		scenarioTable = (int[,])GameDB.w5_10_Scenario.Clone();
 	}
 	
 	void Start () {

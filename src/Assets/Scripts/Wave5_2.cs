@@ -12,7 +12,7 @@ public class Wave5_2 : Wave {
 			enemyRespawnTime[i] = ertime + (GameDB.w5_2_EnemyAddRespawnTime*i);
 		}
 		
-		gf = (int[,])GameDB.w5_2_Scenario.Clone();
+		scenarioTable = (int[,])GameDB.w5_2_Scenario.Clone();
 	}
 	
 	void Start () {

@@ -12,7 +12,7 @@ public class Wave5_3 : Wave {
 			enemyRespawnTime[i] = ertime + (GameDB.w5_3_EnemyAddRespawnTime*i);
 		}
 		
-		gf = (int[,])GameDB.w5_3_Scenario.Clone();
+		scenarioTable = (int[,])GameDB.w5_3_Scenario.Clone();
 	}
 	
 	void Start () {

@@ -12,7 +12,7 @@ public class Wave5_4 : Wave {
 			enemyRespawnTime[i] = ertime + (GameDB.w5_4_EnemyAddRespawnTime*i);
 		}
 		
-		gf = (int[,])GameDB.w5_4_Scenario.Clone();
+		scenarioTable = (int[,])GameDB.w5_4_Scenario.Clone();
 	}
 	
 	void Start () {

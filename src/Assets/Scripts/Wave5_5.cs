@@ -12,7 +12,7 @@ public class Wave5_5 : Wave {
 			enemyRespawnTime[i] = ertime + (GameDB.w5_5_EnemyAddRespawnTime*i);
 		}
 		
-		gf = (int[,])GameDB.w5_5_Scenario.Clone();
+		scenarioTable = (int[,])GameDB.w5_5_Scenario.Clone();
 	}
 	
 	void Start () {

@@ -12,7 +12,7 @@ public class Wave5_6 : Wave {
 			enemyRespawnTime[i] = ertime + (GameDB.w5_6_EnemyAddRespawnTime*i);
 		}
 		
-		gf = (int[,])GameDB.w5_6_Scenario.Clone();
+		scenarioTable = (int[,])GameDB.w5_6_Scenario.Clone();
 	}
 	
 	void Start () {

@@ -12,7 +12,7 @@ public class Wave5_7 : Wave {
 			enemyRespawnTime[i] = ertime + (GameDB.w5_7_EnemyAddRespawnTime*i);
 		}
 		
-		gf = (int[,])GameDB.w5_7_Scenario.Clone();
+		scenarioTable = (int[,])GameDB.w5_7_Scenario.Clone();
 	}
 	
 	void Start () {

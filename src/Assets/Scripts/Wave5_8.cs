@@ -12,7 +12,7 @@ public class Wave5_8 : Wave {
 			enemyRespawnTime[i] = ertime + (GameDB.w5_8_EnemyAddRespawnTime*i);
 		}
 		
-		gf = (int[,])GameDB.w5_8_Scenario.Clone();
+		scenarioTable = (int[,])GameDB.w5_8_Scenario.Clone();
 	}
 	
 	void Start () {

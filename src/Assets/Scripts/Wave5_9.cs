@@ -12,7 +12,7 @@ public class Wave5_9 : Wave {
 			enemyRespawnTime[i] = ertime + (GameDB.w5_9_EnemyAddRespawnTime*i);
 		}
 		
-		gf = (int[,])GameDB.w5_9_Scenario.Clone();
+		scenarioTable = (int[,])GameDB.w5_9_Scenario.Clone();
 	}
 	
 	void Start () {

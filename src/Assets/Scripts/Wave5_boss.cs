@@ -46,7 +46,7 @@ public class Wave5_boss : Wave {
 		System.Random random = new System.Random ();
 		int randomNum = random.Next (4)+6;
 		
-		gf = (int[,])bossScenario[randomNum].Clone ();
+		scenarioTable = (int[,])bossScenario[randomNum].Clone ();
 	}
 	
 	void Start () {
@@ -79,26 +79,26 @@ public class Wave5_boss : Wave {
 			if(timeNow==30) {
 				System.Random random = new System.Random ();
 				int randomNum = random.Next (4)+6;
-				gf = (int[,])bossScenario[randomNum].Clone ();
+				scenarioTable = (int[,])bossScenario[randomNum].Clone ();
 				
 				timeScenario = 0;
 			}
 			else {
 				for(int i=0;i<GlobalEnemy.ENEMYMAX_;i++) {
-					if(gf[i,timeNow]!=0) {
+					if(scenarioTable[i,timeNow]!=0) {
 						if(isPowerstoneAble) {
 							Instantiate (waveEnemy[i],
-							             new Vector3(gf[i,timeNow],1,-1),
+							             new Vector3(scenarioTable[i,timeNow],1,-1),
 							             transform.rotation);
 							isPowerstoneAble = false;
 							powerStoneLastRespawnTime = time;
 						}
 						else {
 							Instantiate (waveEnemy[i],
-							             new Vector3(gf[i,timeNow],0,-1),
+							             new Vector3(scenarioTable[i,timeNow],0,-1),
 							             transform.rotation);
 						}		
-						gf[i,timeNow] = 0;
+						scenarioTable[i,timeNow] = 0;
 						
 						zRobotScript.CrrEnemyNum ++;
 					}
